@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+using System.Web;
+
+namespace Assistant.ScanOrder.Models
+{
+    /// <summary>
+    /// Empty response.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class OrderCancelResponse
+    {
+        #region nothing to do
+        #endregion
+    }
+}

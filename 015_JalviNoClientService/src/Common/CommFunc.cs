@@ -1,0 +1,94 @@
+using System.IO;
+using System.Net;
+using System.Text;
+
+namespace JalviNo.ClientService.Common
+{
+    public class CommFunc
+    {
+        public static string InovkeQuery(string argument,string url, string method, string shopId,string branch_No)
+        {
+            string channel = argument;
+
+            byte[] con = Encoding.UTF8.GetBytes(channel);
+            string requestUrl = string.Format(url);
+            HttpWebRequest httpWebRequest = WebRequest.Create(requestUrl) as HttpWebRequest;
+            httpWebRequest.Method = method;
+            httpWebRequest.KeepAlive = true;
+            httpWebRequest.Headers.Set("evmetor_mno", shopId);
+            httpWebRequest.Headers.Set("evmetor_sno", branch_No);
+            httpWebRequest.Headers.Add("ContentLength", con.Length.ToString());
+            if (method.ToLower() == "get")
+            {
+                httpWebRequest.ContentType = "application/text";
+            }
+            else
+            {
+                httpWebRequest.ContentType = "application/text";
+                Stream outputStream = httpWebRequest.GetRequestStream();
+                using (var streamWriter = new StreamWriter(outputStream))
+                    streamWriter.Write(channel);
+            }
+
+            HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
+            Stream s = httpWebResponse.GetResponseStream();
+            string result = "";
+
+            using (StreamReader sr = new StreamReader(s, Encoding.UTF8))
+            {
+                result = sr.ReadToEnd();
+            }
+            result = result.Replace("\\", "");
+            if (result.StartsWith("\""))
+            {
+                result = result.Substring(1);
+            }
+            if (result.EndsWith("\""))
+            {
+                result = result.Substring(0, result.Length - 1);
+            }
+            return result;
+        }
+        public static string InovkeQuery(string argument, string url, string method)
+        {
+            string channel = argument;
+
+            byte[] con = Encoding.UTF8.GetBytes(channel);
+            string requestUrl = string.Format(url);
+            HttpWebRequest httpWebRequest = WebRequest.Create(requestUrl) as HttpWebRequest;
+            httpWebRequest.Method = method;
+            httpWebRequest.KeepAlive = true;
+            httpWebRequest.Headers.Add("ContentLength", con.Length.ToString());
+            if (method.ToLower() == "get")
+            {
+                httpWebRequest.ContentType = "application/text";
+            }
+            else
+            {
+                httpWebRequest.ContentType = "application/text";
+                Stream outputStream = httpWebRequest.GetRequestStream();
+                using (var streamWriter = new StreamWriter(outputStream))
+                    streamWriter.Write(channel);
+            }
+
+            HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
+            Stream s = httpWebResponse.GetResponseStream();
+            string result = "";
+
+            using (StreamReader sr = new StreamReader(s, Encoding.UTF8))
+            {
+                result = sr.ReadToEnd();
+            }
+            result = result.Replace("\\", "");
+            if (result.StartsWith("\""))
+            {
+                result = result.Substring(1);
+            }
+            if (result.EndsWith("\""))
+            {
+                result = result.Substring(0, result.Length - 1);
+            }
+            return result;
+        }
+    }
+}
