@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Assistant.Common;
 using Assistant.Model.MobilePosModel;
 
 namespace Assistant.Model
