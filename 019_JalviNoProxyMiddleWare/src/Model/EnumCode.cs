@@ -29,6 +29,10 @@ namespace JalviNo.ProxyMiddleWare.Model
         /// </summary>
         用户注册失败 = -10005,
         /// <summary>
+        /// 会员注册失败
+        /// </summary>
+        会员注册失败 = -10006,
+        /// <summary>
         /// 服务端不允许为空
         /// </summary>
         服务端不允许为空 = 0,
