@@ -119,6 +119,7 @@ namespace CloudStandIn
             foreach (var a in args.Skip(1).Where(a => a.Contains("=")))
                 CloudServer.Settings[a.Substring(0, a.IndexOf('='))] = a.Substring(a.IndexOf('=') + 1);
             CloudServer.Start(args.Length > 0 ? int.Parse(args[0]) : 8088);
+            if (CloudServer.Settings.TryGetValue("SocketPort", out var socketPort)) SocketServer.Start(int.Parse(socketPort));
             Console.WriteLine("cloud stand-in on " + CloudServer.BaseUrl);
             Thread.Sleep(Timeout.Infinite);
         }
