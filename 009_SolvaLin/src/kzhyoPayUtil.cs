@@ -1,4 +1,3 @@
-using SolvaLin.Helper;
 using SolvaLin.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,6 +1,4 @@
 using SolvaLin.Command;
-using SolvaLin.Common;
-using SolvaLin.MessageBox;
 using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;

@@ -4,11 +4,9 @@ using SolvaLin.Log;
 using System.Diagnostics;
 using SolvaLin.Global;
 using System.Windows.Forms;
-using SolvaLin.Win.Tools;
 using System.Drawing.Printing;
 using System.Management;
 using SolvaLin.Init;
-using SolvaLin.JavaService;
 
 
 namespace SolvaLin.Command

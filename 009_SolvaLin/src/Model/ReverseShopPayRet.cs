@@ -1,4 +1,3 @@
-using SolvaLin.GlobeData;
 namespace SolvaLin.Model
 {
     /// <summary>

@@ -1,0 +1,25 @@
+// POS-Tong (bank POS) activation through the cloud: PosTongPeizhi registers the merchant and terminal codes.
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using SolvaLin.Global;
+
+namespace SolvaLin.Command
+{
+    public class PosTongActiveData { public string merchantCode { get; set; } public string terminalCode { get; set; } public string systemTraceNum { get; set; } }
+    public class PosTongResult { public string errCode { get; set; } public string errMsg { get; set; } }
+
+    public static class PosTong
+    {
+        /// <summary>Posts the activation with the access token as bearer; errCode "00" is success.</summary>
+        public static PosTongResult PosTongactive(PosTongActiveData data, string accessToken)
+        {
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                client.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
+                client.Headers[HttpRequestHeader.Authorization] = "Bearer " + accessToken;
+                return JsonConvert.DeserializeObject<PosTongResult>(client.UploadString(GlobalResource.BaseConfig["ServerUrl"] + "PosTongactive", JsonConvert.SerializeObject(data)));
+            }
+        }
+    }
+}
