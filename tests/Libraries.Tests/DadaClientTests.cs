@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+using CloudStandIn;
+using JalviNo.Dinner.WCT3.DadaClient;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Libraries.Tests
+{
+    public class DadaClientTests
+    {
+        static DadaClientTests()
+        {
+            CloudServer.Settings["DadaAppSecret"] = "test-app-secret";
+            CloudServer.Start(18608);
+        }
+
+        [Fact]
+        public void RegisteredShopQuotesSendsAndTracksADelivery()
+        {
+            IBootUp boot = new BootUp();
+            boot.Init("13800000001");
+            BootUp.form.Shown += (s, e) =>
+            {
+                var f = (Form)s;
+                ((ComboBox)f.Controls["cboCity"]).SelectedIndex = 0;
+                foreach (var kv in new[] { "txtShopName=测试门店", "txtArea=黄浦区", "txtAddress=河南中路1号", "txtContact=李四", "txtLng=121.4880", "txtLat=31.2330" })
+                    f.Controls[kv.Split('=')[0]].Text = kv.Split('=')[1];
+                ((Button)f.Controls["btnReg"]).PerformClick();
+            };
+            Assert.Equal("13800000001", (string)JObject.Parse(boot.RegShop())["shop_no"]);
+
+            var quote = JObject.Parse(boot.QueryDeliverFee("13900000002", "王五", "南京东路100号", "31.2397", "121.4840", "88.00", "A001"));
+            Assert.Equal(5m, (decimal)quote["fee"]);
+            boot.AddAfterQuery((string)quote["deliveryNo"]);
+            Assert.Equal("待接单", (string)JObject.Parse(boot.OrderStatusQuery("A001"))["statusMsg"]);
+            Assert.Equal("deliveryNo 不存在或已发单", Assert.Throws<Exception>(() => boot.AddAfterQuery((string)quote["deliveryNo"])).Message);
+        }
+
+        [Fact]
+        public void UnregisteredShopCannotQuote()
+        {
+            IBootUp boot = new BootUp();
+            boot.Init("13700000009");
+            Assert.Equal("门店未注册达达,请先注册", Assert.Throws<Exception>(() => boot.QueryDeliverFee("139", "王五", "南京东路", "31.2", "121.4", "10", "B001")).Message);
+        }
+    }
+}
