@@ -101,7 +101,7 @@ namespace CloudStandIn
                 foreach (var name in route.r.Item2.GetGroupNames().Where(n => !int.TryParse(n, out _)))
                     req.Values[name] = Uri.UnescapeDataString(route.m.Groups[name].Value);
                 try { answer = (string)route.r.Item3.Invoke(null, new object[] { req }); }
-                catch (TargetInvocationException e) { status = 500; answer = "{\"message\":\"" + e.InnerException.Message.Replace("\"", "'") + "\"}"; }
+                catch (TargetInvocationException e) { status = e.InnerException is UnauthorizedAccessException ? 401 : 500; answer = "{\"message\":\"" + e.InnerException.Message.Replace("\"", "'") + "\"}"; }
             }
             var bytes = Encoding.UTF8.GetBytes(answer ?? "");
             ctx.Response.StatusCode = status;

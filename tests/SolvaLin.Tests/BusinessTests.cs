@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using CloudStandIn;
+using SolvaLin;
+using SolvaLin.Command;
+using SolvaLin.Global;
+using SolvaLin.Init;
+using SolvaLin.Model;
+using Xunit;
+
+namespace SolvaLin.Tests
+{
+    public class BusinessTests
+    {
+        static readonly string Url;
+
+        static BusinessTests()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            CloudServer.Settings["SolvaLinKeys"] = "K1";
+            CloudServer.Settings["SolvaLinUsers"] = "0001:123";
+            CloudServer.Settings["SolvaLinRights"] = "memberBusiness,rechargeMoney";
+            CloudServer.Settings["kzParam.payPrintPage"] = "1";
+            CloudServer.Start(port);
+            Url = CloudServer.BaseUrl + "solvalin/";
+        }
+
+        /// <summary>KzUser.config beside SolvaLin.dll, as the register keeps it.</summary>
+        static Business Register(string key = "K1", string url = null)
+        {
+            File.WriteAllText(InitConfig.ConfigPath, $@"<configuration>
+  <User><Key>{key}</Key><MerchantId>M1</MerchantId><ShopId>S1</ShopId><TerminalNo>T1</TerminalNo><POSPRINTER>1</POSPRINTER><IsReturnTicket>1</IsReturnTicket><IsSupportAllReturnKz>0</IsSupportAllReturnKz></User>
+  <Base><Log>0</Log><ServerUrl>{url ?? Url}</ServerUrl></Base>
+</configuration>");
+            return new Business();
+        }
+
+        static string Last(string call) => CloudServer.Received.Last(r => r.Contains("/solvalin/" + call + " "));
+
+        [Fact]
+        public void LoginSetsOperatorRightsAndShopSettings()
+        {
+            var ret = Register().Login(new ShopUserLogin { keyt = "K1", loginId = "0001", loginPwd = "123" });
+            Assert.Equal("200", ret.resultCode);
+            Assert.Equal("0001", GlobalResource.OperId);
+            Assert.Equal("1", GlobalResource.memberBusiness);
+            Assert.Null(GlobalResource.quickClear);
+            Assert.Equal("1", GlobalResource.POSPRINTER);
+            Assert.Contains("<FirstLogin>", File.ReadAllText(InitConfig.ConfigPath));
+            Assert.Equal("500", Register().Login(new ShopUserLogin { keyt = "K1", loginId = "0001", loginPwd = "x" }).resultCode);
+        }
+
+        [Fact]
+        public void MemberCardQuerySendsTheRegistersIdentity()
+        {
+            var ret = Register().MemberBusinessGetCardInfo("C88", false, 1);
+            Assert.Equal("200", ret.resultCode);
+            var sent = Last("MemberBusinessGetCardInfo");
+            Assert.Contains("\"darkCode\":\"C88\"", sent);
+            Assert.Contains("\"shopId\":\"S1\"", sent);
+        }
+
+        [Fact]
+        public void RechargeIsAnsweredUnpaid()
+        {
+            var ret = Register().RechargePay("C88", "100", "m1", "a1", "t");
+            Assert.Equal("300", ret.resultCode);
+            Assert.Contains("\"rechargeMoney\":\"100\"", Last("RechargePay"));
+        }
+
+        [Fact]
+        public void SettleReportsUnpaidAndCancelGoesThrough()
+        {
+            var bs = Register();
+            var settle = bs.SettleOrCancel(new Completion { operFlg = "1", paySeq = "P1" });
+            Assert.Equal("300", settle.resultCode);
+            Assert.Contains("\"KzterminalNo\":\"T1\"", Last("CompletePayment"));
+            Assert.Equal("200", bs.CancelSettle(new Settlement { keyt = "K1" }).resultCode);
+        }
+
+        [Fact]
+        public void RefundFillsTimeAndTerminal()
+        {
+            var ret = Register().ReturnedPurchase(new GoodsReturn());
+            Assert.Equal("200", ret.resultCode);
+            Assert.Matches("\"time\":\"\\d{14}\"", Last("ReturnGood"));
+        }
+
+        [Fact]
+        public void ReportsQueryTheShiftOfThisTerminal()
+        {
+            var bs = Register();
+            Assert.Equal("200", bs.ShopCheckMoney("20260101", "20260102").resultCode);
+            Assert.Contains("\"startTime\":\"20260101\"", Last("ShopCheckMoney"));
+            Assert.Equal("200", bs.SalesCashCheck().resultCode);
+        }
+
+        [Fact]
+        public void ServerUnavailableGives001AndUnknownKeyIsNamed()
+        {
+            var down = Register(url: "http://127.0.0.1:1/solvalin/").MemberBusinessGetCardInfo("C88", false, 1);
+            Assert.Equal("001", down.logicCode);
+            Assert.Equal("服务器不可用", down.resultMsg);
+            var login = Register("BAD").Login(new ShopUserLogin { keyt = "BAD", loginId = "0001", loginPwd = "123" });
+            Assert.Equal("001", login.logicCode);
+            Assert.Equal("密钥未注册或不存在！", login.resultMsg);
+        }
+
+        [Fact]
+        public void OrderInfoAndShiftCheckShowTheirData()
+        {
+            Register();
+            using (var f = new OrderInfo(new Order { orderPrice = "12.50", payFee = "10.00", goodsList = { new Good { goodsName = "茶" } } }))
+            {
+                f.Show();
+                Application.DoEvents();
+                Assert.Equal("12.50", ((Label)typeof(OrderInfo).GetField("lborderPrice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Text);
+            }
+            using (var host = new Form())
+            {
+                var uc = new UCSalesCheck();
+                host.Controls.Add(uc);
+                host.Show();
+                for (int i = 0; i < 50 && !CloudServer.Received.Any(r => r.Contains("/SalesCashCheck ")); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Application.DoEvents();
+                Assert.Contains(CloudServer.Received, r => r.Contains("/SalesCashCheck "));
+            }
+        }
+    }
+}
