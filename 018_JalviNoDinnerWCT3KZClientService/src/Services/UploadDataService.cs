@@ -1,6 +1,4 @@
 using Dapper;
-using Dapper.Contrib;
-using Dapper.Contrib.Extensions;
 using Newtonsoft.Json;
 using JalviNo.Dinner.KZSocketMiddleware;
 using JalviNo.Dinner.KZSocketMiddleware.Interface;
