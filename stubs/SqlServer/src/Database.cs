@@ -1,0 +1,124 @@
+// Stand-in for the POS's SQL Server: the SQLite database (schema + seed, created fresh at each start), sessions and procedures.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Mono.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    class Database
+    {
+        public string File;
+        public readonly Dictionary<string, Proc> Procs = new Dictionary<string, Proc>(StringComparer.OrdinalIgnoreCase);
+        static long tranIds;
+
+        public static string SqlDir
+        {
+            get
+            {
+                var d = Path.Combine(Path.GetDirectoryName(typeof(Database).Assembly.Location), "sql");
+                return Directory.Exists(d) ? d : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql");
+            }
+        }
+
+        public static Database Create(string file)
+        {
+            var d = new Database { File = file ?? Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Guid.NewGuid().ToString("N") + ".db") };
+            if (System.IO.File.Exists(d.File)) System.IO.File.Delete(d.File);
+            using (var c = d.Open())
+            {
+                foreach (var script in new[] { "schema.sql", "seed.sql" })
+                    using (var cmd = new SqliteCommand(System.IO.File.ReadAllText(Path.Combine(SqlDir, script)), c)) cmd.ExecuteNonQuery();
+            }
+            var procs = Path.Combine(SqlDir, "procs");
+            if (Directory.Exists(procs))
+                foreach (var f in Directory.GetFiles(procs, "*.sql").OrderBy(x => x))
+                {
+                    var p = Proc.Parse(System.IO.File.ReadAllText(f));
+                    d.Procs[p.Name] = p;
+                }
+            return d;
+        }
+
+        public SqliteConnection Open()
+        {
+            var c = new SqliteConnection("Data Source=" + File + ";Version=3");
+            c.Open();
+            using (var cmd = new SqliteCommand("PRAGMA busy_timeout=15000; PRAGMA journal_mode=WAL;", c)) cmd.ExecuteNonQuery();
+            return c;
+        }
+
+        public long NextTranId() => System.Threading.Interlocked.Increment(ref tranIds);
+    }
+
+    class Session
+    {
+        public string Database;
+        public readonly SqliteConnection Db;
+        public readonly Engine Engine;
+        public long TranId;
+        public Session(Database d) { Db = d.Open(); Engine = new Engine(d, this); }
+        public void Reset() { if (TranId != 0) Engine.Rollback(); }
+        public void Close() { try { Reset(); } catch { } Db.Dispose(); }
+    }
+
+    /// <summary>A procedure or function read from sql/procs/&lt;name&gt;.sql (CREATE PROCEDURE / CREATE FUNCTION).</summary>
+    class Proc
+    {
+        public string Name;
+        public bool Function;
+        public List<ProcParam> Params = new List<ProcParam>();
+        public List<Tok> Body;
+
+        public static Proc Parse(string text)
+        {
+            var t = Lexer.Lex(text);
+            int i = 0;
+            if (t[i].U != "CREATE") throw new SqlError("a procedure file starts with CREATE PROCEDURE or CREATE FUNCTION");
+            var p = new Proc { Function = t[i + 1].U == "FUNCTION" };
+            i += 2;
+            while (t[i + 1].Is(".")) i += 2;
+            p.Name = t[i++].Text;
+            bool paren = t[i].Is("(");
+            if (paren) i++;
+            while (t[i].Kind == K.Var)
+            {
+                var q = new ProcParam { Name = t[i++].Text };
+                int depth = 0;
+                var type = new List<Tok>();
+                for (; depth > 0 || !(t[i].Is(",") || t[i].Is(")") || t[i].Is("=") || t[i].U == "AS" || t[i].U == "OUTPUT" || t[i].U == "OUT"); i++)
+                {
+                    if (t[i].Is("(")) depth++; else if (t[i].Is(")")) depth--;
+                    type.Add(t[i]);
+                }
+                q.Type = string.Join(" ", type.Select(x => x.Text)).ToLowerInvariant();
+                if (t[i].Is("=")) { q.Default = new List<Tok>(); for (i++; !(t[i].Is(",") || t[i].Is(")") || t[i].U == "AS" || t[i].U == "OUTPUT" || t[i].U == "OUT"); i++) q.Default.Add(t[i]); }
+                if (t[i].U == "OUTPUT" || t[i].U == "OUT") { q.Output = true; i++; }
+                if (t[i].Is(",")) i++;
+                p.Params.Add(q);
+            }
+            if (paren) i++;
+            while (t[i].U != "AS") i++;
+            i++;
+            if (p.Function)
+            {
+                int end = t.Count;
+                if (t[i].U == "BEGIN") { i++; end = t.FindLastIndex(x => x.U == "END"); }
+                if (t[i].U == "RETURN") i++;
+                while (end > i && t[end - 1].Is(";")) end--;
+                if (t[i].Is("(") && Engine.Close(t, i) == end - 1) { i++; end--; }
+                p.Body = t.GetRange(i, end - i);
+            }
+            else p.Body = t.Skip(i).ToList();
+            return p;
+        }
+    }
+
+    class ProcParam
+    {
+        public string Name, Type;
+        public List<Tok> Default;
+        public bool Output;
+    }
+}
