@@ -331,42 +331,8 @@ namespace Assistant.Resource
         /// </summary>
         public static SqlConnection GetHqConnection(SqlConnection con)
         {
-            SqlConnection HQConn = null;
-            DataSet ds = new DataSet();
-            using (SqlCommand cmd = new SqlCommand("select vch_servername,vch_database,vch_logId,vch_logpass from selrofen_sys_company", con))
-            {
-                using (System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cmd))
-                {
-                    da.Fill(ds, "ds");
-                    cmd.Parameters.Clear();
-                }
-            }
-
-            if (ds == null || ds.Tables.Count == 0)
-            {
-                throw new System.ApplicationException("读取总部数据库连接信息失败！");
-            }
-
-            string serverName = ds.Tables[0].Rows[0]["vch_servername"].ToString().Trim();
-            string dbName = ds.Tables[0].Rows[0]["vch_database"].ToString().Trim();
-            string userName = ds.Tables[0].Rows[0]["vch_logId"].ToString().Trim();
-            string pwd = ds.Tables[0].Rows[0]["vch_logpass"].ToString().Trim();
-            if (string.IsNullOrEmpty(serverName))
-            {
-                return null;
-            }
-            string instance = string.Empty;
-            string hostName = string.Empty;
-            UpgradeManager.splitServerName(serverName, ref hostName, ref instance);
-            IPAddress[] addressList = Dns.GetHostAddresses(hostName);
-            if (addressList.Length <= 0)
-            {
-                throw new System.Exception("解析总部数据库服务器地址失败!");
-            }
-            serverName = addressList[0].ToString() + instance;
-            string SqlServerConnection = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3};Connect Timeout=20;", serverName, dbName, userName, pwd);
-            HQConn = new SqlConnection(SqlServerConnection);
-            return HQConn;
+            string hqConnection = CommDbCreater.GetHqConnection(con.ConnectionString);
+            return hqConnection == null ? null : new SqlConnection(hqConnection);
         }
 
         /// <summary>
