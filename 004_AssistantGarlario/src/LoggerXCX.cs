@@ -1,4 +1,3 @@
-using Assistant.Kernel.Log;
 using System;
 using System.IO;
 using System.Linq;

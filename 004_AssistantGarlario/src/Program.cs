@@ -1,5 +1,4 @@
-using Assistant.Kernel.Encrypt;
-using Assistant.Kernel.Xml;
+using Assistant.Kernel;
 using Assistant.Garlario.Branch;
 using Assistant.Garlario.Core;
 using Castle.Windsor;

@@ -3,7 +3,6 @@ using Assistant.Model.Common;
 using Assistant.Garlario.Core;
 using Newtonsoft.Json.Linq;
 using PetaPoco;
-using EvmeTor.Assistant.Kernel;
 using JalviNo.Kernel;
 using JalviNo.ProxyMiddleWare.Model;
 using System;

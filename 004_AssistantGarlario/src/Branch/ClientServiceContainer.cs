@@ -10,6 +10,7 @@ using System.Linq;
 using System.Reflection;
 using Assistant.Kernel;
 using JalviNo.Kernel;
+using GlobalEnvironment = Assistant.Kernel.GlobalEnvironment;
 
 
 namespace Assistant.Garlario.Branch

@@ -1,5 +1,6 @@
 using Assistant.Kernel;
 using JalviNo.Kernel;
+using GlobalEnvironment = Assistant.Kernel.GlobalEnvironment;
 using System;
 using System.Net;
 using System.Net.Http;

@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using JalviNo.WorkServer.ProxyMiddleWare.Protocol;
 using System.Data;
+using Assistant.Kernel;
 
 namespace Assistant.Garlario.DAL
 {

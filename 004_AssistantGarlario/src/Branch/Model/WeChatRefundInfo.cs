@@ -1,4 +1,3 @@
-using Assistant.Kernel.Model;
 using Assistant.Model;
 using System.Security.Policy;
 
