@@ -114,14 +114,25 @@ namespace SolvaLin.Tests
         }
 
         [Fact]
+        public void FacadeStringFormPaysThePendingOrderInYuan()
+        {
+            Register();
+            var pm = new PaymentMethod();
+            pm.AddOrder("op", "0001", "C88", "n", "p", 2500, 3000, "O1", "W1", "K1", "D1", "", "", "1");
+            pm.StartPay(out var ret);
+            Assert.Equal("300\\未支付", ret);
+            Assert.Contains("\"payFee\":25.0", Last("PosPayment"));
+        }
+
+        [Fact]
         public void OrderInfoAndShiftCheckShowTheirData()
         {
             Register();
-            using (var f = new OrderInfo(new Order { orderPrice = "12.50", payFee = "10.00", goodsList = { new Good { goodsName = "茶" } } }))
+            using (var f = new OrderInfo(new Order { orderPrice = 12.5, payFee = 10, goodsList = { new Good { goodsName = "茶" } } }))
             {
                 f.Show();
                 Application.DoEvents();
-                Assert.Equal("12.50", ((Label)typeof(OrderInfo).GetField("lborderPrice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Text);
+                Assert.Equal("12.5", ((Label)typeof(OrderInfo).GetField("lborderPrice", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Text);
             }
             using (var host = new Form())
             {

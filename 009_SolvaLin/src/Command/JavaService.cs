@@ -159,5 +159,7 @@ namespace SolvaLin.Command
         public RePrinter receipiPrint(RePrinterSend model) => Post<RePrinter>("receipiPrint", model);
         public Model.Professional.tradeAssistantSet tradeAssistant(Model.Professional.tradeAssistantSend model) => Post<Model.Professional.tradeAssistantSet>("tradeAssistant", model);
         public RePrinter validRecharge(RePrinterSend model) => Post<RePrinter>("validRecharge", model);
+        public PrintdeskResult PrintDeskNo(PrintdeskSend model) => Post<PrintdeskResult>("PrintDeskNo", model);
+        public PayResultInfo CancelCuopon(Order model) => Post<PayResultInfo>("CancelCuopon", model);
     }
 }

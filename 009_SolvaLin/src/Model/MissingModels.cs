@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace SolvaLin.Model
 {
-    public class Order { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string time { get; set; } public string fOperId { get; set; } public string discountPrice { get; set; } public string orderPrice { get; set; } public string payFee { get; set; } public string vipPrice { get; set; } public List<Good> goodsList { get; set; } = new List<Good>(); public string fBusinessModel { get; set; } public string fDeskNo { get; set; } public string fOrderNum { get; set; } public string fTaskNum { get; set; } public string fThirdOrderNum { get; set; } }
-    public class Good { public string allPrice { get; set; } public string classsId { get; set; } public string discountFlag { get; set; } public string discountPrice { get; set; } public string goodsId { get; set; } public string goodsName { get; set; } public string grandId { get; set; } public string num { get; set; } public string vipPrice { get; set; } }
-    public class Completion { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string operFlg { get; set; } public string kzPaySeq { get; set; } public string kzPrice { get; set; } public string memberId { get; set; } public string orderPrice { get; set; } public string paySeq { get; set; } public string time { get; set; } }
+    public class Order { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string time { get; set; } public string fOperId { get; set; } public double discountPrice { get; set; } public double orderPrice { get; set; } public double payFee { get; set; } public double vipPrice { get; set; } public List<Good> goodsList { get; set; } = new List<Good>(); public string fCusCode { get; set; } public string fBusinessModel { get; set; } public string fDeskNo { get; set; } public string fOrderNum { get; set; } public string fTaskNum { get; set; } public string fThirdOrderNum { get; set; } }
+    public class Good { public double allPrice { get; set; } public string classsId { get; set; } public int discountFlag { get; set; } public double discountPrice { get; set; } public string goodsId { get; set; } public string goodsName { get; set; } public string grandId { get; set; } public double num { get; set; } public double vipPrice { get; set; } }
+    public class Completion { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string operFlg { get; set; } public string kzPaySeq { get; set; } public double kzPrice { get; set; } public string memberId { get; set; } public double orderPrice { get; set; } public string paySeq { get; set; } public string time { get; set; } }
     public class Settlement { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
     public class Coupon { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
     public class WeChatPay { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
@@ -42,9 +42,7 @@ namespace SolvaLin.Model
     public class loadRepealPayList {  }
     public class AlipayPayConfigInfo {  }
     public class OrderRet { public OrderRetData basePlatformResponseData { get; set; } = new OrderRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class PaymentRet { public PaymentRetData basePlatformResponseData { get; set; } = new PaymentRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class PaymentRetData { public PaymentRetInfo baseMapResponse { get; set; } = new PaymentRetInfo(); }
-    public class PaymentRetInfo {  }
+    public class PaymentRet : PayResultInfo { public string RetCode { get; set; } public string KzPaySeq { get; set; } public double PaidMoney { get; set; } public double DisCountMoney { get; set; } public string MemberId { get; set; } public List<Good> GoodsList { get; set; } = new List<Good>(); }
     public class SendValidateRet { public SendValidateRetData basePlatformResponseData { get; set; } = new SendValidateRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class SendValidateRetData { public SendValidateRetInfo baseMapResponse { get; set; } = new SendValidateRetInfo(); }
     public class SendValidateRetInfo {  }
@@ -140,7 +138,7 @@ namespace SolvaLin.Model.Professional
     public class QueryShopInfoListRetInfo {  }
     public class QueryUnionTokenServletRet { public QueryUnionTokenServletRetData basePlatformResponseData { get; set; } = new QueryUnionTokenServletRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QueryUnionTokenServletRetData { public QueryUnionTokenServletRetInfo baseMapResponse { get; set; } = new QueryUnionTokenServletRetInfo(); }
-    public class QueryUnionTokenServletRetInfo {  }
+    public class QueryUnionTokenServletRetInfo { public string accessToken { get; set; } }
     public class tradeAssistantSet { public tradeAssistantSetData basePlatformResponseData { get; set; } = new tradeAssistantSetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class tradeAssistantSetData { public tradeAssistantSetInfo baseMapResponse { get; set; } = new tradeAssistantSetInfo(); }
     public class tradeAssistantSetInfo {  }

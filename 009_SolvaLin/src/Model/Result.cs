@@ -48,5 +48,8 @@ namespace SolvaLin.Model
             get { return _result; }
             set { _result = value; }
         }
+
+        /// <summary>The bank bridge's answer code: "0" when resultCode is "200" (set by PaymentMethod).</summary>
+        public string retCode { get; set; }
     }
 }
