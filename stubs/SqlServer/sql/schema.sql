@@ -12,3 +12,13 @@ CREATE TABLE selrofen_bt_dish (ch_dishno char(7) PRIMARY KEY, vch_subno nvarchar
   vch_spell nvarchar(50), num_price1 decimal(18,2), num_price2 decimal(18,2), num_price3 decimal(18,2), num_m_price1 decimal(18,2), num_m_price2 decimal(18,2),
   num_m_price3 decimal(18,2), ch_seriesno char(2), ch_typeno char(2), ch_editnumflag char(1), ch_suitflag char(1), ch_curflag char(1), ch_discount char(1),
   ch_eatflag char(1), ch_spellflag char(1), ch_stopflag char(1) DEFAULT 'N');
+-- Catalog views the callers query (sysobjects, syscolumns, OBJECT_ID): tables and views from SQLite, procedures and functions
+-- (with their parameters as columns) from sql/procs, which the stand-in lists in standin_procs at start.
+CREATE TABLE standin_procs (name nvarchar(128), type char(2), param nvarchar(128));
+CREATE VIEW sysobjects AS
+  SELECT rowid AS id, name, CASE type WHEN 'view' THEN 'V' ELSE 'U' END AS xtype, CASE type WHEN 'view' THEN 'V' ELSE 'U' END AS type
+  FROM sqlite_master WHERE type IN ('table', 'view')
+  UNION ALL SELECT 1000000 + MIN(rowid), name, type, type FROM standin_procs GROUP BY name, type;
+CREATE VIEW syscolumns AS
+  SELECT o.id, p.name FROM sysobjects o JOIN pragma_table_info(o.name) p WHERE o.id < 1000000
+  UNION ALL SELECT o.id, s.param FROM sysobjects o JOIN standin_procs s ON s.name = o.name WHERE o.id >= 1000000 AND s.param IS NOT NULL;

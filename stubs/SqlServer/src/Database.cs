@@ -28,6 +28,7 @@ namespace SqlServerStandIn
             if (System.IO.File.Exists(d.File)) System.IO.File.Delete(d.File);
             using (var c = d.Open())
             {
+                using (var cmd = new SqliteCommand("PRAGMA journal_mode=WAL", c)) cmd.ExecuteNonQuery();
                 foreach (var script in new[] { "schema.sql", "seed.sql" })
                     using (var cmd = new SqliteCommand(System.IO.File.ReadAllText(Path.Combine(SqlDir, script)), c)) cmd.ExecuteNonQuery();
             }
@@ -38,6 +39,16 @@ namespace SqlServerStandIn
                     var p = Proc.Parse(System.IO.File.ReadAllText(f));
                     d.Procs[p.Name] = p;
                 }
+            using (var c = d.Open())
+                foreach (var p in d.Procs.Values)
+                    foreach (var a in p.Params.Select(x => x.Name).DefaultIfEmpty(null))
+                        using (var cmd = new SqliteCommand("INSERT INTO standin_procs VALUES (@n, @t, @p)", c))
+                        {
+                            cmd.Parameters.Add(new SqliteParameter("@n", p.Name));
+                            cmd.Parameters.Add(new SqliteParameter("@t", p.Function ? "FN" : "P"));
+                            cmd.Parameters.Add(new SqliteParameter("@p", a));
+                            cmd.ExecuteNonQuery();
+                        }
             return d;
         }
 
@@ -45,7 +56,7 @@ namespace SqlServerStandIn
         {
             var c = new SqliteConnection("Data Source=" + File + ";Version=3");
             c.Open();
-            using (var cmd = new SqliteCommand("PRAGMA busy_timeout=15000; PRAGMA journal_mode=WAL;", c)) cmd.ExecuteNonQuery();
+            using (var cmd = new SqliteCommand("PRAGMA busy_timeout=15000", c)) cmd.ExecuteNonQuery();
             return c;
         }
 

@@ -118,7 +118,8 @@ namespace SqlServerStandIn
                     else if (u == "VALUES") selected = true;
                     else if (Starts.Contains(u))
                     {
-                        bool inside = u == "SELECT" ? prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT" || (first == "INSERT" && !selected)
+                        bool inside = first == "WITH" && !selected ? true
+                            : u == "SELECT" ? prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT" || (first == "INSERT" && !selected)
                             : u == "SET" ? first == "UPDATE" && !set
                             : u == "IF" ? prev == "TABLE" || prev == "VIEW" || prev == "INDEX"
                             : u == "EXEC" || u == "EXECUTE" ? first == "INSERT" && !selected
@@ -364,8 +365,11 @@ namespace SqlServerStandIn
             if (o.Names != null || u == "INSERT" || u == "UPDATE" || u == "DELETE" || u == "MERGE") c.Outs.Add(o);
         }
 
+        static readonly bool Log = Environment.GetEnvironmentVariable("SQLSTANDIN_LOG") == "1";
+
         Output Query(string sql, Ctx c)
         {
+            if (Log) Console.Error.WriteLine("sql: " + sql);
             using (var cmd = new SqliteCommand(sql, s.Db))
             {
                 foreach (var v in c.Vars)
@@ -447,7 +451,7 @@ namespace SqlServerStandIn
                         if (next != null && next.Is("("))
                         {
                             var f = Func(u, t, i, c);
-                            if (f != null) { i = Close(t, i + 1); Add(f, StrFuncs.Contains(u)); continue; }
+                            if (f != null) { i = Close(t, i + 1); Add(o.Count > 0 && o[o.Count - 1].ToUpperInvariant() == "DEFAULT" ? "(" + f + ")" : f, StrFuncs.Contains(u)); continue; }
                         }
                         if (u == "INSERT" && next != null && next.U != "INTO") { Add("INSERT INTO"); continue; }
                         if (u == "DELETE" && next != null && next.U != "FROM") { Add("DELETE FROM"); continue; }
@@ -467,6 +471,7 @@ namespace SqlServerStandIn
                         {
                             case "@@IDENTITY": Add("last_insert_rowid()"); continue;
                             case "@@ROWCOUNT": Add(c.RowCount.ToString()); continue;
+                            case "@@SPID": Add((s.GetHashCode() & 0x7FFF).ToString()); continue;
                             case "@@ERROR": case "@@TRANCOUNT": Add(x.Text.ToUpperInvariant() == "@@ERROR" ? "0" : tranDepth.ToString()); continue;
                         }
                         Add(x.Text, c.StrVars.Contains(x.Text));
@@ -503,6 +508,12 @@ namespace SqlServerStandIn
                 case "YEAR": return "CAST(strftime('%Y', " + A(0) + ") AS INTEGER)";
                 case "MONTH": return "CAST(strftime('%m', " + A(0) + ") AS INTEGER)";
                 case "DAY": return "CAST(strftime('%d', " + A(0) + ") AS INTEGER)";
+                case "OBJECT_ID":
+                    {
+                        var n = "replace(replace(replace(replace(" + A(0) + ", '[', ''), ']', ''), 'tempdb.', ''), 'dbo.', '')";
+                        return "(SELECT id FROM sysobjects WHERE name = " + n + " COLLATE NOCASE UNION ALL SELECT rowid FROM sqlite_temp_master WHERE name = " + n + " LIMIT 1)";
+                    }
+                case "OBJECTPROPERTY": return "CASE WHEN (" + A(0) + ") IN (SELECT id FROM sysobjects WHERE xtype = 'U') THEN 1 ELSE 0 END";
                 case "CONVERT": return Conv(a[0], A(1), a.Count > 2 ? A(2) : null);
                 case "CAST":
                     {

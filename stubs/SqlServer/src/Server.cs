@@ -57,12 +57,16 @@ namespace SqlServerStandIn
                             else if (type == 0x0E) Transaction(session, r, w);
                             else throw new SqlError("Unsupported TDS message " + type);
                         }
-                        catch (Exception e) { w.Error(e); }
+                        catch (Exception e)
+                        {
+                            if (Environment.GetEnvironmentVariable("SQLSTANDIN_LOG") == "1") Console.Error.WriteLine("error: " + e);
+                            w.Error(e);
+                        }
                         conn.Send(w.ToArray());
                     }
                 }
-                catch (IOException) { }
-                catch (ObjectDisposedException) { }
+                catch (Exception e) when (!(e is IOException || e is ObjectDisposedException)) { Console.Error.WriteLine("SqlServerStandIn: connection dropped: " + e); }
+                catch (Exception) { }
                 finally { session?.Close(); }
             }
         }

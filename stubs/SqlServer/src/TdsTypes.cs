@@ -241,7 +241,7 @@ namespace SqlServerStandIn
         public void I32(int v) => Bytes(BitConverter.GetBytes(v));
         public void U64(ulong v) => Bytes(BitConverter.GetBytes(v));
         public void Bytes(byte[] b) => m.Write(b, 0, b.Length);
-        public void BVarChar(string s) { U8((byte)s.Length); Bytes(Encoding.Unicode.GetBytes(s)); }
+        public void BVarChar(string s) { if (s.Length > 128) s = s.Substring(0, 128); U8((byte)s.Length); Bytes(Encoding.Unicode.GetBytes(s)); }
         public void UsVarChar(string s) { U16(s.Length); Bytes(Encoding.Unicode.GetBytes(s)); }
 
         public void EnvChange(byte type, string now, string old)
