@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using CloudStandIn;
 using SolvaLin;
 using SolvaLin.Command;
@@ -122,6 +123,24 @@ namespace SolvaLin.Tests
             pm.StartPay(out var ret);
             Assert.Equal("300\\未支付", ret);
             Assert.Contains("\"payFee\":25.0", Last("PosPayment"));
+        }
+
+        [Fact]
+        public void PosTongActivationSavesTheCodesWithTheCloudsToken()
+        {
+            var token = Register().QueryUnionTokenServlet().basePlatformResponseData.baseMapResponse.accessToken;
+            var f = new SolvaLin.KzPay.PosTongPeizhi(token);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((TextBox)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("tbPosMer", flags).GetValue(f)).Text = "898";
+            ((TextBox)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("tbPosTermi", flags).GetValue(f)).Text = "T01";
+            f.Show();
+            var ok = new Timer { Interval = 200 };
+            ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != f).ToList()) m.Close(); };
+            ok.Start();
+            ((Button)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("btnOK", flags).GetValue(f)).PerformClick();
+            ok.Dispose();
+            Assert.Equal("00", f.resultSucc.errCode);
+            Assert.Equal("898", GlobalResource.NewUserConfig["MERCHANTCODE"]);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 // POS-Tong (bank POS) activation through the cloud: PosTongPeizhi registers the merchant and terminal codes.
+using System;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
@@ -11,14 +12,13 @@ namespace SolvaLin.Command
 
     public static class PosTong
     {
-        /// <summary>Posts the activation with the access token as bearer; errCode "00" is success.</summary>
+        /// <summary>Posts the activation with the union access token; errCode "00" is success.</summary>
         public static PosTongResult PosTongactive(PosTongActiveData data, string accessToken)
         {
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
                 client.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
-                client.Headers[HttpRequestHeader.Authorization] = "Bearer " + accessToken;
-                return JsonConvert.DeserializeObject<PosTongResult>(client.UploadString(GlobalResource.BaseConfig["ServerUrl"] + "PosTongactive", JsonConvert.SerializeObject(data)));
+                return JsonConvert.DeserializeObject<PosTongResult>(client.UploadString(GlobalResource.BaseConfig["ServerUrl"] + "PosTongactive?accessToken=" + Uri.EscapeDataString(accessToken ?? ""), JsonConvert.SerializeObject(data)));
             }
         }
     }

@@ -1,7 +1,8 @@
 // Stand-in for the member, card and payment cloud that SolvaLin's JavaService calls: POST {ServerUrl}{call} with the
 // request model as JSON. A key sent must be registered (setting SolvaLinKeys, comma list; otherwise 401), sign-in checks
 // SolvaLinUsers (id:password list) and grants the rights in SolvaLinRights; payments answer unpaid; list queries
-// answer an empty list; every other call answers success with the request's own fields, plus settings "{call}.{field}".
+// answer an empty list; every other call answers success with the request's own fields, plus settings "{call}.{field}";
+// QueryUnionTokenServlet issues a POS-Tong token that PosTongactive then accepts.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -14,6 +15,8 @@ namespace CloudStandIn
         static readonly string[] Lists = { "GetOfflineMarketList", "ReadProject", "QueryProjectList", "QueryProjectInfo", "GetSelfDeliveryOrderCardCodeList",
             "pickOrdersDetail", "comfirmAutoUseTicketServlet", "QueryCardByState", "QueryCardProject", "QueryProjectDetail" };
 
+        static readonly System.Collections.Generic.HashSet<string> Tokens = new System.Collections.Generic.HashSet<string>();
+
         static string[] Setting(string name) => (CloudServer.Settings.TryGetValue(name, out var v) ? v : "").Split(',');
 
         [Route("POST", "solvalin/{call}")]
@@ -21,6 +24,7 @@ namespace CloudStandIn
         {
             var req = JObject.Parse(r.Body);
             var call = r["call"];
+            if (call == "PosTongactive") return new JObject(new JProperty("errCode", Tokens.Contains(r["accessToken"]) ? "00" : "01")).ToString();
             var key = (string)(req["keyt"] ?? req["keyT"]);
             if (!string.IsNullOrEmpty(key) && !Setting("SolvaLinKeys").Contains(key))
                 throw new UnauthorizedAccessException("401 key not registered");
@@ -35,6 +39,7 @@ namespace CloudStandIn
                 payload["operId"] = payload["operName"] = req["loginId"];
                 payload["userQXMap"] = new JObject(Setting("SolvaLinRights").Where(x => x != "").Select(x => new JProperty(x, "1")));
             }
+            if (call == "QueryUnionTokenServlet") lock (Tokens) Tokens.Add((string)(payload["accessToken"] = Guid.NewGuid().ToString("N")));
             return Reply("200", "成功", payload);
         }
 
