@@ -144,6 +144,23 @@ namespace SolvaLin.Tests
         }
 
         [Fact]
+        public void GoodsReturnShellWalksThePickUpOfAMallOrder()
+        {
+            Register();
+            using (var shell = new GoodsReturnForm(1))
+            {
+                shell.Show();
+                var panel = shell.Controls.Find("plMain", true)[0];
+                var start = panel.Controls.OfType<UCPickupGoods>().Single();
+                start.Controls.OfType<TextBox>().Single().Text = "E123";
+                start.Controls.OfType<Button>().Single().PerformClick();
+                Assert.Contains("\"extractingCode\":\"E123\"", Last("QuerySelfDeliveryOrderInfoByExtractingCode"));
+                panel.Controls.OfType<PickShangchengDetail>().Single().Controls.OfType<Button>().Single().PerformClick();
+                Assert.IsType<UCPickupGoodsComplete>(panel.Controls[0]);
+            }
+        }
+
+        [Fact]
         public void OrderInfoAndShiftCheckShowTheirData()
         {
             Register();
