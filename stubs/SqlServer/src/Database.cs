@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
@@ -22,15 +23,32 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>Text columns of CREATE TABLE compare as the POS's Chinese_PRC_CI_AS does: case and trailing spaces ignored.</summary>
+        /// <summary>IDENTITY columns become SQLite's INTEGER PRIMARY KEY AUTOINCREMENT (other primary keys then dropped).</summary>
+        public static string Collate(string ddl)
+        {
+            const RegexOptions ic = RegexOptions.IgnoreCase;
+            ddl = Regex.Replace(ddl, @"\b((?:n?varchar|n?char|n?text)\s*(?:\(\s*(?:\d+|max)\s*\))?)(?!\s*COLLATE)", "$1 COLLATE CI_AS", ic);
+            ddl = Regex.Replace(ddl, @"\s+(NON)?CLUSTERED\b|\s+ON\s+(""PRIMARY""|\[PRIMARY\])", "", ic);
+            var identity = new Regex(@"\b(?:(?:big|small|tiny)?int|(?:numeric|decimal)\s*\(\s*\d+\s*(?:,\s*0\s*)?\))\s+IDENTITY\b\s*(?:\(\s*\d+\s*,\s*\d+\s*\))?", ic);
+            if (!identity.IsMatch(ddl)) return ddl;
+            ddl = Regex.Replace(ddl, @",\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*\([^)]*\)|\s+PRIMARY\s+KEY\b", "", ic);
+            return identity.Replace(ddl, "INTEGER PRIMARY KEY AUTOINCREMENT");
+        }
+
         public static Database Create(string file)
         {
+            SqliteFunction.RegisterFunction(typeof(CiAs));
             var d = new Database { File = file ?? Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Guid.NewGuid().ToString("N") + ".db") };
             if (System.IO.File.Exists(d.File)) System.IO.File.Delete(d.File);
             using (var c = d.Open())
             {
                 using (var cmd = new SqliteCommand("PRAGMA journal_mode=WAL", c)) cmd.ExecuteNonQuery();
                 foreach (var script in new[] { "schema.sql", "seed.sql" })
-                    using (var cmd = new SqliteCommand(System.IO.File.ReadAllText(Path.Combine(SqlDir, script)), c)) cmd.ExecuteNonQuery();
+                {
+                    var text = System.IO.File.ReadAllText(Path.Combine(SqlDir, script));
+                    using (var cmd = new SqliteCommand(script == "schema.sql" ? Collate(text) : text, c)) cmd.ExecuteNonQuery();
+                }
             }
             var procs = Path.Combine(SqlDir, "procs");
             if (Directory.Exists(procs))
@@ -61,6 +79,12 @@ namespace SqlServerStandIn
         }
 
         public long NextTranId() => System.Threading.Interlocked.Increment(ref tranIds);
+    }
+
+    [SqliteFunction(Name = "CI_AS", FuncType = FunctionType.Collation)]
+    class CiAs : SqliteFunction
+    {
+        public override int Compare(string a, string b) => string.Compare(a?.TrimEnd(' '), b?.TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
     }
 
     class Session

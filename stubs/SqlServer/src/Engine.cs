@@ -357,7 +357,8 @@ namespace SqlServerStandIn
             if (u == "CREATE" || u == "DROP" || u == "TRUNCATE" || u == "ALTER")
             {
                 if (u == "TRUNCATE") t = Lexer.Lex("DELETE FROM").Concat(t.Skip(2)).ToList();
-                Query(Rewrite(t, c), c);
+                var sql = Rewrite(t, c);
+                Query(u == "CREATE" && t[1].U == "TABLE" ? Database.Collate(sql) : sql, c);
                 return;
             }
             var o = Query(Rewrite(t, c), c);

@@ -117,6 +117,16 @@ namespace SqlServerStandIn
             throw new SqlError("Unsupported parameter type 0x" + Code.ToString("X2"));
         }
 
+        static readonly System.Text.RegularExpressions.Regex DateLike = new System.Text.RegularExpressions.Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d+)?$");
+
+        static int Digits(IConvertible x)
+        {
+            var d = Math.Abs(x.ToDecimal(CultureInfo.InvariantCulture));
+            int k = 0;
+            while (k < 10 && d != decimal.Truncate(d)) { d *= 10; k++; }
+            return k;
+        }
+
         /// <summary>The TDS type for a result column from its declared SQLite type, else from its values.</summary>
         public static TdsType ForColumn(string decl, IEnumerable<object> values)
         {
@@ -125,7 +135,9 @@ namespace SqlServerStandIn
             {
                 var v = values.FirstOrDefault(x => x != null && !(x is DBNull));
                 decl = v is long || v is int ? (values.All(x => !(x is long l) || (l >= int.MinValue && l <= int.MaxValue)) ? "int" : "bigint")
-                    : v is double || v is float ? "float" : v is decimal ? "decimal(38,4)" : v is byte[] ? "varbinary" : v is DateTime ? "datetime" : v is bool ? "bit" : "nvarchar";
+                    : v is double || v is float || v is decimal ? "decimal(38," + Math.Max(2, values.OfType<IConvertible>().Select(x => Digits(x)).DefaultIfEmpty(2).Max()) + ")"
+                    : v is byte[] ? "varbinary" : v is DateTime ? "datetime" : v is bool ? "bit"
+                    : values.All(x => x == null || x is DBNull || x is string s && DateLike.IsMatch(s)) && v != null ? "datetime" : "nvarchar";
             }
             if (decl.Contains("bigint")) return new TdsType { Code = 0x26, Len = 8 };
             if (decl.Contains("smallint")) return new TdsType { Code = 0x26, Len = 2 };
