@@ -323,6 +323,17 @@ namespace SqlServerStandIn
         /// <summary>Arguments of the call whose name is at t[name], split at top-level commas.</summary>
         static List<List<Tok>> Args(List<Tok> t, int name) => Split(t, name + 2, Close(t, name + 1));
 
+        static int TopLevel(List<Tok> t, string word)
+        {
+            int depth = 0;
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i].Is("(")) depth++; else if (t[i].Is(")")) depth--;
+                else if (depth == 0 && t[i].U == word) return i;
+            }
+            return -1;
+        }
+
         void AssignSelect(List<Tok> t, Ctx c)
         {
             var targets = new List<string>();
@@ -358,7 +369,23 @@ namespace SqlServerStandIn
             {
                 if (u == "TRUNCATE") t = Lexer.Lex("DELETE FROM").Concat(t.Skip(2)).ToList();
                 var sql = Rewrite(t, c);
-                Query(u == "CREATE" && t[1].U == "TABLE" ? Database.Collate(sql) : sql, c);
+                Query(u == "CREATE" && t[1].U == "TABLE" && TopLevel(t, "AS") < 0 ? Database.Collate(sql) : sql, c);
+                return;
+            }
+            int into = u == "SELECT" ? TopLevel(t, "INTO") : -1;
+            if (into > 0)
+            {
+                // SELECT ... INTO #t FROM ... [ORDER BY ...]: CREATE TABLE #t AS SELECT ..., IDENTITY(...) numbered in that order
+                int order = TopLevel(t, "ORDER");
+                var over = Lexer.Lex("ROW_NUMBER() OVER (" + (order > 0 ? "" : "ORDER BY 1")).Concat(order > 0 ? Range(t, order, t.Count) : new List<Tok>()).Concat(Lexer.Lex(")")).ToList();
+                var body = new List<Tok>();
+                for (int i = 1; i < t.Count; i++)
+                {
+                    if (i == into) { i++; continue; }
+                    if (t[i].U == "IDENTITY" && i + 1 < t.Count && t[i + 1].Is("(")) { body.AddRange(over); i = Close(t, i + 1); continue; }
+                    body.Add(t[i]);
+                }
+                Statement(Lexer.Lex("CREATE TABLE").Concat(new[] { t[into + 1] }).Concat(Lexer.Lex("AS SELECT")).Concat(body).ToList(), c);
                 return;
             }
             var o = Query(Rewrite(t, c), c);
