@@ -54,8 +54,12 @@ namespace SqlServerStandIn
             if (Directory.Exists(procs))
                 foreach (var f in Directory.GetFiles(procs, "*.sql").OrderBy(x => x))
                 {
-                    var p = Proc.Parse(System.IO.File.ReadAllText(f));
-                    d.Procs[p.Name] = p;
+                    try
+                    {
+                        var p = Proc.Parse(System.IO.File.ReadAllText(f));
+                        d.Procs[p.Name] = p;
+                    }
+                    catch (Exception e) { Console.Error.WriteLine("SqlServerStandIn: " + f + " skipped: " + e.Message); }
                 }
             using (var c = d.Open())
                 foreach (var p in d.Procs.Values)
