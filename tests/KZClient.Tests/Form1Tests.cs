@@ -1,0 +1,62 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using JalviNo.Dinner.KZClient;
+using JalviNo.Dinner.WCT3.KZClientMiddleWare;
+using JalviNo.Dinner.WCT3.KZClientMiddleWare.Config;
+using Xunit;
+
+namespace KZClient.Tests
+{
+    [Collection("KZ")]
+    public class Form1Tests
+    {
+        public Form1Tests() => KZ.Ready();
+
+        static T Field<T>(Form1 f, string name) => (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+
+        static string Click(Form1 f, string handler, params DialogResult[] answers) =>
+            KZ.Answering(() => typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty }), answers);
+
+        [Fact]
+        public void MerchantNumberIsSaved()
+        {
+            using (var f = new Form1())
+            {
+                Field<TextBox>(f, "txtKZNo").Text = "KZ900";
+                Assert.Contains("商户号设置成功", Click(f, "btnSetKZNo_Click"));
+                Assert.Equal("KZ900", ConfigMgr.GetThirdConfig().KZNo);
+                ConfigMgr.DeleteThirdConfig();
+            }
+        }
+
+        [Fact]
+        public void ResetDeletesTheMerchantNumberOnlyWhenConfirmed()
+        {
+            using (var f = new Form1())
+            {
+                ConfigMgr.SaveThirdConfig(new ThirdConfig { KZNo = "KZ901" });
+                ClientContext.Current.KzShopCode = "KZ901";
+                Click(f, "btnReset_Click", DialogResult.No);
+                Assert.Equal("KZ901", ConfigMgr.GetThirdConfig().KZNo);
+
+                Assert.Contains("重置完成", Click(f, "btnReset_Click", DialogResult.Yes));
+                Assert.Null(ConfigMgr.GetThirdConfig());
+                Assert.Equal("", ClientContext.Current.KzShopCode);
+                Assert.Equal("不在线", Field<Label>(f, "labState").Text);
+                Assert.False(Field<TextBox>(f, "txtKZNo").ReadOnly);
+            }
+        }
+
+        [Fact]
+        public void UploadNeedsAMerchantNumber()
+        {
+            using (var f = new Form1())
+            {
+                ClientContext.Current.KzShopCode = "";
+                Assert.Contains("客至商户号为空不能上传数据", Click(f, "button1_Click"));
+                Assert.Equal(0, Field<ListBox>(f, "listBox1").Items.Count);
+            }
+        }
+    }
+}

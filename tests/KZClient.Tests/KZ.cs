@@ -1,0 +1,60 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using CloudStandIn;
+using JalviNo.Dinner.WCT3.KZClientMiddleWare;
+using JalviNo.Dinner.WCT3.KZClientService;
+
+namespace KZClient.Tests
+{
+    /// <summary>The cloud stand-in (HTTP and socket server) and the SQL Server stand-in, with the client's context pointing at them.</summary>
+    static class KZ
+    {
+        static KZ()
+        {
+            ClientLogger.Init();
+            CloudServer.Start(FreePort());
+            SocketServer.Start(0);
+            var c = ClientContext.Current;
+            c.APIUrl = c.KZAPIUrl = c.KZAPIUrl2 = c.KZAPIUrl3 = CloudServer.BaseUrl;
+            c.KZSocketServerIP = "127.0.0.1";
+            c.KZSocketServerPort = SocketServer.EndPoint.Port;
+            c.ProductCode = "issrestv8";
+            c.ConnectionString = SqlServerFixture.ConnectionString;
+        }
+
+        public static void Ready() { }
+
+        public static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            var port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>Runs a window job, answering each message box it shows with the given answers in turn; returns their texts.</summary>
+        public static string Answering(Action job, params DialogResult[] answers)
+        {
+            var texts = "";
+            int n = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        foreach (var field in f.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+                            if (field.FieldType == typeof(string)) texts += field.GetValue(f) + "\n";
+                        f.DialogResult = n < answers.Length ? answers[n++] : DialogResult.OK;
+                        return;
+                    }
+            };
+            timer.Start();
+            try { job(); }
+            finally { timer.Dispose(); }
+            return texts;
+        }
+    }
+}
