@@ -47,7 +47,9 @@ namespace SqlServerStandIn
                 foreach (var script in new[] { "schema.sql", "seed.sql" })
                 {
                     var text = System.IO.File.ReadAllText(Path.Combine(SqlDir, script));
-                    using (var cmd = new SqliteCommand(script == "schema.sql" ? Collate(text) : text, c)) cmd.ExecuteNonQuery();
+                    using (var cmd = new SqliteCommand(script == "schema.sql" ? Collate(text) : text, c))
+                        try { cmd.ExecuteNonQuery(); }
+                        catch (SqliteException e) { throw new SqlError("sql/" + script + ": " + e.Message.Replace("\r", "").Replace("\n", " ")); }
                 }
             }
             var procs = Path.Combine(SqlDir, "procs");

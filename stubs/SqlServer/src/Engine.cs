@@ -60,7 +60,7 @@ namespace SqlServerStandIn
         public int Call(string name, List<Param> pars, List<Output> outs)
         {
             var proc = Find(name);
-            var args = pars.Select((p, i) => p.Name.Length == 0 && i < proc.Params.Count ? proc.Params[i].Name : At(p.Name)).ToList();
+            var args = pars.Select((p, i) => p.Name.Length == 0 && i < proc.Params.Count ? proc.Params[i].Name : At(p.Name.Trim())).ToList();
             var c = Invoke(proc, args, pars.Select(p => p.Value).ToList(), outs);
             for (int i = 0; i < pars.Count; i++) if (pars[i].Output) pars[i].Value = c.Vars.TryGetValue(args[i], out var v) ? v : null;
             return c.Return ?? 0;
@@ -269,10 +269,12 @@ namespace SqlServerStandIn
                     i = End(t, i, false);
                     return true;
                 case "SELECT":
-                    if (i + 2 < t.Count && t[i + 1].Kind == K.Var && t[i + 2].Is("="))
+                    int k = i + 1;
+                    if (k < t.Count && t[k].U == "TOP") k = t[k + 1].Is("(") ? Close(t, k + 1) + 1 : k + 2;
+                    if (k + 1 < t.Count && t[k].Kind == K.Var && t[k + 1].Is("="))
                     {
                         e = End(t, i, false);
-                        AssignSelect(Range(t, i, e), c);
+                        AssignSelect(Range(t, i, e), k - i, c);
                         i = e;
                         return true;
                     }
@@ -334,7 +336,7 @@ namespace SqlServerStandIn
             return -1;
         }
 
-        void AssignSelect(List<Tok> t, Ctx c)
+        void AssignSelect(List<Tok> t, int first, Ctx c)
         {
             var targets = new List<string>();
             var q = new List<Tok>();
@@ -342,7 +344,7 @@ namespace SqlServerStandIn
             for (int i = 0; i < t.Count; i++)
             {
                 if (t[i].Is("(")) depth++; else if (t[i].Is(")")) depth--;
-                bool item = depth == 0 && i > 0 && (t[i - 1].U == "SELECT" || t[i - 1].Is(","));
+                bool item = depth == 0 && (i == first || (i > 0 && t[i - 1].Is(",")));
                 if (item && t[i].Kind == K.Var && i + 1 < t.Count && t[i + 1].Is("=")) { targets.Add(t[i].Text); i++; continue; }
                 q.Add(t[i]);
             }
@@ -480,6 +482,11 @@ namespace SqlServerStandIn
                         {
                             var f = Func(u, t, i, c);
                             if (f != null) { i = Close(t, i + 1); Add(o.Count > 0 && o[o.Count - 1].ToUpperInvariant() == "DEFAULT" ? "(" + f + ")" : f, StrFuncs.Contains(u)); continue; }
+                        }
+                        if (u == "OVER" && next != null && next.Is("(") && o.Count > 1 && o[o.Count - 2].ToUpperInvariant() == "ROW_NUMBER")
+                        {   // bigint in SQL Server: typed INTEGER here so that "Row between '1' and '10'" compares as numbers there too
+                            int j = Close(t, i + 1); o.RemoveRange(o.Count - 2, 2);
+                            Add("CAST(ROW_NUMBER() OVER (" + Rewrite(Range(t, i + 2, j), c) + ") AS INTEGER)"); i = j; continue;
                         }
                         if (u == "INSERT" && next != null && next.U != "INTO") { Add("INSERT INTO"); continue; }
                         if (u == "DELETE" && next != null && next.U != "FROM") { Add("DELETE FROM"); continue; }
