@@ -22,3 +22,33 @@ CREATE VIEW sysobjects AS
 CREATE VIEW syscolumns AS
   SELECT o.id, p.name FROM sysobjects o JOIN pragma_table_info(o.name) p WHERE o.id < 1000000
   UNION ALL SELECT o.id, s.param FROM sysobjects o JOIN standin_procs s ON s.name = o.name WHERE o.id >= 1000000 AND s.param IS NOT NULL;
+-- 003 Assistant.Service: open bills and their dishes, online settlement, discounts, sold-out dishes, members, operators, terminals.
+ALTER TABLE selrofen_bt_table ADD COLUMN ch_billno char(15);
+CREATE TABLE IF NOT EXISTS selrofen_u_tmp_table (ch_billno char(15), ch_tableno char(4), num_cost decimal(18,2) DEFAULT 0, ch_kind char(1) DEFAULT '0',
+  ch_remove char(1) DEFAULT '0', ch_state char(1) DEFAULT '1', ch_payno char(15), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS selrofen_u_tmp_orderdish (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_billno char(15), ch_tableno char(4), ch_dishno char(7),
+  vch_spec nvarchar(50) DEFAULT '', num_num decimal(18,2) DEFAULT 1, num_back decimal(18,2) DEFAULT 0, num_price decimal(18,2), num_price_add decimal(18,2) DEFAULT 0,
+  num_price_org decimal(18,2), int_discount int DEFAULT 100, vch_memberno nvarchar(20), ch_presentflag char(1) DEFAULT 'N', ch_consult char(1) DEFAULT '0',
+  ch_specialflag char(1) DEFAULT 'N', ch_specialflag_m char(1) DEFAULT 'N', ch_faviurable char(1) DEFAULT 'N', ch_payno char(15), ch_alreadypay char(1) DEFAULT 'N',
+  ch_suitflag char(1) DEFAULT 'N');
+CREATE TABLE IF NOT EXISTS selrofen_u_orderdish_log (int_orderflow int, ch_type char(1), vch_reason nvarchar(50), vch_memo nvarchar(100));
+CREATE TABLE IF NOT EXISTS selrofen_u_master (ch_billno char(15), vch_disproject nvarchar(50));
+CREATE TABLE IF NOT EXISTS selrofen_u_tmp_master (ch_billno char(15), vch_disproject nvarchar(50));
+CREATE TABLE IF NOT EXISTS selrofen_u_checkout_detail (ch_payno char(15), ch_billno char(15), ch_paymodeno char(2), num_realamount decimal(18,2),
+  vch_voucherno nvarchar(30), vch_memberno nvarchar(20), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS wxsf_checkout_tmp_detail (ch_branchno char(3), ch_billno char(15), ch_tableno char(4), ch_paymodeno char(2), num_pay decimal(18,2),
+  vch_memberno nvarchar(20), card_remain decimal(18,2), card_point decimal(18,2), dt_operdate datetime, online_payno nvarchar(30));
+CREATE TABLE IF NOT EXISTS t_sys_journal (vch_module nvarchar(20), vch_function nvarchar(20), vch_description nvarchar(200), vch_billtype nvarchar(20),
+  vch_billno nvarchar(20), vch_operid nvarchar(10), vch_powerid nvarchar(10), dt_operdate datetime, vch_computer nvarchar(20));
+CREATE TABLE IF NOT EXISTS selrofen_sys_operator (vch_operID nvarchar(10) PRIMARY KEY, vch_operator nvarchar(20), vch_password nvarchar(50), int_discount int DEFAULT 100);
+CREATE TABLE IF NOT EXISTS selrofen_sys_plane (radin_no nvarchar(10), plane nvarchar(20), writer nvarchar(10), update_time datetime, group_no nvarchar(20), vch_cdtflag char(1));
+CREATE TABLE IF NOT EXISTS selrofen_u_dish_warn (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
+  num_warn decimal(18,2), num_sale decimal(18,2) DEFAULT 0, num_warn_inform decimal(18,2), dt_operdate datetime, dt_end datetime, ch_state char(1) DEFAULT '1',
+  vch_operID nvarchar(10), dt_up datetime);
+CREATE TABLE IF NOT EXISTS selrofen_bt_unit (ch_unitno char(2) PRIMARY KEY, vch_unitname nvarchar(20));
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_series (ch_seriesno char(2) PRIMARY KEY, vch_seriesname nvarchar(50));
+CREATE TABLE IF NOT EXISTS selrofen_bt_project (ch_projectno char(3) PRIMARY KEY, vch_projectname nvarchar(50));
+CREATE TABLE IF NOT EXISTS t_m_member_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50), ch_favourable char(1), int_discount int, ch_projectno char(3),
+  ch_pricekind char(1));
+CREATE TABLE IF NOT EXISTS t_m_member (vch_memberno nvarchar(20) PRIMARY KEY, vch_member nvarchar(50), ch_typeno char(2), vch_cardno nvarchar(30),
+  vch_cardnumber nvarchar(30), vch_tel nvarchar(30), vch_handtel nvarchar(30));

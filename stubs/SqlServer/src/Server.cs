@@ -13,7 +13,6 @@ namespace SqlServerStandIn
     public static class Server
     {
         static readonly object gate = new object();
-        static Database db;
 
         /// <summary>Starts a server on 127.0.0.1:port over a fresh database (schema + seed) and returns its connection string.</summary>
         public static string Start(int port, string dbFile = null)
@@ -23,7 +22,6 @@ namespace SqlServerStandIn
                 var d = Database.Create(dbFile);
                 var listener = new TcpListener(IPAddress.Loopback, port);
                 listener.Start();
-                db = d;
                 new Thread(() => { while (true) { var c = listener.AcceptTcpClient(); new Thread(() => Serve(c, d)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
                 return "Data Source=127.0.0.1," + port + ";Initial Catalog=POS;User ID=sa;Password=sa;Encrypt=false";
             }
