@@ -1,5 +1,4 @@
 using Assistant.Model;
-using EVMETOR.Core.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -68,6 +68,7 @@ namespace Assistant.Service.Business
                 try
                 {
                     DbCommand comm = trans.Connection.CreateCommand();
+                    comm.Transaction = trans;
 
                     string billno = string.Empty;
                     comm.CommandText = "select ch_billno from selrofen_bt_table where ch_tableno = @tableno";
@@ -107,6 +108,7 @@ namespace Assistant.Service.Business
                             using (DbDataReader dr1 = comm.ExecuteReader())
                             {
                                 DbCommand comm2 = trans.Connection.CreateCommand();                                
+                                comm2.Transaction = trans;
                                 while (dr1.Read())
                                 {
                                     string ch_tableno = dr1["ch_tableno"].ToString().Trim();
@@ -231,6 +233,7 @@ namespace Assistant.Service.Business
                 try
                 {
                     DbCommand comm = trans.Connection.CreateCommand();               
+                    comm.Transaction = trans;
                     
                     string billno = string.Empty;
                     comm.CommandText = "select ch_billno from selrofen_bt_table where ch_tableno = @tableno";
@@ -301,6 +304,7 @@ namespace Assistant.Service.Business
                     using (DbDataReader reader = comm.ExecuteReader())
                     {
                         DbCommand comm2 = trans.Connection.CreateCommand();                   
+                        comm2.Transaction = trans;
                         while (reader.Read())
                         {
                             comm2.CommandText = @"delete from selrofen_u_orderdish_log where int_orderflow = @flowid and ch_type = '2';";
@@ -338,6 +342,7 @@ namespace Assistant.Service.Business
                     using (DbDataReader drdata = comm.ExecuteReader())
                     {
                         DbCommand comm2 = trans.Connection.CreateCommand();
+                        comm2.Transaction = trans;
                         while (drdata.Read())
                         {
                             if ((drdata["ch_dishflag"].ToString().Trim() == "Y" && drdata["ch_discount"].ToString().Trim() == "Y") || drdata["ch_dishflag"].ToString().Trim() == "N")
@@ -364,6 +369,7 @@ namespace Assistant.Service.Business
                     using (DbDataReader reader = comm.ExecuteReader())
                     {
                         DbCommand comm3 = trans.Connection.CreateCommand();
+                        comm3.Transaction = trans;
                         while (reader.Read())
                         {                                
                             comm3.CommandText = @"select 

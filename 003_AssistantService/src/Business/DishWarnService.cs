@@ -148,7 +148,7 @@ namespace Assistant.Service.Business
                     list.AddRange(StringToByteArray(r.ch_dishno.ToString(), 5));
                     list.AddRange(StringToByteArray(r.vch_dishname.ToString() + r.vch_spec.ToString(), 20));
                     list.AddRange(StringToByteArray(r.vch_unitname??"", 4));
-                    list.AddRange(BitConverter.GetBytes(Extensions.TryConvert<float>(r.num_warn) - Extensions.TryConvert<float>(r.num_sale)));
+                    list.AddRange(BitConverter.GetBytes(Assistant.Kernel.Extensions.TryConvert<float>(r.num_warn) - Assistant.Kernel.Extensions.TryConvert<float>(r.num_sale)));
 
                     newresp.Add(new DataModel { Index = m.Data.IndexOf(r) + 1, Data = list.ToArray(), Length = list.Count });
                 }

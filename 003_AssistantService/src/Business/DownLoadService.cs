@@ -1,4 +1,3 @@
-using Assistant.DBHelper;
 using Assistant.Kernel;
 using EVMETOR.Core;
 using System;

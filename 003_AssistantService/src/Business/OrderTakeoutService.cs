@@ -5,12 +5,8 @@ using Assistant.Kernel;
 using System.Data.Common;
 using Assistant.Service.DataHelper;
 using System.Collections.Generic;
-using Assistant.Model.CommModel;
 using System.Text;
-using Assistant.Model.EnumList;
 using Assistant.Model;
-using Assistant.Kernel.EvmeTorHelper;
-using Assistant.Kernel.Extension;
 
 namespace Assistant.Service.Business
 {

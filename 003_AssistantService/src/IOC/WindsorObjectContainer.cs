@@ -4,7 +4,6 @@ using System.Linq;
 using Castle.Windsor;
 using Castle.MicroKernel.Registration;
 using Castle.Core.Configuration;
-using Castle.Facilities.WcfIntegration;
 
 using Castle.Windsor.Configuration.Interpreters;
 using System.Collections;
@@ -24,9 +23,6 @@ namespace Assistant.Service.IOC
         public WindsorObjectContainer()
         {
             _container = new WindsorContainer();
-            // The WCF facility must be added before any RegistWCF call, because the
-            // PerWcfOperation lifestyle used there depends on it.
-            _container.AddFacility<WcfFacility>();
         }
 
         #endregion
@@ -108,9 +104,9 @@ namespace Assistant.Service.IOC
             }
 
             // Naming by service FullName means each interface can be registered through this
-            // method only once. An instance lives for the length of one WCF operation.
+            // method only once. Castle's WCF facility is not to be had: a new instance per resolve.
             component = component.Named(serviceType.FullName)
-                .LifeStyle.PerWcfOperation();
+                .LifeStyle.Transient;
 
             _container.Register(new[] { component });
         }

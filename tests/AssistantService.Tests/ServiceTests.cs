@@ -1,0 +1,130 @@
+using Assistant.Kernel;
+using Assistant.Model;
+using Assistant.Model.CommBusinessModel;
+using Assistant.Service.Business;
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+public class ServiceTests
+{
+    public ServiceTests()
+    {
+        SqlEnvironment.ConnectionString = SqlServerFixture.ConnectionString;
+    }
+
+    static object Scalar(string sql)
+    {
+        using (var c = new SqlConnection(SqlServerFixture.ConnectionString))
+        {
+            c.Open();
+            return new SqlCommand(sql, c).ExecuteScalar();
+        }
+    }
+
+    /// <summary>Frame 0 is the status byte (0 success); frame 1 the message, or the caller's record.</summary>
+    static string Text(ReturnModel r, int frame = 1) => Encoding.Default.GetString(r.Datas[frame].Data).TrimEnd('\0');
+
+    static Request<OrderSettleAccountsRequest> Settle(string billno, decimal pay) => new Request<OrderSettleAccountsRequest>
+    {
+        Data = new OrderSettleAccountsRequest { lstData = new List<base_wxsf_checkout_tmp_detail> { new base_wxsf_checkout_tmp_detail {
+            ch_branchno = "001", ch_billno = billno, ch_tableno = "A02", ch_paymodeno = "4", num_pay = pay,
+            dt_operdate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), online_payno = "wx-4200001", vch_memberno = "" } } }
+    };
+
+    [Fact]
+    public void SettleAccounts_settles_an_online_paid_bill()
+    {
+        Scalar("insert into selrofen_u_tmp_table (ch_billno, ch_tableno, num_cost) values ('S0001', 'A02', 50)");
+        string json = new CheckoutService().SettleAccounts(Settle("S0001", 50m));
+        Assert.Contains("\"Code\":0", json);
+        Assert.Equal("PS0001", Scalar("select ch_payno from selrofen_u_tmp_table where ch_billno = 'S0001'").ToString().Trim());
+        Assert.Equal("wx-4200001", Scalar("select vch_voucherno from selrofen_u_checkout_detail where ch_billno = 'S0001'"));
+    }
+
+    [Fact]
+    public void SettleAccounts_of_an_unknown_bill_fails_and_keeps_nothing()
+    {
+        string json = new CheckoutService().SettleAccounts(Settle("NOSUCH", 10m));
+        Assert.Contains("\"Code\":1", json);
+        Assert.Contains("NOSUCH", json);
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from wxsf_checkout_tmp_detail where ch_billno = 'NOSUCH'")));
+    }
+
+    [Fact]
+    public void Discount_of_the_whole_bill_sets_the_table_cost()
+    {
+        Scalar("update selrofen_bt_table set ch_billno = 'D0001' where ch_tableno = 'B01'");
+        Scalar("insert into selrofen_u_tmp_table (ch_billno, ch_tableno, num_cost) values ('D0001', 'B01', 88)");
+        Scalar("insert into selrofen_u_master (ch_billno) values ('D0001')");
+        Scalar("insert into selrofen_u_tmp_orderdish (ch_billno, ch_tableno, ch_dishno, num_num, num_price, num_price_org) values " +
+               "('D0001', 'B01', '0000001', 2, 38, 38), ('D0001', 'B01', '0000003', 1, 12, 12)");
+        var r = new DiscountService().Discount(new DiscountManageInfo { TableNo = "B01", OperId = "0000", DiscountType = 0, DiscountRatio = "90" });
+        Assert.Equal(0, r.Datas[0].Data[0]);
+        Assert.Equal(79.2m, Convert.ToDecimal(Scalar("select num_cost from selrofen_u_tmp_table where ch_billno = 'D0001'")));
+        Assert.Equal("全单90折", Scalar("select vch_disproject from selrofen_u_master where ch_billno = 'D0001'"));
+    }
+
+    [Fact]
+    public void DishWarn_added_shows_in_the_sold_out_list()
+    {
+        var service = new DishWarnService();
+        string json = service.Add(new Request<DishWarnAdd> { DeviceId = "pos1", Data = new DishWarnAdd {
+            ch_dishno = "0000002", vch_spec = "", num_warn = 10, num_warn_inform = 2, operID = "0101",
+            dt_operdate = DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), dt_end = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss") } });
+        Assert.Contains("\"Code\":0", json);
+        var item = service.QueryDishWarn().Data.Single(d => d.ch_dishno.Trim() == "0000002");
+        Assert.Equal(10m, item.num_warn);
+    }
+
+    [Fact]
+    public void DownLoad_of_the_dish_series_packs_one_record_a_series()
+    {
+        Scalar("insert into selrofen_bt_dish_series values ('01', '热菜'), ('02', '主食')");
+        var r = new DownLoadService().GetDishSeries();
+        Assert.Equal(3, r.Datas.Count);
+        Assert.Equal(16, r.Datas[2].Length);
+        Assert.StartsWith("02", Text(r, 2));
+    }
+
+    [Fact]
+    public void MemberQuery_finds_a_member_or_says_none()
+    {
+        Scalar("insert into t_m_member_type values ('07', '金卡', '2', 90, '', '1')");
+        Scalar("insert into t_m_member (vch_memberno, vch_member, ch_typeno, vch_handtel) values ('M7001', '张三', '07', '13900000001')");
+        var service = new MemberService();
+        var found = service.MemberQuery(new MemberManageInfo { MemberNo = "13900000001" });
+        Assert.Equal(0, found.Datas[0].Data[0]);
+        Assert.Contains("会员名称:张三", Text(found));
+        Assert.Contains("整单9.0折", Text(found));
+        var none = service.MemberQuery(new MemberManageInfo { MemberNo = "nobody" });
+        Assert.Equal(1, none.Datas[0].Data[0]);
+        Assert.Equal("找不到对应的会员信息", Text(none));
+    }
+
+    [Fact]
+    public void Login_takes_the_right_password_only()
+    {
+        Scalar("insert into selrofen_sys_operator (vch_operID, vch_operator, vch_password) values ('0101', 'Li', '123')");
+        var service = new OperatorService();
+        var ok = service.Login(new OperatorModel { OperId = "0101", Password = "123", MachineNo = "P7", FactoryNo = "F1" });
+        Assert.Equal(0, ok.Datas[0].Data[0]);
+        Assert.Equal("Li", Encoding.Default.GetString(ok.Datas[1].Data, 0, 8).TrimEnd('\0'));
+        Assert.Equal("0101", Scalar("select writer from selrofen_sys_plane where plane = 'P7'"));
+        var wrong = service.Login(new OperatorModel { OperId = "0101", Password = "124", MachineNo = "P7" });
+        Assert.Equal("操作员或密码有误请重新输入!", Text(wrong));
+    }
+
+    [Fact]
+    public void ChangePassword_needs_the_old_one()
+    {
+        Scalar("insert into selrofen_sys_operator (vch_operID, vch_operator, vch_password) values ('0102', 'Wang', '111')");
+        var service = new OperatorService();
+        Assert.Equal("原密码不正确！", Text(service.ChangePassword(new OperChangePasswordModel { OperId = "0102", OldPassword = "000", NewPassword = "222" })));
+        Assert.Equal("修改成功！", Text(service.ChangePassword(new OperChangePasswordModel { OperId = "0102", OldPassword = "111", NewPassword = "222" })));
+        Assert.Equal("222", Scalar("select vch_password from selrofen_sys_operator where vch_operID = '0102'"));
+    }
+}
