@@ -258,7 +258,7 @@ namespace SqlServerStandIn
                 case "RAISERROR":
                 case "THROW":
                     e = End(t, i, false);
-                    var args = Args(t, u == "RAISERROR" ? i + 1 : i);
+                    var args = u == "RAISERROR" ? Args(t, i) : Split(t, i + 1, e);
                     throw new SqlError(Convert.ToString(Scalar(args[u == "RAISERROR" ? 0 : Math.Min(1, args.Count - 1)], c)));
                 case "COMMIT":
                 case "ROLLBACK":
