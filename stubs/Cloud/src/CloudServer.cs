@@ -29,6 +29,7 @@ namespace CloudStandIn
         public string Method { get; set; }
         public string Path { get; set; }
         public NameValueCollection Query { get; set; }
+        public NameValueCollection Headers { get; set; }
         public string Body { get; set; }
         public Dictionary<string, string> Values { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
@@ -88,7 +89,7 @@ namespace CloudStandIn
 
         static void Handle(HttpListenerContext ctx)
         {
-            var req = new CloudRequest { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, Query = ctx.Request.QueryString };
+            var req = new CloudRequest { Method = ctx.Request.HttpMethod, Path = ctx.Request.Url.AbsolutePath, Query = ctx.Request.QueryString, Headers = ctx.Request.Headers };
             using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) req.Body = reader.ReadToEnd();
             lock (Received) Received.Add($"{req.Method} {req.Path}{ctx.Request.Url.Query} {req.Body}");
             int status = 200;

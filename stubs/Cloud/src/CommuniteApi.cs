@@ -11,6 +11,7 @@ namespace CloudStandIn
         [Route("GET", "api/Communite/Config/{phone}")]
         public static string Config(CloudRequest r)
         {
+            MemberApi.ShopQueues[r.Headers["evmetor_mno"] ?? ""] = "shop_" + r["phone"];
             return JsonConvert.SerializeObject(new
             {
                 State = true,

@@ -2,7 +2,8 @@
 CREATE TABLE t_sys_system (sys_var_id nvarchar(50) PRIMARY KEY, sys_var_name nvarchar(100), sys_var_value nvarchar(200));
 CREATE TABLE selrofen_sys_company (ch_branchno char(3), ch_focus char(1), vch_company nvarchar(100), vch_address nvarchar(200), vch_tel nvarchar(50),
   vch_servername nvarchar(100), vch_database nvarchar(50), vch_logId nvarchar(50), vch_logpass nvarchar(100), vch_port nvarchar(10));
-CREATE TABLE selrofen_hq_branch_info (ch_branchno char(3) PRIMARY KEY, vch_branchname nvarchar(100), ch_type char(1));
+CREATE TABLE selrofen_hq_branch_info (ch_branchno char(3) PRIMARY KEY, vch_branchname nvarchar(100), ch_type char(1),
+  vch_company nvarchar(100), vch_address nvarchar(200), vch_tel nvarchar(50), ch_stopflag char(1) DEFAULT 'N', ch_regflag char(1) DEFAULT 'Y');
 CREATE TABLE sys_Assistant_paramter (Pkey nvarchar(50) PRIMARY KEY, PValue nvarchar(500));
 CREATE TABLE selrofen_sys_parameter (vch_parameter nvarchar(50) PRIMARY KEY, vch_value nvarchar(500), vch_explain nvarchar(200));
 CREATE TABLE selrofen_wx_parameter (vch_parameter nvarchar(50) PRIMARY KEY, vch_value nvarchar(500), vch_explain nvarchar(200));
@@ -12,6 +13,18 @@ CREATE TABLE selrofen_bt_dish (ch_dishno char(7) PRIMARY KEY, vch_subno nvarchar
   vch_spell nvarchar(50), num_price1 decimal(18,2), num_price2 decimal(18,2), num_price3 decimal(18,2), num_m_price1 decimal(18,2), num_m_price2 decimal(18,2),
   num_m_price3 decimal(18,2), ch_seriesno char(2), ch_typeno char(2), ch_editnumflag char(1), ch_suitflag char(1), ch_curflag char(1), ch_discount char(1),
   ch_eatflag char(1), ch_spellflag char(1), ch_stopflag char(1) DEFAULT 'N');
+-- Members (head-office tables t_hq_m_*; 015's member service), their coupons and dish vouchers (store tables t_m_*).
+CREATE TABLE t_hq_m_member_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
+CREATE TABLE t_hq_m_member (vch_memberno nvarchar(20) PRIMARY KEY, vch_member nvarchar(40), vch_handtel nvarchar(20), ch_typeno char(2),
+  vch_cardno nvarchar(20), ch_state char(1), ch_cardflag char(1), vch_operID nvarchar(6), wx_openid nvarchar(50), dt_operdate datetime);
+CREATE TABLE t_hq_m_curamount (vch_memberno nvarchar(20) PRIMARY KEY, num_point decimal(18,2), vch_amount nvarchar(100));
+CREATE TABLE t_hq_m_deposit (int_id integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_deposit decimal(18,2),
+  num_realamount decimal(18,2), ch_deposit_mode char(1), dt_operdate datetime);
+CREATE TABLE t_m_member_ticket_master (ch_ticketno nvarchar(20) PRIMARY KEY, vch_ticketname nvarchar(50));
+CREATE TABLE t_m_member_ticket (ch_ticketno nvarchar(20), vch_memberno nvarchar(20), dt_begin datetime, dt_end datetime,
+  num_amt decimal(18,2), num_ticket decimal(18,2), ch_flag char(1));
+CREATE TABLE selrofen_bt_dishfav_master (ch_ticketno nvarchar(20) PRIMARY KEY, vch_ticketname nvarchar(50), ch_type char(1), num_amount decimal(18,2));
+CREATE TABLE t_m_member_dishfav_detail (ch_ticketno nvarchar(20), vch_memberno nvarchar(20), dt_begin datetime, dt_end datetime, ch_flag char(1));
 -- Catalog views the callers query (sysobjects, syscolumns, OBJECT_ID): tables and views from SQLite, procedures and functions
 -- (with their parameters as columns) from sql/procs, which the stand-in lists in standin_procs at start.
 CREATE TABLE standin_procs (name nvarchar(128), type char(2), param nvarchar(128));

@@ -1,7 +1,8 @@
 -- Stand-in for the POS's SQL Server: seed data (one company, one branch, a few tables and dishes).
 INSERT INTO t_sys_system VALUES ('Is_Distributed', '是否分布式', '0');
 INSERT INTO selrofen_sys_company (ch_branchno, ch_focus, vch_company, vch_address, vch_tel) VALUES ('001', 'N', '示例餐厅', '示例路1号', '010-00000000');
-INSERT INTO selrofen_hq_branch_info VALUES ('001', '示例餐厅总店', '1');
+INSERT INTO selrofen_hq_branch_info (ch_branchno, vch_branchname, ch_type, vch_company, vch_address, vch_tel) VALUES
+  ('001', '示例餐厅总店', '1', '示例餐厅', '示例路1号', '010-00000000'), ('002', '示例餐厅二店', '1', '示例餐厅二店', '示例路2号', '010-00000002');
 INSERT INTO sys_Assistant_paramter VALUES ('XCX.User', '0');
 INSERT INTO sys_Assistant_paramter VALUES ('XCX.State', '0');
 INSERT INTO selrofen_wx_parameter VALUES ('wx_chain', '0', '连锁标志');
@@ -10,3 +11,14 @@ INSERT INTO selrofen_bt_table (ch_tableno, vch_tablename, ch_typeno, ch_areano, 
 INSERT INTO selrofen_bt_dish (ch_dishno, vch_dishname, vch_spell, ch_unitno, num_price1, num_m_price1, ch_seriesno, ch_typeno, ch_suitflag, ch_discount) VALUES
   ('0000001', '宫保鸡丁', 'GBJD', '01', 38.00, 35.00, '01', '01', 'N', 'Y'), ('0000002', '米饭', 'MF', '02', 2.00, 2.00, '02', '02', 'N', 'N'),
   ('0000003', '酸梅汤', 'SMT', '03', 12.50, 10.00, '03', '03', 'N', 'Y');
+-- Members: one card member (head office) with points, a stored-value balance (in clear: the issWCT stand-in passes amounts through),
+-- two top-ups and a coupon; the shop's pay id.
+INSERT INTO t_hq_m_member_type (ch_typeno, vch_typename) VALUES ('01', '普通会员'), ('02', '金卡会员');
+INSERT INTO t_hq_m_member (vch_memberno, vch_member, vch_handtel, ch_typeno, vch_cardno, ch_state, ch_cardflag, vch_operID, wx_openid) VALUES
+  ('M0001', '张三', '13800000001', '02', 'C0001', '1', 'Y', '0000', 'openid-m0001'), ('M0002', '李四', '13800000002', '01', 'C0002', '1', 'Y', '0000', '');
+INSERT INTO t_hq_m_curamount VALUES ('M0001', 120, '150.50'), ('M0002', 0, '0');
+INSERT INTO t_hq_m_deposit (vch_memberno, num_deposit, num_realamount, ch_deposit_mode, dt_operdate) VALUES
+  ('M0001', 120, 100, '1', '2024-03-01 12:00:00'), ('M0001', 30.50, 30.50, '2', '2024-04-01 12:00:00'), ('M0001', 5, 5, '3', '2024-05-01 12:00:00');
+INSERT INTO t_m_member_ticket_master VALUES ('T01', '满100减20');
+INSERT INTO t_m_member_ticket VALUES ('T01', 'M0001', '2020-01-01', '2099-12-31', 100, 20, 'N');
+INSERT INTO selrofen_sys_parameter VALUES ('sisspay_id', 'PAY-001', '商汇店铺ID');
