@@ -41,6 +41,8 @@ namespace SqlServerStandIn
             SqliteFunction.RegisterFunction(typeof(CiAs));
             var d = new Database { File = file ?? Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Guid.NewGuid().ToString("N") + ".db") };
             if (System.IO.File.Exists(d.File)) System.IO.File.Delete(d.File);
+            if (file == null)
+                AppDomain.CurrentDomain.ProcessExit += (s, e) => { foreach (var x in new[] { "", "-wal", "-shm" }) try { System.IO.File.Delete(d.File + x); } catch { } };
             using (var c = d.Open())
             {
                 using (var cmd = new SqliteCommand("PRAGMA journal_mode=WAL", c)) cmd.ExecuteNonQuery();
