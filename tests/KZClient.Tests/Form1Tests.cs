@@ -49,6 +49,23 @@ namespace KZClient.Tests
         }
 
         [Fact]
+        public void UploadSendsTheShopDataToTheCloud()
+        {
+            using (var f = new Form1())
+            {
+                ClientContext.Current.KzShopCode = "KZ902";
+                Assert.Contains("上传完成", Click(f, "button1_Click"));
+                Assert.Contains(KZ.Sent("kzPlatformShop/shopTable/syncShopTableInfo4Add"), t => (string)t["fTableCode"] == "A01" && (string)t["fTableName"] == "大厅1号");
+                Assert.Contains(KZ.Sent("kzPlatformShop/shopTable/syncShopTableTypeInfo4Add"), t => (string)t["fTableTypeName"] == "包间");
+                Assert.Contains(KZ.Sent("kzPlatformShop/shop/syncShopTimeInfo4Add"), t => (string)t["fBusTimeName"] == "晚市");
+                Assert.Contains(KZ.Sent("kzPlatformProduct/goodsInfo/goodsInfoSyn"), t => (string)t["fGoodsName"] == "宫保鸡丁" && (int)t["fSalePrice"] == 3800);
+                Assert.Contains(KZ.Sent("kzPlatformProduct/goodsInfo/goodsTypeInfoSyn"), t => (string)t["fGoodsTypeName"] == "饮品");
+                Assert.Contains(KZ.Sent("kzPlatformProduct/goodsInfo/goodsCookInfoSyn"), t => (string)t["fCookName"] == "加辣" && (int)t["fPrice"] == 100 && (int)t["fIfGoodsCount"] == 1);
+                Assert.Contains(KZ.Sent("kzPlatformProduct/goodsInfo/goodsFixedSyn"), t => (string)t["vch_feename"] == "茶位费");
+            }
+        }
+
+        [Fact]
         public void UploadNeedsAMerchantNumber()
         {
             using (var f = new Form1())

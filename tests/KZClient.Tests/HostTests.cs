@@ -26,14 +26,15 @@ namespace KZClient.Tests
             try
             {
                 string log = "";
-                for (int i = 0; i < 300 && !log.Contains("issWCT"); i++)
+                for (int i = 0; i < 300 && !log.Contains("NotFoundException"); i++)
                 {
                     Thread.Sleep(100);
                     var logs = Directory.Exists(Path.Combine(dir, "Log/kz")) ? Directory.GetFiles(Path.Combine(dir, "Log/kz")) : new string[0];
                     log = string.Concat(logs.Select(File.ReadAllText));
                 }
                 Assert.Contains("开始O2O初始化", log);
-                Assert.Contains("DllNotFoundException", log);
+                // issWCT.dll absent, or present without the licence functions (stubs/issWCT): either way the check fails.
+                Assert.Matches("DllNotFoundException|EntryPointNotFoundException", log);
                 Assert.DoesNotContain("启动服务成功", log);
             }
             finally

@@ -25,6 +25,22 @@ namespace KZClient.Tests
 
         public static void Ready() { }
 
+        /// <summary>What the client sent to this KZ cloud API so far.</summary>
+        public static System.Collections.Generic.List<Newtonsoft.Json.Linq.JToken> Sent(string api) =>
+            KZApi.Held.TryGetValue(api, out var items) ? items : new System.Collections.Generic.List<Newtonsoft.Json.Linq.JToken>();
+
+        /// <summary>Runs SQL with parameters on the POS stand-in and returns the first value.</summary>
+        public static object Sql(string sql, params object[] args)
+        {
+            using (var con = new System.Data.SqlClient.SqlConnection(ClientContext.Current.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(sql, con))
+            {
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
         public static int FreePort()
         {
             var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

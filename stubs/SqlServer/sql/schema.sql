@@ -65,3 +65,20 @@ CREATE TABLE IF NOT EXISTS t_m_member_type (ch_typeno char(2) PRIMARY KEY, vch_t
   ch_pricekind char(1));
 CREATE TABLE IF NOT EXISTS t_m_member (vch_memberno nvarchar(20) PRIMARY KEY, vch_member nvarchar(50), ch_typeno char(2), vch_cardno nvarchar(30),
   vch_cardnumber nvarchar(30), vch_tel nvarchar(30), vch_handtel nvarchar(30));
+-- KZ client (016/018): table types, business times, dish types, cooking methods, fixed charges, bills and the KZ order notices.
+CREATE TABLE IF NOT EXISTS selrofen_bt_table_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
+CREATE TABLE IF NOT EXISTS selrofen_bt_bustype (ch_bustype char(2) PRIMARY KEY, vch_name nvarchar(20), dt_begin nvarchar(8));
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
+CREATE TABLE IF NOT EXISTS selrofen_cp_memo_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
+CREATE TABLE IF NOT EXISTS selrofen_cp_memo (ch_no char(3) PRIMARY KEY, vch_print_memo nvarchar(50), ch_typeno char(2), num_price decimal(18,2), ch_qtyflag char(1));
+CREATE TABLE IF NOT EXISTS selrofen_cp_dish_memo (ch_dishno char(7), ch_no char(3));
+CREATE TABLE IF NOT EXISTS selrofen_bt_teafee (ch_feeno char(2) PRIMARY KEY, vch_feename nvarchar(50), num_price decimal(18,2));
+CREATE TABLE IF NOT EXISTS selrofen_kz_dishwarn_up (int_flowID int PRIMARY KEY, dt_up datetime);
+CREATE TABLE IF NOT EXISTS selrofen_kz_table (ch_billno char(15) PRIMARY KEY, ch_tableno char(4), int_person int, ch_state char(1), ch_payno char(15),
+  dt_operdate datetime, vch_memo nvarchar(100), vch_kzorderno nvarchar(40), num_service decimal(18,2) DEFAULT 0);
+CREATE TABLE IF NOT EXISTS selrofen_kz_orderdish (int_flowid integer PRIMARY KEY AUTOINCREMENT, ch_billno char(15), int_id int, ch_dishno char(7),
+  vch_spec nvarchar(50) DEFAULT '', num_num decimal(18,2), num_price decimal(18,2), num_price_org decimal(18,2), num_price_add decimal(18,2) DEFAULT 0,
+  ch_presentflag char(1) DEFAULT 'N', vch_kz_flowid nvarchar(40));
+CREATE TABLE IF NOT EXISTS selrofen_kz_orderdish_memo (ch_billno char(15), int_id int, ch_no char(3), vch_print_memo nvarchar(50), num_num decimal(18,2), num_price decimal(18,2));
+CREATE TABLE IF NOT EXISTS selrofen_kz_order_notice (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_fOrderNum nvarchar(40), vch_fTableCode nvarchar(10),
+  vch_fOrderState nvarchar(2), vch_billno nvarchar(20), vch_payno nvarchar(20), ch_state char(1) DEFAULT '0', int_cnt int DEFAULT 0, vch_msg nvarchar(200));

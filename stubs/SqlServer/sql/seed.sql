@@ -22,3 +22,19 @@ INSERT INTO t_hq_m_deposit (vch_memberno, num_deposit, num_realamount, ch_deposi
 INSERT INTO t_m_member_ticket_master VALUES ('T01', '满100减20');
 INSERT INTO t_m_member_ticket VALUES ('T01', 'M0001', '2020-01-01', '2099-12-31', 100, 20, 'N');
 INSERT INTO selrofen_sys_parameter VALUES ('sisspay_id', 'PAY-001', '商汇店铺ID');
+-- KZ client (016/018): table types, business times, dish types, cooking methods, a fixed charge, a settled bill with its
+-- order notice and an open bill.
+INSERT OR IGNORE INTO selrofen_bt_table_type VALUES ('01', '大厅'), ('02', '包间');
+INSERT OR IGNORE INTO selrofen_bt_bustype VALUES ('01', '午市', '10:00'), ('02', '晚市', '17:00');
+INSERT OR IGNORE INTO selrofen_bt_dish_type VALUES ('01', '热菜'), ('02', '主食'), ('03', '饮品');
+INSERT OR IGNORE INTO selrofen_cp_memo_type VALUES ('01', '口味');
+INSERT OR IGNORE INTO selrofen_cp_memo VALUES ('001', '少辣', '01', 0, 'N'), ('002', '加辣', '01', 1.00, 'Y');
+INSERT INTO selrofen_cp_dish_memo VALUES ('0000001', '001'), ('0000001', '002');
+INSERT OR IGNORE INTO selrofen_bt_teafee VALUES ('01', '茶位费', 3.00);
+INSERT INTO selrofen_kz_table VALUES ('B2026000001', 'A01', 2, '1', 'P2026000001', datetime('now', 'localtime'), '不要香菜', 'KZ20260001', 5.00),
+  ('B2026000002', 'A02', 3, '0', NULL, datetime('now', 'localtime'), '', 'KZ20260002', 0);
+INSERT INTO selrofen_kz_orderdish (ch_billno, int_id, ch_dishno, vch_spec, num_num, num_price, num_price_org, num_price_add, ch_presentflag, vch_kz_flowid) VALUES
+  ('B2026000001', 1, '0000001', '', 1, 38.00, 38.00, 1.00, 'N', 'KZS1'), ('B2026000001', 2, '0000002', '', 2, 2.00, 2.00, 0, 'N', 'KZS2'),
+  ('B2026000002', 1, '0000003', '', 2, 12.50, 12.50, 0, 'N', 'KZS3');
+INSERT INTO selrofen_kz_orderdish_memo VALUES ('B2026000001', 1, '002', '加辣', 1, 1.00);
+INSERT INTO selrofen_kz_order_notice (vch_fOrderNum, vch_fTableCode, vch_fOrderState, vch_billno, vch_payno) VALUES ('KZ20260001', 'A01', '1', 'B2026000001', 'P2026000001');
