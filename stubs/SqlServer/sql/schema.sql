@@ -59,12 +59,19 @@ CREATE TABLE IF NOT EXISTS selrofen_u_dish_warn (int_flowID integer PRIMARY KEY 
   num_warn decimal(18,2), num_sale decimal(18,2) DEFAULT 0, num_warn_inform decimal(18,2), dt_operdate datetime, dt_end datetime, ch_state char(1) DEFAULT '1',
   vch_operID nvarchar(10), dt_up datetime);
 CREATE TABLE IF NOT EXISTS selrofen_bt_unit (ch_unitno char(2) PRIMARY KEY, vch_unitname nvarchar(20));
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_spec (ch_dishno char(7), vch_spec nvarchar(50), num_price1 decimal(18,2));
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_series (ch_seriesno char(2) PRIMARY KEY, vch_seriesname nvarchar(50));
 CREATE TABLE IF NOT EXISTS selrofen_bt_project (ch_projectno char(3) PRIMARY KEY, vch_projectname nvarchar(50));
 CREATE TABLE IF NOT EXISTS t_m_member_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50), ch_favourable char(1), int_discount int, ch_projectno char(3),
   ch_pricekind char(1));
 CREATE TABLE IF NOT EXISTS t_m_member (vch_memberno nvarchar(20) PRIMARY KEY, vch_member nvarchar(50), ch_typeno char(2), vch_cardno nvarchar(30),
   vch_cardnumber nvarchar(30), vch_tel nvarchar(30), vch_handtel nvarchar(30));
+ALTER TABLE t_hq_m_member_type ADD COLUMN ch_favourable char(1);
+ALTER TABLE t_hq_m_member_type ADD COLUMN int_discount int;
+ALTER TABLE t_hq_m_member_type ADD COLUMN ch_projectno char(3);
+ALTER TABLE t_hq_m_member_type ADD COLUMN ch_pricekind char(1);
+ALTER TABLE t_hq_m_member ADD COLUMN vch_cardnumber nvarchar(30);
+ALTER TABLE t_hq_m_member ADD COLUMN vch_tel nvarchar(30);
 -- KZ client (016/018): table types, business times, dish types, cooking methods, fixed charges, bills and the KZ order notices.
 CREATE TABLE IF NOT EXISTS selrofen_bt_table_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
 CREATE TABLE IF NOT EXISTS selrofen_bt_bustype (ch_bustype char(2) PRIMARY KEY, vch_name nvarchar(20), dt_begin nvarchar(8));
