@@ -80,7 +80,7 @@ CREATE TABLE IF NOT EXISTS selrofen_cp_memo_type (ch_typeno char(2) PRIMARY KEY,
 CREATE TABLE IF NOT EXISTS selrofen_cp_memo (ch_no char(3) PRIMARY KEY, vch_print_memo nvarchar(50), ch_typeno char(2), num_price decimal(18,2), ch_qtyflag char(1));
 CREATE TABLE IF NOT EXISTS selrofen_cp_dish_memo (ch_dishno char(7), ch_no char(3));
 CREATE TABLE IF NOT EXISTS selrofen_bt_teafee (ch_feeno char(2) PRIMARY KEY, vch_feename nvarchar(50), num_price decimal(18,2));
-CREATE TABLE IF NOT EXISTS selrofen_kz_dishwarn_up (int_flowID int PRIMARY KEY, dt_up datetime);
+CREATE TABLE IF NOT EXISTS wxsf_dishwarn_up (int_flowID int PRIMARY KEY, dt_up datetime);
 CREATE TABLE IF NOT EXISTS selrofen_kz_table (ch_billno char(15) PRIMARY KEY, ch_tableno char(4), int_person int, ch_state char(1), ch_payno char(15),
   dt_operdate datetime, vch_memo nvarchar(100), vch_kzorderno nvarchar(40), num_service decimal(18,2) DEFAULT 0);
 CREATE TABLE IF NOT EXISTS selrofen_kz_orderdish (int_flowid integer PRIMARY KEY AUTOINCREMENT, ch_billno char(15), int_id int, ch_dishno char(7),
