@@ -1,0 +1,79 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Assistant.Resource;
+using Xunit;
+
+namespace AssistantResource.Tests
+{
+    public class UpgradeManagerTests
+    {
+        static readonly string Connection = StartServer();
+
+        static string StartServer()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var server = Process.Start(new ProcessStartInfo("mono", "SqlServerStandIn.exe " + port)
+            { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+            var line = server.StandardOutput.ReadLine();
+            return line.Substring(line.IndexOf("Data Source="));
+        }
+
+        static object Scalar(string connection, string sql)
+        {
+            using (var c = new SqlConnection(connection))
+            {
+                c.Open();
+                return new SqlCommand(sql, c).ExecuteScalar();
+            }
+        }
+
+        static void RunTask(string connection)
+        {
+            var working = typeof(UpgradeManager).GetField("_workingState", BindingFlags.NonPublic | BindingFlags.Static);
+            UpgradeManager.AddTask("Pos", "srm", "1.0.1.0", connection);
+            for (int i = 0; i < 300 && (bool)working.GetValue(null); i++) Thread.Sleep(100);
+        }
+
+        [Fact]
+        public void UpgradeRunsTheNewScriptOnceAndRecordsIt()
+        {
+            var cs = Connection;
+            RunTask(cs);
+            Assert.Equal(1L, Convert.ToInt64(Scalar(cs, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
+            Assert.Equal("1", Scalar(cs, "SELECT PValue FROM sys_Assistant_paramter WHERE Pkey = 'assistant.restv8.Pos.SetupState'"));
+            var b = new SqlConnectionStringBuilder(cs);
+            using (var local = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "profile.bin")))
+            {
+                local.Open();
+                var cmd = new SQLiteCommand("SELECT ProductVer FROM t_upgrade_info WHERE DataSource = @ds AND EvmeTorProductType = 'srm'", local);
+                cmd.Parameters.AddWithValue("@ds", b.DataSource + "_" + b.InitialCatalog);
+                Assert.Equal("1.0.1.0", cmd.ExecuteScalar());
+            }
+
+            // the recorded 1.0.1.0 is the newest script: a second run leaves the database alone
+            Scalar(cs, "DROP TABLE xcx_mq_helper");
+            RunTask(cs);
+            Assert.Equal(0L, Convert.ToInt64(Scalar(cs, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
+        }
+
+        [Fact]
+        public void ServerNameSplitsIntoHostAndInstanceOrPort()
+        {
+            string host = null, rest = null;
+            UpgradeManager.splitServerName("srv,1433", ref host, ref rest);
+            Assert.Equal(("srv", ",1433"), (host, rest));
+            UpgradeManager.splitServerName(@"srv\inst,1433", ref host, ref rest);
+            Assert.Equal(("srv", @"\inst,1433"), (host, rest));
+        }
+    }
+}
