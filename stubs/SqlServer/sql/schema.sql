@@ -89,3 +89,5 @@ CREATE TABLE IF NOT EXISTS selrofen_kz_orderdish (int_flowid integer PRIMARY KEY
 CREATE TABLE IF NOT EXISTS selrofen_kz_orderdish_memo (ch_billno char(15), int_id int, ch_no char(3), vch_print_memo nvarchar(50), num_num decimal(18,2), num_price decimal(18,2));
 CREATE TABLE IF NOT EXISTS selrofen_kz_order_notice (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_fOrderNum nvarchar(40), vch_fTableCode nvarchar(10),
   vch_fOrderState nvarchar(2), vch_billno nvarchar(20), vch_payno nvarchar(20), ch_state char(1) DEFAULT '0', int_cnt int DEFAULT 0, vch_msg nvarchar(200));
+-- The POS's data dictionary view (007 UpgradeManager asks it whether sys_Assistant_paramter is there).
+CREATE VIEW IF NOT EXISTS v_sys_DataDict AS SELECT name AS TableName FROM sqlite_master WHERE type IN ('table', 'view');
