@@ -110,7 +110,7 @@ namespace PetaPoco.Framework.Data.PetaPoco
             // as it is.
             if (sql == null)
             {
-                sql = PetaPoco.Sql.Builder;
+                sql = global::PetaPoco.Sql.Builder;
                 if (!string.IsNullOrEmpty(whereFilter))
                 {
                     sql.Where(whereFilter);
