@@ -127,4 +127,31 @@ public class ServiceTests
         Assert.Equal("修改成功！", Text(service.ChangePassword(new OperChangePasswordModel { OperId = "0102", OldPassword = "111", NewPassword = "222" })));
         Assert.Equal("222", Scalar("select vch_password from selrofen_sys_operator where vch_operID = '0102'"));
     }
+
+    static Request<OrderDishWriteRequest> Order(string orderno, string tableno) => new Request<OrderDishWriteRequest>
+    {
+        DeviceId = "xcx", Data = new OrderDishWriteRequest
+        {
+            master = new base_t_order_dish { orderno = orderno, tableno = tableno, branchno = "001", payflag = "0", personnum = 2, total_cost = 79 },
+            lstData = new List<base_t_order_detail>
+            {
+                new base_t_order_detail { orderno = orderno, itemno = "0000001", ordernum = 2, saleprice = 38, saleprice_org = 38, sortno = 1,
+                    zf = new List<base_zf_list> { new base_zf_list { ch_memono = "01", vch_memo = "加辣", num_num = 2, num_price = 3 } } },
+                new base_t_order_detail { orderno = orderno, itemno = "0000002", ordernum = 1, saleprice = 0, saleprice_org = 2, sortno = 2 }
+            }
+        }
+    };
+
+    [Fact]
+    public void Write_takes_an_order_onto_its_table_or_refuses_an_unknown_table()
+    {
+        string json = new OrderService().Write(Order("X0001", "A01"));
+        Assert.Contains("\"Code\":0", json);
+        Assert.Contains("\"is_opentable\":\"Y\"", json);
+        Assert.Equal(79m, Convert.ToDecimal(Scalar("select num_cost from selrofen_u_tmp_table where ch_billno = 'BX0001'")));
+        string refused = new OrderService().Write(Order("X0002", "Z99"));
+        Assert.Contains("\"Code\":1", refused);
+        Assert.Contains("Z99", refused);
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from wxsf_order_dish_mid where orderno = 'X0002'")));
+    }
 }

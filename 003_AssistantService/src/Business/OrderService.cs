@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 
 namespace Assistant.Service.Business
 {
@@ -27,6 +28,10 @@ namespace Assistant.Service.Business
             var response = new OrderDishWriteResponse();
             base_t_order_dish mas = req.Data.master;
             DbUtility db = new DbUtility(_dbHelper.ConnectionString);
+            // Card and head-count parameters go only to a POS whose procedure declares them.
+            DataTable procParams = db.ExecuteDataTable(db.GetSqlStringCommond(
+                "select name from syscolumns where id = object_id('pr_wxsf_order_dish_write_mid_soh')"));
+            List<string> names = procParams.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
             using (Trans trans = new Trans(db.connection))
             {
                 DbCommand cmdMid = db.GetStoredProcCommond("pr_wxsf_order_dish_write_mid_soh");
@@ -48,9 +53,15 @@ namespace Assistant.Service.Business
                 db.AddInParameter(cmdMid, "@upflag", DbType.String, mas.upflag ?? "");
                 db.AddInParameter(cmdMid, "@old_orderno", DbType.String, mas.old_orderno ?? "");
                 db.AddInParameter(cmdMid, "@online_payno", DbType.String, mas.online_payno ?? "");
-                db.AddInParameter(cmdMid, "@card_id", DbType.String, mas.card_id ?? "");
-                db.AddInParameter(cmdMid, "@card_remain", DbType.Decimal, mas.card_remain ?? 0);
-                db.AddInParameter(cmdMid, "@personnum", DbType.Int32, mas.personnum);
+                if (names.Contains("@card_id"))
+                {
+                    db.AddInParameter(cmdMid, "@card_id", DbType.String, mas.card_id ?? "");
+                    db.AddInParameter(cmdMid, "@card_remain", DbType.Decimal, mas.card_remain ?? 0);
+                }
+                if (names.Contains("@personnum"))
+                {
+                    db.AddInParameter(cmdMid, "@personnum", DbType.Int32, mas.personnum);
+                }
                 db.ExecuteNonQuery(cmdMid, trans.DbTrans);
 
                 foreach (base_t_order_detail detail in req.Data.lstData)

@@ -72,6 +72,15 @@ ALTER TABLE t_hq_m_member_type ADD COLUMN ch_projectno char(3);
 ALTER TABLE t_hq_m_member_type ADD COLUMN ch_pricekind char(1);
 ALTER TABLE t_hq_m_member ADD COLUMN vch_cardnumber nvarchar(30);
 ALTER TABLE t_hq_m_member ADD COLUMN vch_tel nvarchar(30);
+CREATE TABLE IF NOT EXISTS wxsf_order_dish_mid (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
+  total_cost decimal(18,2), memo nvarchar(200), operdate datetime, tableorderno nvarchar(30), tableno nvarchar(10), state char(1), payflag char(1),
+  paymode nvarchar(10), wxpayno nvarchar(50), upflag char(1), old_orderno nvarchar(30), online_payno nvarchar(50), card_id nvarchar(30),
+  card_remain decimal(18,2), personnum int, ch_billno nvarchar(40));
+CREATE TABLE IF NOT EXISTS wxsf_order_detail_mid (int_flowid integer PRIMARY KEY AUTOINCREMENT, orderno nvarchar(30), itemno nvarchar(20),
+  item_name nvarchar(100), ordernum decimal(18,2), item_unit nvarchar(20), item_spec nvarchar(50), saleprice decimal(18,2), saleprice_org decimal(18,2),
+  suitflag nvarchar(10), sortno int);
+CREATE TABLE IF NOT EXISTS wxsf_order_detail_memo_mid (orderno nvarchar(30), itemno nvarchar(20), sortno int, memo_no nvarchar(10), memo_name nvarchar(50),
+  num_memo decimal(18,2), num_price decimal(18,2));
 -- KZ client (016/018): table types, business times, dish types, cooking methods, fixed charges, bills and the KZ order notices.
 CREATE TABLE IF NOT EXISTS selrofen_bt_table_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
 CREATE TABLE IF NOT EXISTS selrofen_bt_bustype (ch_bustype char(2) PRIMARY KEY, vch_name nvarchar(20), dt_begin nvarchar(8));
