@@ -100,3 +100,9 @@ CREATE TABLE IF NOT EXISTS selrofen_kz_order_notice (int_flowID integer PRIMARY 
   vch_fOrderState nvarchar(2), vch_billno nvarchar(20), vch_payno nvarchar(20), ch_state char(1) DEFAULT '0', int_cnt int DEFAULT 0, vch_msg nvarchar(200));
 -- The POS's data dictionary view (007 UpgradeManager asks it whether sys_Assistant_paramter is there).
 CREATE VIEW IF NOT EXISTS v_sys_DataDict AS SELECT name AS TableName FROM sqlite_master WHERE type IN ('table', 'view');
+-- 014's member points (head office t_hq_m_point, store t_m_point); the store member's open id (014 finds and binds it in store mode).
+CREATE TABLE IF NOT EXISTS t_hq_m_point (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), ch_branchno char(3), ch_type char(1),
+  num_point decimal(18,2), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS t_m_point (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), ch_type char(1), num_point decimal(18,2),
+  dt_operdate datetime);
+ALTER TABLE t_m_member ADD COLUMN wx_openid nvarchar(50);

@@ -38,3 +38,9 @@ INSERT INTO selrofen_kz_orderdish (ch_billno, int_id, ch_dishno, vch_spec, num_n
   ('B2026000002', 1, '0000003', '', 2, 12.50, 12.50, 0, 'N', 'KZS3');
 INSERT INTO selrofen_kz_orderdish_memo VALUES ('B2026000001', 1, '002', '加辣', 1, 1.00);
 INSERT INTO selrofen_kz_order_notice (vch_fOrderNum, vch_fTableCode, vch_fOrderState, vch_billno, vch_payno) VALUES ('KZ20260001', 'A01', '1', 'B2026000001', 'P2026000001');
+-- 014: the store's members (S0001 shares M0001's open id, so the branch type decides which one is found), M0001's points.
+INSERT OR IGNORE INTO t_m_member_type (ch_typeno, vch_typename) VALUES ('S1', '门店会员');
+INSERT INTO t_m_member (vch_memberno, vch_member, ch_typeno, vch_cardno, vch_handtel, wx_openid) VALUES
+  ('S0001', '王五', 'S1', 'SC0001', '13700000001', 'openid-m0001'), ('S0002', '赵六', 'S1', 'SC0002', '13700000002', '');
+INSERT INTO t_hq_m_point (vch_memberno, ch_branchno, ch_type, num_point, dt_operdate) VALUES ('M0001', '001', '1', 10, '2024-01-05 12:00:00'),
+  ('M0001', '002', '2', 30, '2024-02-05 12:00:00'), ('M0001', '001', '4', -20, '2024-03-05 12:00:00');
