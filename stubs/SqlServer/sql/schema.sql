@@ -81,6 +81,9 @@ CREATE TABLE IF NOT EXISTS wxsf_order_detail_mid (int_flowid integer PRIMARY KEY
   suitflag nvarchar(10), sortno int);
 CREATE TABLE IF NOT EXISTS wxsf_order_detail_memo_mid (orderno nvarchar(30), itemno nvarchar(20), sortno int, memo_no nvarchar(10), memo_name nvarchar(50),
   num_memo decimal(18,2), num_price decimal(18,2));
+CREATE TABLE IF NOT EXISTS selrofen_sys_alipay_order_dcb (vch_orderno nvarchar(20), qrcode_orderno nvarchar(40), qrcode_tradeno nvarchar(40), qrcode nvarchar(200),
+  ch_tableno char(4), dt_operdate datetime, ch_paymode char(1), num_payamount decimal(18,2), num_uuamount decimal(18,2), ch_fav_type nvarchar(10),
+  vch_operid nvarchar(10), barcode_orderno nvarchar(40), barcode nvarchar(40), barcode_tradeno nvarchar(40), ch_payno char(15));
 -- KZ client (016/018): table types, business times, dish types, cooking methods, fixed charges, bills and the KZ order notices.
 CREATE TABLE IF NOT EXISTS selrofen_bt_table_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
 CREATE TABLE IF NOT EXISTS selrofen_bt_bustype (ch_bustype char(2) PRIMARY KEY, vch_name nvarchar(20), dt_begin nvarchar(8));
