@@ -12,13 +12,13 @@ namespace JalviNo.ClientService
         {
             busControl = Bus.Factory.CreateUsingRabbitMq(config =>
             {
-                var host = config.Host(new Uri("rabbitmq://" + HostName + "/" + VirualtHost), hst =>
+                config.Host(new Uri("rabbitmq://" + HostName + "/" + VirualtHost), hst =>
                 {
                     hst.Username(RabbitId);
                     hst.Password(RabbitPwd);
                 });
 
-                config.ReceiveEndpoint(host, QueueId, endpoint =>
+                config.ReceiveEndpoint(QueueId, endpoint =>
                 {
                     endpoint.Consumer<RabbitMqResponseConsume>();
                 });

@@ -2,7 +2,7 @@
    StringDecrypt), which the member-amount code calls (002 and 015 TON6AppContext, 018 DESHelper, 025 IssO2O).
    The vendor's algorithm is unknown, so this stand-in passes the string through unchanged: amounts are stored
    in clear. It has NO licence functions (InitPos, of_cyorderstr): the IssO2O dongle check still fails.
-   Build: cc -shared -fPIC -O2 -o libissWCT.so issWCT.c */
+   Build (here): mkdir -p bin && cc -shared -fPIC -O2 -o bin/libissWCT.so issWCT.c */
 #include <string.h>
 
 static int copy(const char *source, char *buffer, int size)

@@ -5,6 +5,8 @@ namespace JalviNo.ClientService.Common
         public RequestURL()
         {
             this.ServerURL = "http://ordering.example";
+            string url = System.Configuration.ConfigurationManager.AppSettings["ServerURL"];
+            if (!string.IsNullOrEmpty(url)) this.ServerURL = url;
         }
         public string ServerURL { get; set; }
         public string GetViladCodeURL(string tel)
