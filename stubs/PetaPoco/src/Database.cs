@@ -16,7 +16,7 @@ namespace PetaPoco
     }
 
     /// <summary>Rolls the database's transaction back on Dispose unless Complete was called.</summary>
-    public class Transaction : ITransaction
+    internal class Transaction : ITransaction
     {
         private Database _db;
 
@@ -95,9 +95,13 @@ namespace PetaPoco
 
         private void Open()
         {
-            if (_connectionDepth++ != 0) return;
-            _connection = new SqlConnection(_connectionString);
-            _connection.Open();
+            if (_connectionDepth == 0)
+            {
+                var connection = new SqlConnection(_connectionString);
+                connection.Open();
+                _connection = connection;
+            }
+            _connectionDepth++;
         }
 
         private void Close()
