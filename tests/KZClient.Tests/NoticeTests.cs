@@ -39,13 +39,23 @@ namespace KZClient.Tests
         }
 
         [Fact]
+        public void TodaysSalesAreSent()
+        {
+            DaySalesStatisticsNotice.WorkOnce();
+            var sales = KZ.Sent("kzPlatformShop/shopSaleCtrl/saleRealDataSync").Last();
+            Assert.Equal(DateTime.Today.ToString("yyyyMMdd"), (string)sales["fCreateTime"]);
+            Assert.Equal(Convert.ToInt32(KZ.Sql("SELECT COUNT(*) FROM selrofen_kz_table WHERE ch_state = '0'")), (int)sales["fNowTableCount"]);
+            Assert.True((decimal)sales["fMoney"] >= 43m && (decimal)sales["fKzMoney"] <= (decimal)sales["fMoney"]);
+        }
+
+        [Fact]
         public void DayTotalOfSettledBillsIsSent()
         {
             DaySumNotice.WorkOnce();
             var day = KZ.Sent("kzPlatformShop/shopSalesRecord/syncShopSalesRecordInfo4Add").Last();
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), (string)day["fDate"]);
-            Assert.Equal(1, (int)day["fOrderCount"]);
-            Assert.Equal(43m, (decimal)day["fMoney"]);
+            Assert.Equal(Convert.ToInt32(KZ.Sql("SELECT COUNT(*) FROM selrofen_kz_table WHERE ch_state = '1'")), (int)day["fOrderCount"]);
+            Assert.True((decimal)day["fMoney"] >= 43m);
         }
     }
 }

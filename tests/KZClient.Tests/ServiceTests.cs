@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using CloudStandIn;
 using JALVINO.Client;
+using JalviNo.Dinner.KZSocketMiddleware.KZModel;
+using Newtonsoft.Json.Linq;
 using JalviNo.Dinner.WCT3.KZClientService.ServiceContainer;
 using Xunit;
 
@@ -23,6 +27,71 @@ namespace KZClient.Tests
             link.OnlineStateChanged += (s, e) => { if (e.Online) online.Set(); };
             link.Connect();
             Assert.True(online.Wait(10000));
+        }
+
+        static JToken Push(string task, KeZhiOrderPushBody order)
+        {
+            KZApi.Tasks[task] = JObject.FromObject(order);
+            return SocketServer.Call(Shop, Order, "KezhiPushOrder", task);
+        }
+
+        static KeZhiOrderPushBody Online(string orderNo, string table, string operType, string mode, int paid = -1) => new KeZhiOrderPushBody
+        {
+            fOrderNumber = orderNo, fOrderOperType = operType, fSettlementMode = mode, fBusinessModel = "1",
+            fTableInfo = new KeZhiTableInfo { fTableId = table, fTablePeopleCount = 2 },
+            fPayMainInfo = paid < 0 ? null : new KeZhiPayMainInfo { fState = 0, fFeeAll = paid, fPayNum = "PAY-" + orderNo, fPaySource = "2" },
+            fOrderSubList = new List<KeZhiOrderSubItem>
+            {
+                new KeZhiOrderSubItem { fOrderSubNum = orderNo + "-1", fGoodsNum = "0000003", fGoodsCount = 2, fGoodsPrice = 1250,
+                    fCookList = new List<KeZhiCookItem> { new KeZhiCookItem { fCookCode = "001", fCookName = "少辣", fCookCount = 1 } } }
+            }
+        };
+
+        [Fact]
+        public void OnlineOrderIsPlacedThenSettledWhenPaid()
+        {
+            Assert.True((bool)Push("T21", Online("KZ30001", "B01", "1", "2"))["State"]);
+            var bill = (string)KZ.Sql("SELECT ch_billno FROM selrofen_kz_table WHERE vch_kzorderno = @p0", "KZ30001");
+            Assert.Equal(25m, Convert.ToDecimal(KZ.Sql("SELECT SUM(num_num * num_price) FROM selrofen_kz_orderdish WHERE ch_billno = @p0", bill)));
+            Assert.Equal("少辣", KZ.Sql("SELECT vch_print_memo FROM selrofen_kz_orderdish_memo WHERE ch_billno = @p0", bill));
+
+            var paid = Push("T22", Online("KZ30001", "B01", "2", "2", 2500));
+            Assert.True((bool)paid["State"], (string)paid["Msg"]);
+            Assert.Equal("1", KZ.Sql("SELECT ch_state FROM selrofen_kz_table WHERE ch_billno = @p0", bill));
+        }
+
+        [Fact]
+        public void CheckoutPayingTooLittleFails()
+        {
+            var answer = Push("T23", Online("KZ30002", "A01", "4", "1", 1000));
+            Assert.False((bool)answer["State"]);
+            Assert.Equal("支付金额不足", (string)answer["Msg"]);
+        }
+
+        [Fact]
+        public void CancelOfAnUnknownOrderFails()
+        {
+            var answer = Push("T24", Online("KZ39999", "A01", "5", "1"));
+            Assert.Equal("订单[KZ39999]不存在", (string)answer["Msg"]);
+        }
+
+        [Fact]
+        public void TableStatesGoToTheCloud()
+        {
+            Assert.True((bool)SocketServer.Call(Shop, Order, "GetTableAmt", "T9")["State"]);
+            var sent = KZ.Sent("kzPlatformShop/shopManageTaskCtrl/tableStatesTaskHandel").Single(t => (string)t["fTaskNum"] == "T9");
+            var a02 = sent["resultArray"].Single(t => (string)t["fTableCode"] == "A02");
+            Assert.Equal("1", (string)a02["fTableState"]);
+            Assert.Equal(2500, (int)a02["fOrderMoney"]);
+        }
+
+        [Fact]
+        public void SettledTableOrderStateGoesToTheCloud()
+        {
+            Assert.True((bool)SocketServer.Call(Shop, Order, "GetTableOrderState", "A01", "KZ20260001", "T10")["State"]);
+            var sent = KZ.Sent("kzPlatformOrder/orderManageTaskCtrl/tableOrderStateTaskHandel").Single(t => (string)t["fTaskNum"] == "T10");
+            Assert.Equal("1", (string)sent["fOrderState"]);
+            Assert.Equal(2, sent["resultBody"]["fOrderSubList"].Count());
         }
 
         [Fact]

@@ -137,9 +137,31 @@ namespace JalviNo.Dinner.WCT3.KZClientService.Services
             return Run("pr_wct_kz_get_order_intid", new { billno, tableno });
         }
 
+        /// <summary>Writes the online dishes and their cooking notes (JSON lists) to their bill, then the bill's guests and KZ order.</summary>
         public APIResult Confirm(string dishJson, string memoJson, int person, string kzOrderNo)
         {
-            return Run("pr_wct_kz_confirm", new { dishes = dishJson, memos = memoJson, person, kzorderno = kzOrderNo });
+            var dishes = JsonConvert.DeserializeObject<List<selrofen_u_tmp_orderdish>>(dishJson);
+            var result = AddDishes(dishes, memoJson);
+            if (!result.State || dishes.Count == 0)
+                return result;
+            return Run("pr_wct_kz_confirm", new { billno = dishes[0].billno, person, kzorderno = kzOrderNo });
+        }
+
+        APIResult AddDishes(List<selrofen_u_tmp_orderdish> dishes, string memoJson)
+        {
+            foreach (var d in dishes)
+            {
+                var r = Run("pr_wct_kz_add_dish", new { d.billno, int_id = d.id, d.dishno, spec = d.spec ?? "", d.num, d.price, d.price_org, price_add = d.amt_add, d.presentflag, d.kz_flowid });
+                if (!r.State)
+                    return r;
+            }
+            foreach (var m in JsonConvert.DeserializeObject<List<selrofen_u_orderdish_memo>>(memoJson))
+            {
+                var r = Run("pr_wct_kz_add_memo", new { m.billno, int_id = m.id, m.no, m.print_memo, m.num, m.price });
+                if (!r.State)
+                    return r;
+            }
+            return new APIResult { State = true };
         }
 
         public APIResult TableWaitBalacnce(string billno, string tableno)
@@ -164,7 +186,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.Services
 
         public APIResult RequestOfflineDataV2(string dishJson, string memoJson, string billno)
         {
-            return Run("pr_wct_kz_request_offline_data", new { dishes = dishJson, memos = memoJson, billno });
+            return AddDishes(JsonConvert.DeserializeObject<List<selrofen_u_tmp_orderdish>>(dishJson), memoJson);
         }
 
         public APIResult CheckOutSum(string billno, string payno, string tableno, string payType, decimal amount, decimal serviceFee,
