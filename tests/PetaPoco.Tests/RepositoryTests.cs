@@ -49,6 +49,8 @@ namespace PetaPoco.Tests
             Assert.Equal("S0002", MemberModel.GetInstance.BindMemberTel("openid-s2", "13700000002").memberNo);
             Assert.Equal("SC0002", MemberModel.GetInstance.GetActivityByName("openid-s2").memberCrad);
             Assert.Null(MemberModel.GetInstance.BindMemberTel("openid-s2", "13700009999"));
+            // The failed bind rolls back its unbinding: the open id stays with S0002.
+            Assert.Equal("SC0002", MemberModel.GetInstance.GetActivityByName("openid-s2").memberCrad);
         }
 
         [Fact]

@@ -94,7 +94,8 @@ namespace PetaPoco.Infrastructure.Core.Repositories
         public Member BindMemberTel(string openId,string Phone)
         {
             // 开始事务
-            using (ITransaction transaction = Db.GetTransaction())
+            var db = Db;
+            using (ITransaction transaction = db.GetTransaction())
             {
 
                 Member member = null;
@@ -107,12 +108,12 @@ namespace PetaPoco.Infrastructure.Core.Repositories
                     // This clears the open id from any member it is already bound to first, so
                     // that after the next update it is held only by the member with this phone.
                     builder11.Append("update t_m_member set wx_openid = @0 where wx_openid= @1 ", string.Empty, openId);
-                    this.Execute2(builder11);
+                    db.Execute(builder11);
                     Sql builder22 = Sql.Builder;
                     builder22.Append("update t_m_member set wx_openid = @0 where vch_handtel= @1 ", openId, Phone);
                     // A result of 0 means no member has this phone. Returning here without
                     // Complete undoes the unbinding above.
-                    var result = this.Execute2(builder22);
+                    var result = db.Execute(builder22);
                     if (result.Equals(0))
                     {
                         return member;
@@ -124,7 +125,7 @@ namespace PetaPoco.Infrastructure.Core.Repositories
                         // update. If the phone is shared, more than one row may match, and top 1
                         // picks one of them.
                         builder.Append("select top 1 b.vch_typename,a.vch_cardno,a.vch_memberno from t_m_member as a inner join t_m_member_type as b on a.ch_typeno= b.ch_typeno  where wx_openid = @0 and vch_handtel= @1", openId, Phone);
-                        member = this.Single(builder);
+                        member = db.SingleOrDefault<Member>(builder);
                     }
 
                     transaction.Complete();
@@ -137,10 +138,10 @@ namespace PetaPoco.Infrastructure.Core.Repositories
                     // This is the same unbind-then-bind sequence as the store branch, run against
                     // the head-office member table.
                     builder11.Append("update t_hq_m_member set wx_openid = @0 where wx_openid= @1 ", string.Empty,openId);
-                    this.Execute2(builder11);
+                    db.Execute(builder11);
                     Sql builder22 = Sql.Builder;
                     builder22.Append("update t_hq_m_member set wx_openid = @0 where vch_handtel= @1 ", openId,Phone);
-                    var result = this.Execute2(builder22);
+                    var result = db.Execute(builder22);
                     if (result.Equals(0))
                     {
                         return member;
@@ -149,7 +150,7 @@ namespace PetaPoco.Infrastructure.Core.Repositories
                     {
                         Sql builder = Sql.Builder;
                         builder.Append("select top 1 b.vch_typename,a.vch_cardno,a.vch_memberno from t_hq_m_member as a inner join t_hq_m_member_type as b on a.ch_typeno= b.ch_typeno  where wx_openid = @0 and vch_handtel= @1", openId, Phone);
-                        member = this.Single(builder);
+                        member = db.SingleOrDefault<Member>(builder);
                     }
 
                     transaction.Complete();
