@@ -76,6 +76,18 @@ namespace KZClient.Tests
         }
 
         [Fact]
+        public void TablesOpenBillGoesToTheCloudToPay()
+        {
+            Assert.True((bool)SocketServer.Call(Shop, Order, "GetKezhiPayOrder", "A02", "1", "KZ20260002", "T11")["State"]);
+            var sent = KZ.Sent("kzPlatformOrder/orderManageTaskCtrl/tabTaskHandel").Single(t => (string)t["fTaskNum"] == "T11");
+            Assert.Equal(2500, (int)sent["resultBody"]["fOrderMoney"]);
+            Assert.Equal("001B2026000002", (string)sent["resultBody"]["fExtOrderNumber"]);
+
+            var free = SocketServer.Call(Shop, Order, "GetKezhiPayOrder", "B01", "1", "", "T12");
+            Assert.Equal("餐桌[B01]未查询到需要结账的菜品，请咨询服务员！", (string)free["Msg"]);
+        }
+
+        [Fact]
         public void TableStatesGoToTheCloud()
         {
             Assert.True((bool)SocketServer.Call(Shop, Order, "GetTableAmt", "T9")["State"]);
