@@ -66,6 +66,22 @@ namespace KZClient.Tests
         }
 
         [Fact]
+        public void BackgroundUploadRunsUntilThePosFlagIsCleared()
+        {
+            using (var f = new Form1())
+            {
+                int Sent() => KZ.Sent("kzPlatformProduct/goodsInfo/goodsInfoSyn").Count;
+                int before = Sent();
+                f.UploadLoad();
+                Assert.True(Sent() > before);
+                Assert.Equal("0", KZ.Sql("SELECT dbo.f_wx_get_parameter('', 'WCT_KZDOWN', '')"));
+                before = Sent();
+                f.UploadLoad();
+                Assert.Equal(before, Sent());
+            }
+        }
+
+        [Fact]
         public void UploadNeedsAMerchantNumber()
         {
             using (var f = new Form1())

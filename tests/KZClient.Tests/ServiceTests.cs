@@ -107,6 +107,13 @@ namespace KZClient.Tests
         }
 
         [Fact]
+        public void ShopCheckAnswersThePosProductAndVersion()
+        {
+            var answer = SocketServer.Call(Shop, "JalviNo.Dinner.KZSocketMiddleware.Interface.IShopConfigService", "ShopCheck");
+            Assert.Equal("食通天8@8.0.1", (string)answer["Data"]);
+        }
+
+        [Fact]
         public void PushOfATaskTheCloudDoesNotHoldFails()
         {
             var answer = SocketServer.Call(Shop, Order, "KezhiPushOrder", "T404");

@@ -44,3 +44,4 @@ INSERT INTO t_m_member (vch_memberno, vch_member, ch_typeno, vch_cardno, vch_han
   ('S0001', '王五', 'S1', 'SC0001', '13700000001', 'openid-m0001'), ('S0002', '赵六', 'S1', 'SC0002', '13700000002', '');
 INSERT INTO t_hq_m_point (vch_memberno, ch_branchno, ch_type, num_point, dt_operdate) VALUES ('M0001', '001', '1', 10, '2024-01-05 12:00:00'),
   ('M0001', '002', '2', 30, '2024-02-05 12:00:00'), ('M0001', '001', '4', -20, '2024-03-05 12:00:00');
+INSERT OR IGNORE INTO t_sys_system VALUES ('prod_code', '产品编号', 'issrestv8'), ('prod_ver', '产品版本', '8.0.1'), ('prod_name', '产品名称', '食通天8');
