@@ -13,9 +13,10 @@ namespace JalviNo.Dinner.WCT3.KZClientMiddleWare
         public static int spdid;
         public static bool InitSucess;
 
-        [DllImport("issWCT.dll", CharSet = CharSet.Ansi)]
-        public static extern int InitPos(string productCode, string appName, string dataSource, string initialCatalog,
-            string userId, string password, int spid);
+        /// <summary>The same native check as Assistant.Kernel's; one declaration serves both.</summary>
+        public static int InitPos(string productCode, string appName, string dataSource, string initialCatalog,
+            string userId, string password, int spid)
+            => Assistant.Kernel.IssO2O.InitPos(productCode, appName, dataSource, initialCatalog, userId, password, spid);
 
         [DllImport("issWCT.dll", CharSet = CharSet.Ansi)]
         static extern bool StringEncrypt(string source, StringBuilder sbBuffer, int size);
