@@ -5,10 +5,10 @@ namespace SolvaLin.Model
 {
     public class Order { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string time { get; set; } public string fOperId { get; set; } public double discountPrice { get; set; } public double orderPrice { get; set; } public double payFee { get; set; } public double vipPrice { get; set; } public List<Good> goodsList { get; set; } = new List<Good>(); public string fCusCode { get; set; } public string fBusinessModel { get; set; } public string fDeskNo { get; set; } public string fOrderNum { get; set; } public string fTaskNum { get; set; } public string fThirdOrderNum { get; set; } }
     public class Good { public double allPrice { get; set; } public string classsId { get; set; } public int discountFlag { get; set; } public double discountPrice { get; set; } public string goodsId { get; set; } public string goodsName { get; set; } public string grandId { get; set; } public double num { get; set; } public double vipPrice { get; set; } }
-    public class Completion { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string operFlg { get; set; } public string kzPaySeq { get; set; } public double kzPrice { get; set; } public string memberId { get; set; } public double orderPrice { get; set; } public string paySeq { get; set; } public string time { get; set; } }
+    public class Completion { public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string operFlg { get; set; } public string kzPaySeq { get; set; } public double kzPrice { get; set; } public string memberId { get; set; } public double orderPrice { get; set; } public string paySeq { get; set; } public string time { get; set; } }
     public class Settlement { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
     public class Coupon { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
-    public class WeChatPay { public string keyt { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
+    public class WeChatPay { public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } }
     public class Member { public string keyt { get; set; } public string merchantId { get; set; } public string operId { get; set; } public string operName { get; set; } public string shopId { get; set; } public string shopName { get; set; } public string terminalNo { get; set; } public string time { get; set; } public string fOrderType { get; set; } public string fPayBank { get; set; } public string fPayState { get; set; } }
     public class MemberBusinessCardInfo { public string keyt { get; set; } public string merchantId { get; set; } public string operId { get; set; } public string operName { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string time { get; set; } public int cardType { get; set; } public string darkCode { get; set; } public bool isGiftCard { get; set; } }
     public class ReadStoreCard { public string keyt { get; set; } public string merchantId { get; set; } public string operId { get; set; } public string operName { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string KzterminalNo { get; set; } public string time { get; set; } public string cardCode { get; set; } public string noShopUseLimitFlag { get; set; } }
@@ -24,7 +24,7 @@ namespace SolvaLin.Model
     public class RechargePay { public string merchantId { get; set; } public string operId { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string time { get; set; } public string assistant { get; set; } public string cardCode { get; set; } public string marketId { get; set; } public string rechargeMoney { get; set; } }
     public class ShopCheckMoney { public string merchantId { get; set; } public string operId { get; set; } public string operName { get; set; } public string shopId { get; set; } public string terminalNo { get; set; } public string time { get; set; } public string startTime { get; set; } public string endTime { get; set; } }
     public class FunctionsRight { public string SHOP_PROJECT_CHANGECARD { get; set; } public string SHOP_PROJECT_PRICECHANGE { get; set; } public string ShopCashCheck { get; set; } public string addMember { get; set; } public string getQrCode { get; set; } public string getShopOrderSelf { get; set; } public string goodsPickUp { get; set; } public string goodsStorage { get; set; } public string goodsStorageOrPickUpQuery { get; set; } public string mallSendOrder { get; set; } public string memberBusiness { get; set; } public string packageQuery { get; set; } public string packageReturn { get; set; } public string packageSales { get; set; } public string projectClear { get; set; } public string projectClearReturn { get; set; } public string queryCardStore { get; set; } public string queryGoodsSales { get; set; } public string queryKzSales { get; set; } public string quickClear { get; set; } public string rechargeMoney { get; set; } public string rechargeReturn { get; set; } public string superSales { get; set; } }
-    public class ThirdPayParamInfo { public string thirdOrderNum { get; set; } public string thirdPayType { get; set; } public string thirdPayMoney { get; set; } }
+    public class ThirdPayParamInfo {  }
     public class QueryItemListRetInfo { public string fId { get; set; } public string fName { get; set; } public string showFPrice { get; set; } public string zizengma { get; set; } }
     public class CompletionRetInfo : BaseMapResponseInfo {  }
     public class CompletionRetDetailInfo {  }
@@ -35,54 +35,32 @@ namespace SolvaLin.Model
     public class GiftCardPayInfo {  }
     public class MarketingRewordDetail {  }
     public class OrderSubParamlInfo {  }
-    public class PackageInfo { public string fPackageName { get; set; } }
+    public class PackageInfo {  }
     public class QueryMarketRegisterResul {  }
     public class RechargeBackPlanInFo {  }
     public class shopAssistantlistInfo {  }
     public class loadRepealPayList {  }
     public class AlipayPayConfigInfo {  }
-    public class OrderRet { public OrderRetData basePlatformResponseData { get; set; } = new OrderRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class OrderRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class PaymentRet : PayResultInfo { public string RetCode { get; set; } public string KzPaySeq { get; set; } public double PaidMoney { get; set; } public double DisCountMoney { get; set; } public string MemberId { get; set; } public List<Good> GoodsList { get; set; } = new List<Good>(); }
-    public class SendValidateRet { public SendValidateRetData basePlatformResponseData { get; set; } = new SendValidateRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class SendValidateRetData { public SendValidateRetInfo baseMapResponse { get; set; } = new SendValidateRetInfo(); }
-    public class SendValidateRetInfo {  }
-    public class GiftCardRet { public GiftCardRetData basePlatformResponseData { get; set; } = new GiftCardRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class SendValidateRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class GiftCardRet { public GiftCardRetData basePlatformResponseData { get; set; } = new GiftCardRetData(); public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class GiftCardRetData { public GiftCardRetInfo baseMapResponse { get; set; } = new GiftCardRetInfo(); }
     public class GiftCardRetInfo { public string fState { get; set; } }
-    public class GiftCardComfirmRet { public GiftCardComfirmRetData basePlatformResponseData { get; set; } = new GiftCardComfirmRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class GiftCardComfirmRetData { public GiftCardComfirmRetInfo baseMapResponse { get; set; } = new GiftCardComfirmRetInfo(); }
-    public class GiftCardComfirmRetInfo {  }
-    public class ProjectConfirmRet { public ProjectConfirmRetData basePlatformResponseData { get; set; } = new ProjectConfirmRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class ProjectConfirmRetData { public ProjectConfirmRetInfo baseMapResponse { get; set; } = new ProjectConfirmRetInfo(); }
-    public class ProjectConfirmRetInfo {  }
-    public class QueryItemListRet { public QueryItemListRetData basePlatformResponseData { get; set; } = new QueryItemListRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryItemListRetData { public QueryItemListRetInfo2 baseMapResponse { get; set; } = new QueryItemListRetInfo2(); }
-    public class QueryItemListRetInfo2 {  }
-    public class QueryMarketRet { public QueryMarketRetData basePlatformResponseData { get; set; } = new QueryMarketRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class ShopCheckMoneyRet { public ShopCheckMoneyRetData basePlatformResponseData { get; set; } = new ShopCheckMoneyRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class ShopCheckMoneyRetData { public ShopCheckMoneyRetInfo baseMapResponse { get; set; } = new ShopCheckMoneyRetInfo(); }
-    public class ShopCheckMoneyRetInfo {  }
-    public class WeChatMarketInfoRet { public WeChatMarketInfoRetData basePlatformResponseData { get; set; } = new WeChatMarketInfoRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class WeChatMarketInfoRetData { public WeChatMarketInfoRetInfo baseMapResponse { get; set; } = new WeChatMarketInfoRetInfo(); }
-    public class WeChatMarketInfoRetInfo {  }
-    public class WeChatOrderReverseRet { public WeChatOrderReverseRetData basePlatformResponseData { get; set; } = new WeChatOrderReverseRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class WeChatOrderReverseRetData { public WeChatOrderReverseRetInfo baseMapResponse { get; set; } = new WeChatOrderReverseRetInfo(); }
-    public class WeChatOrderReverseRetInfo {  }
-    public class addInstantDistributionOrder { public addInstantDistributionOrderData basePlatformResponseData { get; set; } = new addInstantDistributionOrderData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class addInstantDistributionOrderData { public addInstantDistributionOrderInfo baseMapResponse { get; set; } = new addInstantDistributionOrderInfo(); }
-    public class addInstantDistributionOrderInfo {  }
-    public class queryDistantDistributionOrderRet { public queryDistantDistributionOrderRetData basePlatformResponseData { get; set; } = new queryDistantDistributionOrderRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class queryDistantDistributionOrderRetData { public queryDistantDistributionOrderRetInfo baseMapResponse { get; set; } = new queryDistantDistributionOrderRetInfo(); }
-    public class queryDistantDistributionOrderRetInfo {  }
+    public class GiftCardComfirmRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class ProjectConfirmRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryItemListRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryMarketRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class ShopCheckMoneyRet { public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class WeChatMarketInfoRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class WeChatOrderReverseRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class addInstantDistributionOrder { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class queryDistantDistributionOrderRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
 }
 namespace SolvaLin.Model.Functions
 {
-    public class WDcardBackRet { public WDcardBackRetData basePlatformResponseData { get; set; } = new WDcardBackRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class WDcardBackRetData { public WDcardBackRetInfo baseMapResponse { get; set; } = new WDcardBackRetInfo(); }
-    public class WDcardBackRetInfo {  }
-    public class WDcardBackContirmRet { public WDcardBackContirmRetData basePlatformResponseData { get; set; } = new WDcardBackContirmRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class WDcardBackContirmRetData { public WDcardBackContirmRetInfo baseMapResponse { get; set; } = new WDcardBackContirmRetInfo(); }
-    public class WDcardBackContirmRetInfo {  }
+    public class WDcardBackRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class WDcardBackContirmRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
 }
 namespace SolvaLin.Model.Professional
 {
@@ -97,49 +75,25 @@ namespace SolvaLin.Model.Professional
     public class QuerySelfDeliveryOrderListServlet { public string keyt { get; set; } public string merchantId { get; set; } public string operId { get; set; } public string shopId { get; set; } }
     public class UpdateKzCardServletRetDetail { public string keyt { get; set; } public string merchantId { get; set; } public string operId { get; set; } public string operName { get; set; } public string shopId { get; set; } public string shopName { get; set; } }
     public class tradeAssistantSend { public string keyt { get; set; } public string merchantId { get; set; } public string operId { get; set; } public string operName { get; set; } public string shopId { get; set; } public string isSalespersonCrossPointSales { get; set; } }
-    public class DelSelfDeliveryIntoShopServletRet1 { public DelSelfDeliveryIntoShopServletRet1Data basePlatformResponseData { get; set; } = new DelSelfDeliveryIntoShopServletRet1Data(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class DelSelfDeliveryIntoShopServletRet1Data { public DelSelfDeliveryIntoShopServletRet1Info baseMapResponse { get; set; } = new DelSelfDeliveryIntoShopServletRet1Info(); }
-    public class DelSelfDeliveryIntoShopServletRet1Info {  }
-    public class OrdersRet { public OrdersRetData basePlatformResponseData { get; set; } = new OrdersRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class OrdersRetData { public OrdersRetInfo baseMapResponse { get; set; } = new OrdersRetInfo(); }
-    public class OrdersRetInfo {  }
-    public class QueryCusPackageDetailsInfoRet { public QueryCusPackageDetailsInfoRetData basePlatformResponseData { get; set; } = new QueryCusPackageDetailsInfoRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryCusPackageDetailsInfoRetData { public QueryCusPackageDetailsInfoRetInfo baseMapResponse { get; set; } = new QueryCusPackageDetailsInfoRetInfo(); }
-    public class QueryCusPackageDetailsInfoRetInfo {  }
-    public class QueryItemPackageInfoByCodeRet { public QueryItemPackageInfoByCodeRetData basePlatformResponseData { get; set; } = new QueryItemPackageInfoByCodeRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryItemPackageInfoByCodeRetData { public QueryItemPackageInfoByCodeRetInfo baseMapResponse { get; set; } = new QueryItemPackageInfoByCodeRetInfo(); }
-    public class QueryItemPackageInfoByCodeRetInfo {  }
-    public class QueryItemTradeServletRet { public QueryItemTradeServletRetData basePlatformResponseData { get; set; } = new QueryItemTradeServletRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryItemTradeServletRetData { public QueryItemTradeServletRetInfo baseMapResponse { get; set; } = new QueryItemTradeServletRetInfo(); }
-    public class QueryItemTradeServletRetInfo {  }
-    public class QueryKzSalesOrderResult { public QueryKzSalesOrderResultData basePlatformResponseData { get; set; } = new QueryKzSalesOrderResultData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryKzSalesOrderResultData { public QueryKzSalesOrderResultInfo baseMapResponse { get; set; } = new QueryKzSalesOrderResultInfo(); }
-    public class QueryKzSalesOrderResultInfo {  }
+    public class DelSelfDeliveryIntoShopServletRet1 { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class OrdersRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryCusPackageDetailsInfoRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryItemPackageInfoByCodeRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryItemTradeServletRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryKzSalesOrderResult { public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QueryKzSalesOrderRet { public QueryKzSalesOrderRetData basePlatformResponseData { get; set; } = new QueryKzSalesOrderRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QueryKzSalesOrderRetData { public QueryKzSalesOrderRetInfo baseMapResponse { get; set; } = new QueryKzSalesOrderRetInfo(); }
     public class QueryKzSalesOrderRetInfo { public string totalNum { get; set; } public List<KzSalesInitParamResult> initGoodsInfo { get; set; } = new List<KzSalesInitParamResult>(); }
-    public class QueryPOSConsumetionRet { public QueryPOSConsumetionRetData basePlatformResponseData { get; set; } = new QueryPOSConsumetionRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryPOSConsumetionRetData { public QueryPOSConsumetionRetInfo baseMapResponse { get; set; } = new QueryPOSConsumetionRetInfo(); }
-    public class QueryPOSConsumetionRetInfo {  }
-    public class QueryPOSOrderPayRet { public QueryPOSOrderPayRetData basePlatformResponseData { get; set; } = new QueryPOSOrderPayRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryPOSOrderPayRetData { public QueryPOSOrderPayRetInfo baseMapResponse { get; set; } = new QueryPOSOrderPayRetInfo(); }
-    public class QueryPOSOrderPayRetInfo {  }
-    public class QueryPackageInfoRet { public QueryPackageInfoRetData basePlatformResponseData { get; set; } = new QueryPackageInfoRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryPackageInfoRetData { public QueryPackageInfoRetInfo baseMapResponse { get; set; } = new QueryPackageInfoRetInfo(); }
-    public class QueryPackageInfoRetInfo {  }
-    public class QueryPackageSubInfoByPackageCodeRet { public QueryPackageSubInfoByPackageCodeRetData basePlatformResponseData { get; set; } = new QueryPackageSubInfoByPackageCodeRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryPackageSubInfoByPackageCodeRetData { public QueryPackageSubInfoByPackageCodeRetInfo baseMapResponse { get; set; } = new QueryPackageSubInfoByPackageCodeRetInfo(); }
-    public class QueryPackageSubInfoByPackageCodeRetInfo {  }
+    public class QueryPOSConsumetionRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryPOSOrderPayRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryPackageInfoRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
+    public class QueryPackageSubInfoByPackageCodeRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QuerySelfDeliveryOrderInfoByExtractingCodeRet { public QuerySelfDeliveryOrderInfoByExtractingCodeRetData basePlatformResponseData { get; set; } = new QuerySelfDeliveryOrderInfoByExtractingCodeRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QuerySelfDeliveryOrderInfoByExtractingCodeRetData { public QuerySelfDeliveryOrderInfoByExtractingCodeRetInfo baseMapResponse { get; set; } = new QuerySelfDeliveryOrderInfoByExtractingCodeRetInfo(); }
     public class QuerySelfDeliveryOrderInfoByExtractingCodeRetInfo { public string fOrderNumber { get; set; } }
-    public class QueryShopInfoListRet { public QueryShopInfoListRetData basePlatformResponseData { get; set; } = new QueryShopInfoListRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class QueryShopInfoListRetData { public QueryShopInfoListRetInfo baseMapResponse { get; set; } = new QueryShopInfoListRetInfo(); }
-    public class QueryShopInfoListRetInfo {  }
+    public class QueryShopInfoListRet { public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QueryUnionTokenServletRet { public QueryUnionTokenServletRetData basePlatformResponseData { get; set; } = new QueryUnionTokenServletRetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
     public class QueryUnionTokenServletRetData { public QueryUnionTokenServletRetInfo baseMapResponse { get; set; } = new QueryUnionTokenServletRetInfo(); }
     public class QueryUnionTokenServletRetInfo { public string accessToken { get; set; } }
-    public class tradeAssistantSet { public tradeAssistantSetData basePlatformResponseData { get; set; } = new tradeAssistantSetData(); public string resultCode { get; set; } public string logicCode { get; set; } public string resultMsg { get; set; } }
-    public class tradeAssistantSetData { public tradeAssistantSetInfo baseMapResponse { get; set; } = new tradeAssistantSetInfo(); }
-    public class tradeAssistantSetInfo {  }
+    public class tradeAssistantSet { public string logicCode { get; set; } public string resultMsg { get; set; } }
 }
