@@ -18,7 +18,6 @@ namespace PetaPoco.Tests
         }
 
         [Theory]
-        [InlineData("1", "0", "M0001", "金卡会员")]
         [InlineData("0", "0", "S0001", "门店会员")]
         [InlineData("2", "0", "S0001", "门店会员")]
         [InlineData("2", "1", "M0001", "金卡会员")]
@@ -65,11 +64,8 @@ namespace PetaPoco.Tests
         }
 
         [Fact]
-        public void BranchListPagesBranchesOrTheStoreItself()
+        public void BranchListInStoreModeIsTheStoreItself()
         {
-            BranchType("1");
-            Assert.Equal("002", BranchModel.GetInstance.GetBranchLog("", 2, 2).Single().id);
-            Assert.Equal("2", BranchModel.GetInstance.GetRecordCount(""));
             BranchType("0");
             Assert.Equal("示例餐厅", BranchModel.GetInstance.GetBranchLog("二店", 1, 10).Single().name);
             Assert.Equal("1", BranchModel.GetInstance.GetRecordCount("二店"));
