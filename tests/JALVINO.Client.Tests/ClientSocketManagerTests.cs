@@ -11,8 +11,8 @@ namespace JALVINO.Client.Tests
 {
     public class ClientSocketManagerTests
     {
-        // A minimal container until 004's or 018's ClientServiceContainer builds: finds a service by name and
-        // invokes the method with the JSON arguments, as those containers do.
+        // A minimal container: finds a service by name and invokes the method with the JSON arguments; an unknown
+        // service throws, which the link answers as "[ERR:]".
         class Container : IClientServiceContainer
         {
             public object GetService(string interfaceName) =>
