@@ -324,10 +324,10 @@ namespace Assistant.Resource
         }
 
         /// <summary>
-        /// Reads the first row of selrofen_sys_company through the connection it is given. That
-        /// connection must be open or closeable, since Fill opens and closes it when it is closed.
+        /// Reads the first row of selrofen_sys_company on the database the given connection names
+        /// (the Kernel's CommDbCreater opens its own connection from its connection string).
         /// Returns null when the server name is blank, and the caller treats null as a failed
-        /// lookup. An empty table throws on Rows[0].
+        /// lookup. An empty table throws.
         /// </summary>
         public static SqlConnection GetHqConnection(SqlConnection con)
         {
