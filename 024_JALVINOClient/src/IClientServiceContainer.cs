@@ -5,8 +5,6 @@ namespace JALVINO.Client
     /// <summary>The shop's services that the cloud's socket server calls by interface and method name.</summary>
     public interface IClientServiceContainer
     {
-        object GetService(string interfaceName);
-
         /// <summary>Runs the method with the call's JSON arguments; "[ERR:]" / "[MSG:]" answers report failures.</summary>
         object GetServiceResult(string interfaceName, string methodName, params JToken[] pars);
 
