@@ -11,6 +11,13 @@ namespace Assistant
             return value == null || value == DBNull.Value ? string.Empty : value.ToString();
         }
 
+        /// <summary>The text, or defaultValue when the value is null, DBNull or empty.</summary>
+        public static string TryStr(object value, string defaultValue)
+        {
+            string text = TryStr(value);
+            return text.Length == 0 ? defaultValue : text;
+        }
+
         public static decimal TryDec(object value)
         {
             return value.TryConvert(0m);

@@ -6,8 +6,6 @@ using Assistant.Win.Controls;
 using Assistant.ScanOrderHelper;
 using Assistant.Kernel;
 using Assistant.Model.Common;
-using Assistant.Model.CommAttr;
-using Assistant.Model.HQ;
 using Assistant.ScanOrderHelper.Core;
 using Assistant.ScanOrderHelper.BLL;
 using Assistant.ScanOrderHelper.Common;

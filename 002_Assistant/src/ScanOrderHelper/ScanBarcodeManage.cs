@@ -15,6 +15,10 @@ namespace Assistant.ScanOrderHelper
             {
                 ServerURL = "http://ordering.example";
             }
+            if (SqlEnvironment.GetSetting("ScanOrderServerURL") != "")
+            {
+                ServerURL = SqlEnvironment.GetSetting("ScanOrderServerURL");
+            }
         }
         /// <summary>
         /// 服务器

@@ -17,6 +17,7 @@ using Assistant.Kernel;
 using Assistant.ScanOrder.BLL;
 using Assistant.ScanOrder.DAL;
 using Assistant.ScanOrder.RequestService;
+using EVMETOR.Core.Data;
 
 namespace Assistant.ScanOrderHelper
 {
@@ -77,7 +78,7 @@ namespace Assistant.ScanOrderHelper
                         {
                             Bus = Assistant.ScanOrder.RequestService.BusCreator.CreateBus((cfg, host) =>
                             {
-                                cfg.ReceiveEndpoint(host, ServerConfig.Current.Currentwxsfcfg.auth_code, e =>
+                                cfg.ReceiveEndpoint(ServerConfig.Current.Currentwxsfcfg.auth_code, e =>
                                 {
                                     e.Consumer<RequestService.RequestConsumer>();
 
@@ -231,7 +232,7 @@ namespace Assistant.ScanOrderHelper
                             // through unchanged.
                             if (!string.IsNullOrEmpty(db_pwd))
                             {
-                                db_pwd = AppContext.DESDecrypt(db_pwd);
+                                db_pwd = Assistant.ScanOrder.BLL.AppContext.DESDecrypt(db_pwd);
                             }
                             string strConn = Assistant.ScanOrder.BLL.BLL.GetConStr(SIString.TryStr(dr["db_ip"]), SIString.TryStr(dr["db_inst"])
                                 , SIString.TryStr(dr["db_port"]), SIString.TryStr(dr["db_name"]), SIString.TryStr(dr["db_uid"])

@@ -1,4 +1,3 @@
-using Assistant.Config;
 using Assistant.Kernel;
 using Assistant.ScanOrder.Models;
 

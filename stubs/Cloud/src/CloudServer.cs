@@ -106,6 +106,7 @@ namespace CloudStandIn
             }
             var bytes = Encoding.UTF8.GetBytes(answer ?? "");
             ctx.Response.StatusCode = status;
+            ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.ContentType = answer != null && answer.StartsWith("<") ? "text/xml; charset=utf-8" : "application/json; charset=utf-8";
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();

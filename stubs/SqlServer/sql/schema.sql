@@ -84,6 +84,20 @@ CREATE TABLE IF NOT EXISTS wxsf_order_detail_memo_mid (orderno nvarchar(30), ite
 CREATE TABLE IF NOT EXISTS selrofen_sys_alipay_order_dcb (vch_orderno nvarchar(20), qrcode_orderno nvarchar(40), qrcode_tradeno nvarchar(40), qrcode nvarchar(200),
   ch_tableno char(4), dt_operdate datetime, ch_paymode char(1), num_payamount decimal(18,2), num_uuamount decimal(18,2), ch_fav_type nvarchar(10),
   vch_operid nvarchar(10), barcode_orderno nvarchar(40), barcode nvarchar(40), barcode_tradeno nvarchar(40), ch_payno char(15));
+-- 002 ScanOrderHelper: scan orders downloaded from the cloud, day takings, store member checks.
+CREATE TABLE IF NOT EXISTS wxsf_order_dish (shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50), orderno nvarchar(30) PRIMARY KEY,
+  total_cost decimal(18,2), memo nvarchar(200), operdate datetime, tableorderno nvarchar(30), tableno nvarchar(10), state char(1) DEFAULT '0',
+  deliverdate nvarchar(30), payflag char(1), paymode nvarchar(10), wxpayno nvarchar(50), upflag char(1), is_proc char(1) DEFAULT '0',
+  card_id nvarchar(30), card_remain decimal(18,2), personnum int);
+CREATE TABLE IF NOT EXISTS wxsf_order_detail (int_flowid integer PRIMARY KEY AUTOINCREMENT, shopid nvarchar(50), openid nvarchar(50), orderno nvarchar(30),
+  itemno nvarchar(20), item_name nvarchar(100), ordernum decimal(18,2), item_unit nvarchar(20), item_spec nvarchar(50), saleprice decimal(18,2),
+  saleprice_org decimal(18,2), type nvarchar(10), add_suit decimal(18,2), suitflag nvarchar(10), suitno nvarchar(20), special nvarchar(200),
+  operdate datetime, vch_chktext nvarchar(200), vch_dish_memo nvarchar(200));
+CREATE TABLE IF NOT EXISTS selrofen_u_checkout_master (ch_payno char(15) PRIMARY KEY, ch_billno char(15), ch_tableno char(4), int_person int,
+  num_cost decimal(18,2), num_realamount decimal(18,2), vch_operID nvarchar(10), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS t_m_curamount (vch_memberno nvarchar(20) PRIMARY KEY, num_amount decimal(18,2), num_real_amount decimal(18,2), num_point decimal(18,2));
+ALTER TABLE t_m_member ADD COLUMN ch_state char(1) DEFAULT '1';
+ALTER TABLE t_m_member ADD COLUMN vch_openid nvarchar(50);
 -- KZ client (016/018): table types, business times, dish types, cooking methods, fixed charges, bills and the KZ order notices.
 CREATE TABLE IF NOT EXISTS selrofen_bt_table_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
 CREATE TABLE IF NOT EXISTS selrofen_bt_bustype (ch_bustype char(2) PRIMARY KEY, vch_name nvarchar(20), dt_begin nvarchar(8));

@@ -22,6 +22,9 @@ INSERT INTO t_hq_m_deposit (vch_memberno, num_deposit, num_realamount, ch_deposi
 INSERT INTO t_m_member_ticket_master VALUES ('T01', '满100减20');
 INSERT INTO t_m_member_ticket VALUES ('T01', 'M0001', '2020-01-01', '2099-12-31', 100, 20, 'N');
 INSERT INTO selrofen_sys_parameter VALUES ('sisspay_id', 'PAY-001', '商汇店铺ID');
+-- 002 ScanOrderHelper: two paid bills on 2026-12-01 (the boss report's takings).
+INSERT INTO selrofen_u_checkout_master VALUES ('P00000000000001', 'B00000000000001', 'A01', 4, 120.00, 110.00, '0001', '2026-12-01 12:10:00'),
+  ('P00000000000002', 'B00000000000002', 'B01', 6, 200.00, 190.00, '0001', '2026-12-01 19:30:00');
 -- KZ client (016/018): table types, business times, dish types, cooking methods, a fixed charge, a settled bill with its
 -- order notice and an open bill.
 INSERT OR IGNORE INTO selrofen_bt_table_type VALUES ('01', '大厅'), ('02', '包间');

@@ -8,8 +8,6 @@ using MassTransit;
 using Newtonsoft.Json;
 using System.Data.SQLite;
 using Newtonsoft.Json.Linq;
-using Assistant.Model.BLL;
-using Assistant.Model.Models;
 
 namespace Assistant.ScanOrder.BLL
 {

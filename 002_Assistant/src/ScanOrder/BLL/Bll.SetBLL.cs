@@ -6,11 +6,9 @@ using Assistant.ScanOrder.DAL;
 using Assistant.ScanOrder.Models;
 using System.Runtime.Serialization.Json;
 using System.IO;
-using Assistant.Model.BLL;
 using Assistant.ScanOrderHelper.BLL;
 using System.Reflection;
 using System.Diagnostics;
-using Assistant.Model.Models;
 
 namespace Assistant.ScanOrder.BLL
 {

@@ -1,7 +1,6 @@
 using Assistant.ScanOrder.DAL;
 using Assistant.ScanOrder.Models;
 using Dapper;
-using MassTransit;
 using MassTransit.RabbitMqTransport;
 using Newtonsoft.Json;
 using System;
@@ -23,7 +22,7 @@ namespace Assistant.ScanOrder.BLL
             data.lstData = new List<base_boss_report>();
 
 
-            var Data = BLL.GetReqData<BossReportRequest>(req);
+            BLL.GetReqData<BossReportRequest>(req);
 
             if (string.IsNullOrEmpty(req.ShopID) || string.IsNullOrEmpty(req.ShopID.Trim())) { throw new Exception("no shopid!"); }
 

@@ -21,7 +21,7 @@ namespace Assistant.ScanOrder.BLL
             data.lstData = new List<base_t_branch_info>();
 
 
-            var Data = BLL.GetReqData<BranchGetBranchRequest>(req);
+            BLL.GetReqData<BranchGetBranchRequest>(req);
 
             if (string.IsNullOrEmpty(req.ShopID) || string.IsNullOrEmpty(req.ShopID.Trim())) { throw new Exception("no shopid!"); }
             if (string.IsNullOrEmpty(req.Data.oper_type) || string.IsNullOrEmpty(req.Data.oper_type.Trim()))

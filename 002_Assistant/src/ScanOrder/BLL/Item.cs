@@ -1,6 +1,4 @@
 using Assistant.ScanOrder.DAL;
-using Assistant.ScanOrder.DAO;
-using Assistant.ScanOrder.Model;
 using Assistant.ScanOrder.Models;
 using System;
 using System.Collections.Generic;
@@ -276,7 +274,7 @@ namespace Assistant.ScanOrder.BLL
             string processType = null;
             // The connection string and processType come from one call; the per-stall connections
             // are fetched only when processType is "issplazav5".
-            string constr_one = DAO.MyShop.GetConStrByUserId(UserId, vali, AuthCode, out processType);
+            string constr_one = MyShop.GetConStrByUserId(UserId, vali, AuthCode, out processType);
 
             DataTable dt = null;
             if (string.IsNullOrEmpty(processType))
@@ -353,7 +351,7 @@ namespace Assistant.ScanOrder.BLL
             string processType;
             // processType is ignored here, so a multi-stall user gets only the one connection
             // string returned by the lookup.
-            var conStr = DAO.MyShop.GetConStrByUserId(UserId, false, "", out processType);
+            var conStr = MyShop.GetConStrByUserId(UserId, false, "", out processType);
 
             return GetItemExportDt(conStr);
         }
@@ -371,7 +369,7 @@ namespace Assistant.ScanOrder.BLL
         public static DataTable GetItemByCls(string UserId, string itemClsNo, string oper_type, string authCode)
         {
             string processType;
-            var conStr = DAO.MyShop.GetConStrByUserId(UserId, false, authCode, out processType);
+            var conStr = MyShop.GetConStrByUserId(UserId, false, authCode, out processType);
             DataTable dt = null;
             if (string.IsNullOrEmpty(processType))
             {

@@ -169,7 +169,7 @@ namespace Assistant.ScanOrder.BLL
         ERREND:
 
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -276,7 +276,7 @@ namespace Assistant.ScanOrder.BLL
         ERREND:
 
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -338,7 +338,7 @@ namespace Assistant.ScanOrder.BLL
         ERREND:
 
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -448,7 +448,7 @@ namespace Assistant.ScanOrder.BLL
         #endregion
         ERREND:
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -548,7 +548,7 @@ namespace Assistant.ScanOrder.BLL
         #endregion
         ERREND:
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -652,7 +652,7 @@ namespace Assistant.ScanOrder.BLL
         #endregion
         ERREND:
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -727,7 +727,7 @@ namespace Assistant.ScanOrder.BLL
         #endregion
 
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -863,11 +863,11 @@ namespace Assistant.ScanOrder.BLL
                                     rsp.Message = "总部数据库无法连接：" + ex.Message;
 
                                     // Response
-                                    using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+                                    DataContractJsonSerializer hqSerializer = new DataContractJsonSerializer(rsp.GetType());
                                     {
                                         using (MemoryStream strema = new MemoryStream())
                                         {
-                                            serializer.WriteObject(strema, rsp);
+                                            hqSerializer.WriteObject(strema, rsp);
                                             strema.Flush();
                                             return Encoding.UTF8.GetString(strema.ToArray(), 0, (int)strema.Length);
                                         }
@@ -1095,7 +1095,7 @@ update t_hq_m_pay
         ERREND:
 
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {
@@ -1327,7 +1327,7 @@ where   t_hq_m_member.vch_memberno=@0 ";
         #endregion
 
             // Response
-            using (DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType()))
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(rsp.GetType());
             {
                 using (MemoryStream strema = new MemoryStream())
                 {

@@ -10,7 +10,6 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using Assistant.ScanOrderHelper.BLL;
 using Assistant.Kernel;
-using Assistant.ScanOrder.Consts;
 
 namespace Assistant.ScanOrder.BLL
 {

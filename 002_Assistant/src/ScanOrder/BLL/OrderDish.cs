@@ -12,9 +12,6 @@ using System.IO;
 using Assistant.ScanOrderHelper.BLL;
 using Assistant.Kernel;
 using System.Collections.Concurrent;
-using Assistant.Model;
-using Assistant.Win.Work;
-using Assistant.ScanOrder.Consts;
 
 namespace Assistant.ScanOrder.BLL
 {

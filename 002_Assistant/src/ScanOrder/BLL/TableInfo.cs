@@ -1,4 +1,3 @@
-using Assistant.Main.BLL;
 using Assistant.ScanOrder.DAL;
 using Assistant.ScanOrder.Models;
 using Assistant.ScanOrderHelper.BLL;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using Assistant.ScanOrder.Models;
+using Assistant.Service;
 
 namespace Assistant.ScanOrder.DAL
 {

@@ -9,14 +9,14 @@ namespace Assistant.ScanOrder.RequestService
         {
             return MassTransit.Bus.Factory.CreateUsingRabbitMq(cfg =>
             {
-                var host = cfg.Host(new Uri(RabbitMqConstants.RabbitMqUri), hst =>
+                cfg.Host(new Uri(RabbitMqConstants.RabbitMqUri), hst =>
                 {
                     hst.Username(RabbitMqConstants.UserName);
                     hst.Password(RabbitMqConstants.Password);
                 });
 
                 if (registrationAction != null)
-                    registrationAction(cfg, host);
+                    registrationAction(cfg, null);
             });
         }
     }

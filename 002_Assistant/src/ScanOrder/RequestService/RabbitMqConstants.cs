@@ -9,6 +9,6 @@ namespace Assistant.ScanOrder.RequestService
         public const string Password = "<RABBITMQ_PASSWORD>";
 
 		public static bool IsTest = GlobalEnvironment.Current.IsSMTest;
-		public static readonly string RabbitMqUri = IsTest ? "rabbitmq://testmq.example/diancan" : "rabbitmq://mq.example/diancan";
+		public static readonly string RabbitMqUri = SqlEnvironment.GetSetting("ScanOrderMqUri") != "" ? SqlEnvironment.GetSetting("ScanOrderMqUri") : IsTest ? "rabbitmq://testmq.example/diancan" : "rabbitmq://mq.example/diancan";
 	}
 }

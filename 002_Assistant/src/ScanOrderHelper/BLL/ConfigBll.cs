@@ -66,6 +66,14 @@ namespace Assistant.ScanOrderHelper.BLL
             return _liteDal.SelectByUserId(shop_user_id, authCode);
         }
 
+        /// <summary>
+        /// 按档口号查询：档口号即分店号
+        /// </summary>
+        public static DataTable SelectCfg(string shop_id, string authCode, string booth_no)
+        {
+            return SelectCfg(shop_id, authCode, null, booth_no);
+        }
+
         public static DataTable SelectCfg()
         {
             return _liteDal.SelectCfg();

@@ -18,6 +18,8 @@ namespace Assistant.ScanOrderHelper.BLL
     using Assistant.ScanOrder.DAL;
     using Dapper;
     using System.Data.SqlClient;
+    using Assistant.Kernel;
+    using EVMETOR.Core.Data;
     public class UTmpOrderdishQuService
     {
         private MsSqlHelper _databaseHelper;

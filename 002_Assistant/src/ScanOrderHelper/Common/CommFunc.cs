@@ -10,6 +10,7 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Text.RegularExpressions;
+using EVMETOR.Core.Data;
 
 namespace Assistant.ScanOrderHelper.Common
 {

@@ -1,0 +1,223 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Assistant.Kernel;
+using Assistant.ScanOrder.BLL;
+using Assistant.ScanOrder.RequestService;
+using Assistant.ScanOrderHelper;
+using Assistant.ScanOrderHelper.BLL;
+using Assistant.ScanOrderHelper.Common;
+using CloudStandIn;
+using MassTransit;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using RequestService;
+using Xunit;
+
+namespace ScanOrder.Tests
+{
+    /// <summary>
+    /// The helper as it runs: Program.Main against the SQL Server and cloud stand-ins, the shop registered and
+    /// activated through the main window, and the cloud's requests sent to the shop's queue on the local RabbitMQ.
+    /// </summary>
+    public class ScanOrderTests
+    {
+        const string Tel = "13900000008";
+        static readonly int CloudPort = FreePort();
+        static readonly string Db = StartDatabase();
+        static readonly string MainWindow = Start();
+        static readonly Lazy<ScanOrderApi.Shop> Shop = new Lazy<ScanOrderApi.Shop>(Register);
+        static readonly Lazy<IBusControl> Client = new Lazy<IBusControl>(() => { var b = BusCreator.CreateBus(); b.Start(); return b; });
+        static string stateText;
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The SQL Server stand-in in its own process: in this one, its SQLite (Mono.Data.Sqlite) and the helper's
+        /// System.Data.SQLite would share the sqlite3 symbols.
+        /// </summary>
+        static string StartDatabase()
+        {
+            int port = FreePort();
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerStandIn.exe") + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => p.Kill();
+            return p.StandardOutput.ReadLine().Substring("SQL Server stand-in listening: ".Length);
+        }
+
+        static void Sta(Action a)
+        {
+            Exception error = null;
+            var t = new Thread(() => { try { a(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null) throw new Exception("UI thread", error);
+        }
+
+        /// <summary>Writes the settings one folder above the exe, as an installed helper has them, and runs Program.Main until its main window is shown.</summary>
+        static string Start()
+        {
+            CloudServer.Start(CloudPort);
+            var db = new SqlConnectionStringBuilder(Db);
+            string up = Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\')).FullName;
+            File.WriteAllText(Path.Combine(up, "Assistant.Client.xml"), $@"<AssistantClient><BranchType>0</BranchType><DbServer>{db.DataSource}</DbServer>
+<DbName>{db.InitialCatalog}</DbName><DbUser>{db.UserID}</DbUser><DbPwd></DbPwd><ProductName>isscyms3</ProductName>
+<ScanOrderServerURL>http://127.0.0.1:{CloudPort}</ScanOrderServerURL><ScanOrderMqUri>rabbitmq://127.0.0.1/diancan</ScanOrderMqUri></AssistantClient>");
+            File.WriteAllText(Path.Combine(up, "clientcfg.ini"), "[Environment]\r\nIsSMTest=false\r\n");
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wxsfcfg.db"));
+            string shown = null;
+            EventHandler idle = (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                if (f != null) { shown = f.GetType().Name + ":" + f.Text; f.Close(); }
+            };
+            Sta(() =>
+            {
+                Application.Idle += idle;
+                typeof(ScanOrderAppContext).Assembly.GetType("Assistant.ScanOrderHelper.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
+                Application.Idle -= idle;
+            });
+            return shown;
+        }
+
+        /// <summary>Registers the shop and activates it with the SMS code through the window's own buttons.</summary>
+        static ScanOrderApi.Shop Register()
+        {
+            Sta(() =>
+            {
+                using (var f = new FrmWXScanCodeSetting())
+                {
+                    f.Show();
+                    f.Controls["txtTel"].Text = Tel;
+                    f.Controls["txtUserName"].Text = "店长";
+                    f.Controls["txtPwd"].Text = "pw123";
+                    ((Button)f.Controls["btnReg"]).PerformClick();
+                    string sms = JObject.Parse(CommFunc.InovkeQuery("", new ScanBarcodeManage().GetViladCodeURL(Tel), "get"))["ErrorInfo"].ToString();
+                    f.Controls["txtCode"].Text = sms;
+                    ((Button)f.Controls["btnActive"]).PerformClick();
+                    stateText = f.Controls["lblState"].Text;
+                    f.Close();
+                }
+            });
+            return ScanOrderApi.Shops[Tel];
+        }
+
+        /// <summary>The cloud's request for Assistant.ScanOrder.BLL.{cls}.{action}, delivered on the shop's queue; answers the response JSON.</summary>
+        static JObject Ask(string cls, string action, object data, string authCode = null, int timeoutSeconds = 60)
+        {
+            var shop = Shop.Value;
+            authCode = authCode ?? shop.AutoCode;
+            string head = DESEncrypt.Encrypt(shop.Shopid + "\n" + authCode + "\n" + DateTime.Now.AddSeconds(timeoutSeconds).ToString("yyyy-MM-dd HH:mm:ss"));
+            string json = JsonConvert.SerializeObject(new { ShopID = shop.Shopid, AuthCode = authCode, request_data = head, Data = data });
+            var client = Client.Value.CreateRequestClient<IRMQRequest>(new Uri("queue:" + shop.AutoCode), RequestTimeout.After(s: 60));
+            var answer = client.GetResponse<RMQResponse>(new RMQRequest { ClassName = cls, ActionName = action, JStr = json, Timestamp = DateTime.Now }).Result;
+            return JObject.Parse(answer.Message.JStr);
+        }
+
+        static object Scalar(string sql) => new SqlConnection(Db).Using(c => { c.Open(); return new SqlCommand(sql, c).ExecuteScalar(); });
+
+        [Fact]
+        public void StartReachesTheMainWindowAndTheDongleCheckRefuses()
+        {
+            Assert.Equal("FrmWXScanCodeSetting:扫码点餐助手", MainWindow);
+            Assert.Equal("001", SqlEnvironment.BranchNo);
+            Assert.False(IssO2O.InitSucess);
+        }
+
+        [Fact]
+        public void RegistrationThroughTheWindowActivatesTheShopAndStartsItsBus()
+        {
+            var shop = Shop.Value;
+            DataRow cfg = ConfigBll.SelectCfg().Rows[0];
+            Assert.Equal(new[] { Tel, shop.Shopid, shop.AutoCode, "1", shop.Modn, shop.PubKey },
+                new[] { "shop_user_id", "shop_id", "auth_code", "active", "modn", "pub_key" }.Select(c => cfg[c].ToString()));
+            Assert.NotNull(ScanOrderAppContext.Bus);
+            Assert.Contains("已激活", stateText);
+            Assert.Contains("已连接 " + shop.AutoCode, stateText);
+        }
+
+        [Fact]
+        public void TablesAreReadThroughTheBus()
+        {
+            var rsp = Ask("TableInfo", "GetTable", new { });
+            Assert.Equal(1, (int)rsp["Code"]);
+            Assert.Equal(new[] { "A01", "A02", "B01" }, rsp["Data"]["lstData"].Select(t => (string)t["table_no"]));
+        }
+
+        [Fact]
+        public void DishOrderWriteAnswersTheDongleRefusal()
+        {
+            var shop = Shop.Value;
+            string cipher = RsaHelper.EncryptString(shop.Modn, shop.PriKey, "D0001\n58.00\n1");
+            var rsp = Ask("OrderDish", "Write", new { master = new { branchno = "001", tableno = "A01", request_data = cipher }, lstData = new object[0] });
+            Assert.Equal(0, (int)rsp["Code"]);
+            Assert.Equal("IssO2O初始化未成功，请重新打开助手！", (string)rsp["Message"]);
+        }
+
+        [Fact]
+        public void DownloadedOrderIsCancelledThroughTheBus()
+        {
+            var shop = Shop.Value;
+            string orderno = "C" + DateTime.Now.Ticks;
+            new WebClient { Encoding = System.Text.Encoding.UTF8 }.UploadString(CloudServer.BaseUrl + "OperAtion/Order", JsonConvert.SerializeObject(new
+            {
+                master = new { shopid = shop.Shopid, branchno = "001", orderno, tableno = "A02", total_cost = 40m, personnum = 2, state = "0", operdate = DateTime.Now },
+                details = new[] { new { shopid = shop.Shopid, itemno = "0000001", item_name = "宫保鸡丁", ordernum = 1m, saleprice = 38m, operdate = DateTime.Now } }
+            }));
+            Assert.Equal(1, CommFunc.ScanBarCodeDownOrder());
+            var rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, orderno) });
+            Assert.Equal(1, (int)rsp["Code"]);
+            Assert.Equal("2", Scalar($"select state from wxsf_order_dish where orderno = '{orderno}'"));
+        }
+
+        [Fact]
+        public void BossReportSumsTheDaysTakings()
+        {
+            var rsp = Ask("Boss", "Report", new { oper_type = "1", shopid = Shop.Value.Shopid, branchno = "001", sdt = "2026-12-01", edt = "2026-12-01" });
+            var row = rsp["Data"]["lstData"][0];
+            Assert.Equal(new[] { 2m, 10m, 300m, 30m, 150m }, new[] { "ordercount", "personcount", "incomecount", "averageconsume", "orderaverage" }.Select(c => (decimal)row[c]));
+        }
+
+        [Fact]
+        public void TimerPushesDishWarningsToTheCloudAndMarksThemSent()
+        {
+            var shop = Shop.Value;
+            Scalar("insert into selrofen_u_dish_warn (ch_dishno, vch_spec, num_warn, num_sale, dt_operdate, dt_end, ch_state) values ('0000003', '', 5, 2, '2026-12-01 10:00:00', '2026-12-01 22:00:00', '1')");
+            string sent = "select count(1) from wxsf_dishwarn_up where int_flowID = (select max(int_flowID) from selrofen_u_dish_warn)";
+            ScanOrderAppContext.tmrPush.Change(0, 120000);
+            for (int i = 0; i < 150 && Convert.ToInt32(Scalar(sent)) == 0; i++) Thread.Sleep(200);
+            Assert.Equal(1, Convert.ToInt32(Scalar(sent)));
+            string[] warn;
+            lock (ScanOrderApi.DishWarns) warn = ScanOrderApi.DishWarns.Select(w => DESEncrypt.Decrypt(w).Split('\n')).Last(w => w[2] == "0000003");
+            Assert.Equal(new[] { shop.Shopid, shop.AutoCode, "0000003", "", "5", "2" }, warn.Take(6).Select(v => v.Replace(".00", "")));
+        }
+
+        [Fact]
+        public void UnknownClassWrongAuthCodeAndExpiredRequestAreAnsweredAsFailures()
+        {
+            Assert.Contains("[Assistant.ScanOrder.BLL.Nothing]不存在", (string)Ask("Nothing", "Query", new { })["Message"]);
+            Assert.EndsWith("未激活", (string)Ask("TableInfo", "GetTable", new { }, authCode: "WRONGCODE")["Message"]);
+            Assert.Contains("TIME OUT", (string)Ask("TableInfo", "GetTable", new { }, timeoutSeconds: -60)["Message"]);
+        }
+    }
+
+    static class DisposableExtensions
+    {
+        public static TResult Using<T, TResult>(this T d, Func<T, TResult> f) where T : IDisposable { using (d) return f(d); }
+    }
+}
