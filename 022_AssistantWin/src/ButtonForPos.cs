@@ -6,8 +6,9 @@ namespace Assistant.Win.Controls
     /// <summary>
     /// The POS-style button: MyText in MyFont and MyForeColor, ImageOpen beside it (ImageRelation),
     /// a border when IsDrawBorder; Selected shows ImageBak instead. The other settings are kept for the POS screens.
+    /// Designer code brackets its settings with BeginInit/EndInit, which need no work here.
     /// </summary>
-    public class ButtonForPos : Button
+    public class ButtonForPos : Button, System.ComponentModel.ISupportInitialize
     {
         private Image _imageOpen;
         private Image _imageBak;
@@ -65,6 +66,14 @@ namespace Assistant.Win.Controls
         private void ShowImage()
         {
             Image = _selected && _imageBak != null ? _imageBak : _imageOpen;
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }
