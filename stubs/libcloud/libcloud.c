@@ -2,7 +2,7 @@
  * RsaDecrypt). Keys are hex text: a 512-bit modulus, the public exponent 010001 and the private exponent.
  * The data goes in blocks of up to 60 bytes; each block, led by one 0x01 byte, is raised to the key modulo N and
  * written as 128 hex digits. Decryption undoes this and answers the bytes and their count.
- * Built by .ci/run: gcc -shared -fPIC -O2 -o stubs/libcloud/libcloud.so stubs/libcloud/libcloud.c -lcrypto */
+ * Built by .ci/run: mkdir -p stubs/libcloud/bin && gcc -shared -fPIC -O2 -o stubs/libcloud/bin/libcloud.so stubs/libcloud/libcloud.c -lcrypto */
 #include <string.h>
 #include <openssl/bn.h>
 #include <openssl/crypto.h>
