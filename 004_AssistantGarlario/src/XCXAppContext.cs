@@ -1,6 +1,5 @@
 using Assistant.Kernel;
 using Assistant.Model.Common;
-using Assistant.Service.Permission;
 using Assistant.Garlario.Branch;
 using Assistant.Garlario.Core;
 using Assistant.Garlario.DAL;

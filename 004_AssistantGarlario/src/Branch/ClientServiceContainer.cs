@@ -73,7 +73,7 @@ namespace Assistant.Garlario.Branch
         public object GetService(string interfaceName)
         {
             if (string.IsNullOrEmpty(interfaceName)) { throw new ClientServcieException("传入的接口为空!"); }
-            object service = windsor.Resolve<object>(interfaceName, new Dictionary<object, object>());
+            object service = windsor.Resolve<object>(interfaceName, new Castle.MicroKernel.Arguments());
             if (service == null) { throw new ClientServcieException(string.Format(@"‘{0}’接口未能在IOC容器中找到对应实现!", interfaceName)); }
             return service;
         }

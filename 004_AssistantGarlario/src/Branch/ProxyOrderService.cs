@@ -1,6 +1,5 @@
 using Assistant.Model;
 using Assistant.Model.CommBusinessModel;
-using Assistant.Model.Enums;
 using Assistant.Service.Business;
 using System;
 using System.Collections.Generic;
@@ -19,7 +18,6 @@ using System.Data.Common;
 using Assistant.Kernel;
 using JALVINO.BCP;
 using JalviNo.RabbitMassTransit;
-using JALVINO.BCF;
 using Assistant.Garlario.Core;
 
 namespace Assistant.Garlario.Branch
@@ -38,8 +36,8 @@ namespace Assistant.Garlario.Branch
                 CheckoutService service = new CheckoutService();
                 Assistant.Model.Request<Assistant.Model.CommBusinessModel.OrderSettleAccountsRequest> data = new Assistant.Model.Request<Assistant.Model.CommBusinessModel.OrderSettleAccountsRequest>();
                 data.Data = new Assistant.Model.CommBusinessModel.OrderSettleAccountsRequest();
-                data.Data.lstData = new List<Model.CommBusinessModel.base_wxsf_checkout_tmp_detail>();
-                var detail = new Model.CommBusinessModel.base_wxsf_checkout_tmp_detail()
+                data.Data.lstData = new List<Assistant.Model.CommBusinessModel.base_wxsf_checkout_tmp_detail>();
+                var detail = new Assistant.Model.CommBusinessModel.base_wxsf_checkout_tmp_detail()
                 {
                     ch_branchno = SqlEnvironment.BranchNo,
                     num_pay = amount,
@@ -307,7 +305,7 @@ WHERE vch_parameter = 'sisspay_id'");
                 };
                 orderData.master = mdmaster;
 
-                orderData.lstData = new List<Model.CommBusinessModel.base_t_order_detail>();
+                orderData.lstData = new List<Assistant.Model.CommBusinessModel.base_t_order_detail>();
                 int sortno = 1;
                 foreach (var item in order.Details)
                 {
@@ -331,7 +329,7 @@ WHERE vch_parameter = 'sisspay_id'");
                         operdate = order.operdate == null ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff") : order.operdate.ToString(),
                         old_orderno = order.billno,
                     };
-                    orderdetail.zf = new List<Model.CommBusinessModel.base_zf_list>();
+                    orderdetail.zf = new List<Assistant.Model.CommBusinessModel.base_zf_list>();
                     if (item.behaviors != null)
                     {
                         //附加
@@ -343,7 +341,7 @@ WHERE vch_parameter = 'sisspay_id'");
                                 var zN = z.Split("^".ToArray());
                                 if (zN.Length >= 4)
                                 {
-                                    var zF = new Model.CommBusinessModel.base_zf_list()
+                                    var zF = new Assistant.Model.CommBusinessModel.base_zf_list()
                                     {
                                         ch_memono = zN[0],
                                         vch_memo = zN[1],

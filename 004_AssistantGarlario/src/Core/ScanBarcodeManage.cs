@@ -9,6 +9,8 @@ namespace Assistant.Garlario.Core
         {
             //加载本地的serverName
             this.ServerURL = "http://order.example";
+            var serverUrl = System.Configuration.ConfigurationManager.AppSettings["ServerURL"];
+            if (!string.IsNullOrEmpty(serverUrl)) this.ServerURL = serverUrl;
             this.ServerURL_MircoScanPortal = "http://portal.example/";
             var apiUrl = System.Configuration.ConfigurationManager.AppSettings["ApiUrl"];
             if(!string.IsNullOrEmpty(apiUrl))

@@ -1,11 +1,8 @@
 using Assistant.Garlario.Core;
-using Assistant.Garlario.Core.Exceptions;
-using JalviNo.ProxyMiddleWare.Protocol;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
-using JalviNo.WorkServer.ProxyMiddleWare.Protocol;
 using System.Data;
 using Assistant.Kernel;
 

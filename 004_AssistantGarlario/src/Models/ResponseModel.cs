@@ -1,4 +1,3 @@
-using Senparc.Weixin.MP.Entities.Request;
 using System;
 
 namespace Assistant.Garlario.Models

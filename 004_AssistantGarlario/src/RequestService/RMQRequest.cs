@@ -1,7 +1,5 @@
 using MassTransit;
 using MassTransit.RabbitMqTransport;
-using JalvinoConcept.Client;
-using JalviNo.ClientService.Tools;
 using JalviNo.RabbitMassTransit;
 using System;
 

@@ -65,7 +65,7 @@ namespace CloudStandIn
             foreach (var m in typeof(CloudServer).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static)))
                 foreach (RouteAttribute r in m.GetCustomAttributes(typeof(RouteAttribute), false))
                 {
-                    var pattern = "^/?" + Regex.Replace(Regex.Escape(r.Path.Trim('/')).Replace("\\{", "{"), "{(\\w+)}", "(?<$1>[^/]+)") + "/?$";
+                    var pattern = "^/*" + Regex.Replace(Regex.Escape(r.Path.Trim('/')).Replace("\\{", "{"), "{(\\w+)}", "(?<$1>[^/]+)") + "/?$";
                     Routes.Add(Tuple.Create(r.Method, new Regex(pattern, RegexOptions.IgnoreCase), m));
                 }
             _listener = new HttpListener();

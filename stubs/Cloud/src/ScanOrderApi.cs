@@ -69,6 +69,8 @@ namespace CloudStandIn
                     NewKeys(shop);
                     shop.Active = true;
                     return Answer("0", "激活成功", new { modn = shop.Modn, pubkey = shop.PubKey, shopid = shop.Shopid });
+                case "qrcode":
+                    return GarlarioApi.QrCode(r);
                 case "reset":
                     shop = Shops.Values.FirstOrDefault(s => s.Shopid == r["lshopid"]);
                     if (shop == null) return Answer("1", "门店不存在");
