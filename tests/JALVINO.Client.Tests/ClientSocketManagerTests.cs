@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading;
+using Assistant.Garlario.Branch;
 using CloudStandIn;
 using JALVINO.Client;
-using JALVINO.Client.Exceptions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -11,34 +11,25 @@ namespace JALVINO.Client.Tests
 {
     public class ClientSocketManagerTests
     {
-        // A minimal container: finds a service by name and invokes the method with the JSON arguments; an unknown
-        // service throws, which the link answers as "[ERR:]".
-        class Container : IClientServiceContainer
+        const string OrderService = "JalviNo.ProxyMiddleWare.Interfaces.IProxyOrderService";
+
+        // 004's container answers while the program's own link is up: Garlario's Foundation starts it as the program
+        // does, for a shop of the SQL Server stand-in, the cloud stand-in giving the socket address.
+        static ClientSocketManagerTests()
         {
-            public object GetService(string interfaceName) =>
-                interfaceName == "Shop" ? new ShopService() : throw new ClientServcieException("未能找到‘" + interfaceName + "’对应接口!");
-
-            public object GetServiceResult(string interfaceName, string methodName, params JToken[] pars)
-            {
-                var service = GetService(interfaceName);
-                var method = service.GetType().GetMethod(methodName);
-                return method.Invoke(service, method.GetParameters().Select((p, i) => pars[i].ToObject(p.ParameterType)).ToArray());
-            }
-
-            public bool CheckServerOnline() => true;
+            SocketServer.Start(0);
+            CloudServer.Start(18645);
+            Assistant.Kernel.SqlEnvironment.ConnectionString = SqlServerFixture.ConnectionString;
+            Assistant.Kernel.SqlEnvironment.BranchNo = "001";
+            BranchRabbitMqManage.CurrentConfig = new StartConfiguration { ShopId = "S", BranchNo = "001" };
+            BranchRabbitMqManage.StartMqService();
+            for (int i = 0; i < 100 && !SocketServer.IsOnline("S_001"); i++) Thread.Sleep(100);
         }
-
-        public class ShopService
-        {
-            public decimal Total(decimal price, int count) => price * count;
-        }
-
-        static ClientSocketManagerTests() => SocketServer.Start(0);
 
         static ClientSocketManager Link(string clientId)
         {
             var online = new ManualResetEventSlim();
-            var mgr = new ClientSocketManager("127.0.0.1", SocketServer.EndPoint.Port, clientId, new Container());
+            var mgr = new ClientSocketManager("127.0.0.1", SocketServer.EndPoint.Port, clientId, ClientServiceContainer.Instance);
             mgr.OnlineStateChanged += (s, e) => { if (e.Online) online.Set(); };
             mgr.Connect();
             Assert.True(online.Wait(10000));
@@ -51,7 +42,7 @@ namespace JALVINO.Client.Tests
             using (var mgr = Link("shop_1"))
             {
                 Assert.True(mgr.Online && SocketServer.IsOnline("shop_1"));
-                Assert.Equal(7.5m, (decimal)SocketServer.Call("shop_1", "Shop", "Total", 2.5m, 3));
+                Assert.Equal("PAY-001", (string)SocketServer.Call("shop_1", OrderService, "GetBranchConfig")["sisspay"]);
             }
         }
 
@@ -60,7 +51,7 @@ namespace JALVINO.Client.Tests
         {
             using (Link("shop_2"))
             {
-                var e = Assert.Throws<InvalidOperationException>(() => SocketServer.Call("shop_2", "NoSuchService", "Total", 1m, 1));
+                var e = Assert.Throws<InvalidOperationException>(() => SocketServer.Call("shop_2", "NoSuchService", "GetBranchConfig"));
                 Assert.StartsWith("[ERR:]", e.Message);
                 Assert.Contains("NoSuchService", e.Message);
             }
@@ -76,7 +67,7 @@ namespace JALVINO.Client.Tests
                 using (Link("shop_3"))
                 {
                     Assert.True(banned.Wait(10000));
-                    Assert.Equal(2m, (decimal)SocketServer.Call("shop_3", "Shop", "Total", 1m, 2));
+                    Assert.Equal("PAY-001", (string)SocketServer.Call("shop_3", OrderService, "GetBranchConfig")["sisspay"]);
                 }
             }
         }
