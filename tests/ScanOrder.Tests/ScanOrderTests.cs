@@ -208,9 +208,10 @@ namespace ScanOrder.Tests
         }
 
         [Fact]
-        public void UnknownClassWrongAuthCodeAndExpiredRequestAreAnsweredAsFailures()
+        public void UnknownClassOrActionWrongAuthCodeAndExpiredRequestAreAnsweredAsFailures()
         {
             Assert.Contains("[Assistant.ScanOrder.BLL.Nothing]不存在", (string)Ask("Nothing", "Query", new { })["Message"]);
+            Assert.Contains("[Assistant.ScanOrder.BLL.TableInfo.Nothing]不存在", (string)Ask("TableInfo", "Nothing", new { })["Message"]);
             Assert.EndsWith("未激活", (string)Ask("TableInfo", "GetTable", new { }, authCode: "WRONGCODE")["Message"]);
             Assert.Contains("TIME OUT", (string)Ask("TableInfo", "GetTable", new { }, timeoutSeconds: -60)["Message"]);
         }

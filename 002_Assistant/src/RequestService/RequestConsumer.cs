@@ -48,7 +48,7 @@ namespace RequestService
 				Type requestModelType = this.GetType().Assembly.GetType("Assistant.ScanOrder.Models."+ className + actionName + "Request");
 				if (requestModelType == null)
 				{
-					requestModelType = PosService3.mAssemblyModel.GetType("Assistant.ScanOrder.Models.DefaultRequest");
+					requestModelType = this.GetType().Assembly.GetType("Assistant.ScanOrder.Models.DefaultRequest");
 					requestGenericType = requestContainerType.MakeGenericType(requestModelType);
 				}
 				else
