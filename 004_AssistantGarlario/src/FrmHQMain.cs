@@ -29,8 +29,8 @@ namespace Assistant.Garlario
         protected readonly TextBox txtPwd = new TextBox { Name = "txtPwd", UseSystemPasswordChar = true };
         protected readonly TextBox txtCode = new TextBox { Name = "txtCode" };
         protected readonly Label lblState = new Label { Name = "lblState", AutoSize = true, Location = new Point(15, 150) };
-        private readonly DataGridView gridOrder = new DataGridView { Name = "gridOrder", Location = new Point(15, 190), Size = new Size(600, 110), ReadOnly = true };
-        private readonly DataGridView gridDetail = new DataGridView { Name = "gridDetail", Location = new Point(15, 305), Size = new Size(600, 100), ReadOnly = true };
+        private readonly DataGridView gridOrder = new DataGridView { Name = "gridOrder", AllowUserToAddRows = false, Location = new Point(15, 190), Size = new Size(600, 110), ReadOnly = true };
+        private readonly DataGridView gridDetail = new DataGridView { Name = "gridDetail", AllowUserToAddRows = false, Location = new Point(15, 305), Size = new Size(600, 100), ReadOnly = true };
         private List<ScanCodeOrderDetailModel> details = new List<ScanCodeOrderDetailModel>();
 
         public FrmHQMain()
@@ -193,12 +193,21 @@ namespace Assistant.Garlario
             XCXAppContext.DtMain = JsonConvert.DeserializeObject<DataTable>(JsonConvert.SerializeObject(masters.Data ?? new List<ScanCodeOrderMasterModel>()));
             gridOrder.DataSource = XCXAppContext.DtMain;
             ShowDetails();
+            Front(gridOrder, "orderno", "tableno", "total_cost");
+        }
+
+        private static void Front(DataGridView grid, params string[] names)
+        {
+            foreach (var name in Enumerable.Reverse(names).Where(grid.Columns.Contains))
+                grid.Columns[name].DisplayIndex = 0;
         }
 
         private void ShowDetails()
         {
-            var orderno = gridOrder.CurrentRow?.Cells["orderno"].Value?.ToString();
+            var row = gridOrder.CurrentRow ?? gridOrder.Rows.Cast<DataGridViewRow>().FirstOrDefault();
+            var orderno = row?.Cells["orderno"].Value?.ToString();
             gridDetail.DataSource = details.Where(d => d.orderno == orderno).ToList();
+            Front(gridDetail, "item_name", "ordernum", "saleprice");
         }
     }
 }
