@@ -22,6 +22,7 @@ namespace CloudStandIn
             string code;
             lock (Rnd) code = Rnd.Next(100000, 1000000).ToString();
             SentCodes[phone] = code;
+            Console.WriteLine($"sms to {phone}: {code}");
             return JsonConvert.SerializeObject(new { ErrorNo = "0", ErrorInfo = code });
         }
     }
