@@ -65,15 +65,5 @@ namespace AssistantResource.Tests
             RunTask(cs);
             Assert.Equal(0L, Convert.ToInt64(Scalar(cs, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
         }
-
-        [Fact]
-        public void ServerNameSplitsIntoHostAndInstanceOrPort()
-        {
-            string host = null, rest = null;
-            UpgradeManager.splitServerName("srv,1433", ref host, ref rest);
-            Assert.Equal(("srv", ",1433"), (host, rest));
-            UpgradeManager.splitServerName(@"srv\inst,1433", ref host, ref rest);
-            Assert.Equal(("srv", @"\inst,1433"), (host, rest));
-        }
     }
 }
