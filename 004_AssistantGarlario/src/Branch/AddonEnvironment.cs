@@ -4,6 +4,7 @@ using Assistant.Service;
 using Assistant.Garlario.Branch.Context;
 using Castle.MicroKernel.Registration;
 using PetaPoco;
+using EvmeTor.Assistant.Kernel;
 using JalviNo.ProxyMiddleWare.Model;
 
 namespace Assistant.Garlario.Branch

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Assistant.Kernel;
+using Assistant.Kernel.Model;
 using MassTransit;
 using MassTransit.RabbitMqTransport;
 using Newtonsoft.Json.Linq;
