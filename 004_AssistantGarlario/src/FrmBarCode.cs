@@ -21,7 +21,6 @@ namespace Assistant.Garlario
     public class FrmBarCode : FrmBase
     {
         private readonly UC_BarCode ucBarCode = new UC_BarCode { Name = "ucBarCode", Location = new Point(15, 15) };
-        private readonly Label lblLink = new Label { Name = "lblLink", AutoSize = true, Location = new Point(210, 15) };
 
         public FrmBarCode()
         {
@@ -29,7 +28,7 @@ namespace Assistant.Garlario
             ShowInTaskbar = true;
             ClientSize = new Size(470, 260);
             Controls.Add(ucBarCode);
-            Controls.Add(lblLink);
+            AddLink(this, 210, 15);
             AddModes(this, 210, 60);
             ucBarCode.lbTitle.Text = SqlEnvironment.Company;
             var shopId = BranchRabbitMqManage.CurrentConfig?.ShopId;
@@ -39,15 +38,17 @@ namespace Assistant.Garlario
             {
                 ucBarCode.Image = Image.FromStream(new MemoryStream(Convert.FromBase64String(ret.Data)));
             }
-            ShowLink(Foundation.SocketStatus, Foundation.SocketStatus ? "已启动" : "未启动");
-            Foundation.SocketHandle = (online, msg) => { if (IsHandleCreated) BeginInvoke(new Action(() => ShowLink(online, msg))); };
-            FormClosed += (s, e) => Foundation.SocketHandle = null;
         }
 
-        private void ShowLink(bool online, string msg)
+        /// <summary>The state of the socket link (O2OStatus), kept current while the window is open.</summary>
+        internal static void AddLink(Form form, int x, int y)
         {
-            XCXAppContext.O2OStatus = online;
-            lblLink.Text = "云端连接：" + msg;
+            var lblLink = new Label { Name = "lblLink", AutoSize = true, Location = new Point(x, y) };
+            form.Controls.Add(lblLink);
+            Action<bool, string> show = (online, msg) => { XCXAppContext.O2OStatus = online; lblLink.Text = "云端连接：" + msg; };
+            show(Foundation.SocketStatus, Foundation.SocketStatus ? "已启动" : "未启动");
+            Foundation.SocketHandle = (online, msg) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(() => show(online, msg))); };
+            form.FormClosed += (s, e) => Foundation.SocketHandle = null;
         }
 
         /// <summary>The table mode (xcx_tablemode) and pay mode (xcx_paymode) of this shop's POS, with a save button.</summary>

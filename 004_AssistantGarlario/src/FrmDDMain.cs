@@ -1,7 +1,4 @@
-using System;
 using System.Drawing;
-using System.Windows.Forms;
-using Assistant.Garlario.Branch;
 
 namespace Assistant.Garlario
 {
@@ -11,22 +8,11 @@ namespace Assistant.Garlario
     /// </summary>
     public class FrmDDMain : FrmHQMain
     {
-        private readonly Label lblLink = new Label { Name = "lblLink", AutoSize = true, Location = new Point(15, 420) };
-
         public FrmDDMain()
         {
             ClientSize = new Size(630, 560);
-            Controls.Add(lblLink);
+            FrmBarCode.AddLink(this, 15, 420);
             FrmBarCode.AddModes(this, 15, 450);
-            ShowLink(Foundation.SocketStatus, Foundation.SocketStatus ? "已启动" : "未启动");
-            Foundation.SocketHandle = (online, msg) => { if (IsHandleCreated) BeginInvoke(new Action(() => ShowLink(online, msg))); };
-            FormClosed += (s, e) => Foundation.SocketHandle = null;
-        }
-
-        private void ShowLink(bool online, string msg)
-        {
-            XCXAppContext.O2OStatus = online;
-            lblLink.Text = "云端连接：" + msg;
         }
     }
 }

@@ -24,11 +24,11 @@ namespace Assistant.Garlario
     {
         /// <summary>Set when the registration changed here, so that the caller reloads.</summary>
         public bool _IsReLoad;
-        protected readonly TextBox txtTel = new TextBox { Name = "txtTel" };
-        protected readonly TextBox txtUserName = new TextBox { Name = "txtUserName" };
-        protected readonly TextBox txtPwd = new TextBox { Name = "txtPwd", UseSystemPasswordChar = true };
-        protected readonly TextBox txtCode = new TextBox { Name = "txtCode" };
-        protected readonly Label lblState = new Label { Name = "lblState", AutoSize = true, Location = new Point(15, 150) };
+        private readonly TextBox txtTel = new TextBox { Name = "txtTel" };
+        private readonly TextBox txtUserName = new TextBox { Name = "txtUserName" };
+        private readonly TextBox txtPwd = new TextBox { Name = "txtPwd", UseSystemPasswordChar = true };
+        private readonly TextBox txtCode = new TextBox { Name = "txtCode" };
+        private readonly Label lblState = new Label { Name = "lblState", AutoSize = true, Location = new Point(15, 150) };
         private readonly DataGridView gridOrder = new DataGridView { Name = "gridOrder", AllowUserToAddRows = false, Location = new Point(15, 190), Size = new Size(600, 110), ReadOnly = true };
         private readonly DataGridView gridDetail = new DataGridView { Name = "gridDetail", AllowUserToAddRows = false, Location = new Point(15, 305), Size = new Size(600, 100), ReadOnly = true };
         private List<ScanCodeOrderDetailModel> details = new List<ScanCodeOrderDetailModel>();
@@ -60,7 +60,7 @@ namespace Assistant.Garlario
             RefreshState();
         }
 
-        protected void AddButton(string name, string text, int x, int y, EventHandler click)
+        private void AddButton(string name, string text, int x, int y, EventHandler click)
         {
             var btn = new Button { Name = name, Text = text, Location = new Point(x, y), Size = new Size(120, 26) };
             btn.Click += click;
@@ -68,7 +68,7 @@ namespace Assistant.Garlario
         }
 
         /// <summary>Registration (xcx_mq_helper), activation and the signed-in account.</summary>
-        protected virtual void RefreshState()
+        private void RefreshState()
         {
             var helper = ServerConfig.Current.xcx_Mq_Helper;
             lblState.Text = !XCXAppContext.CheckIsRegist() || helper == null ? "未注册"
