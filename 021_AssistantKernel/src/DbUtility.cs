@@ -74,34 +74,25 @@ namespace Assistant.Kernel.Data
 
         public int ExecuteNonQuery(DbCommand cmd)
         {
-            cmd.Connection.Open();
-            try
-            {
-                return cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                cmd.Connection.Close();
-            }
+            return Opened(cmd, cmd.ExecuteNonQuery);
         }
 
         public object ExecuteScalar(DbCommand cmd)
         {
+            return Opened(cmd, cmd.ExecuteScalar);
+        }
+
+        private static T Opened<T>(DbCommand cmd, System.Func<T> run)
+        {
             cmd.Connection.Open();
             try
             {
-                return cmd.ExecuteScalar();
+                return run();
             }
             finally
             {
                 cmd.Connection.Close();
             }
-        }
-
-        public DataSet ExecuteDataSet(DbCommand cmd, DbTransaction trans)
-        {
-            Enlist(cmd, trans);
-            return ExecuteDataSet(cmd);
         }
 
         public DataTable ExecuteDataTable(DbCommand cmd, DbTransaction trans)
@@ -114,12 +105,6 @@ namespace Assistant.Kernel.Data
         {
             Enlist(cmd, trans);
             return cmd.ExecuteNonQuery();
-        }
-
-        public object ExecuteScalar(DbCommand cmd, DbTransaction trans)
-        {
-            Enlist(cmd, trans);
-            return cmd.ExecuteScalar();
         }
 
         private static void Enlist(DbCommand cmd, DbTransaction trans)
