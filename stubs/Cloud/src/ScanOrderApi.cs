@@ -16,7 +16,7 @@ namespace CloudStandIn
     {
         public class Shop
         {
-            public string PhoneNo, UserName, PassWord, Shopid, AutoCode, DogNo, BranchNo, BranchName, Modn, PubKey, PriKey;
+            public string PhoneNo, UserName, PassWord, Shopid, AutoCode, BranchName, Modn, PubKey, PriKey;
             public bool Active;
             public DateTime RegDate;
         }
@@ -49,8 +49,8 @@ namespace CloudStandIn
                 case "reg":
                     var reg = new Shop
                     {
-                        PhoneNo = r["phoneno"], UserName = r["username"], PassWord = r["password"], DogNo = r["dogno"],
-                        BranchNo = r["branchno"], BranchName = r["branchname"], RegDate = DateTime.Now,
+                        PhoneNo = r["phoneno"], UserName = r["username"], PassWord = r["password"],
+                        BranchName = r["branchname"], RegDate = DateTime.Now,
                         Shopid = (100000 + Shops.Count + 1).ToString(),
                         AutoCode = new string(Enumerable.Range(0, 16).Select(i => "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ"[Rnd.Next(36)]).ToArray())
                     };
