@@ -129,7 +129,13 @@ namespace ScanOrder.Tests
             return JObject.Parse(answer.Message.JStr);
         }
 
-        static object Scalar(string sql) => new SqlConnection(Db).Using(c => { c.Open(); return new SqlCommand(sql, c).ExecuteScalar(); });
+        static object Scalar(string sql, params object[] args) => new SqlConnection(Db).Using(c =>
+        {
+            c.Open();
+            var cmd = new SqlCommand(sql, c);
+            for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@" + i, args[i]);
+            return cmd.ExecuteScalar();
+        });
 
         [Fact]
         public void StartReachesTheMainWindowAndTheDongleCheckRefuses()
@@ -182,7 +188,7 @@ namespace ScanOrder.Tests
             Assert.Equal(1, CommFunc.ScanBarCodeDownOrder());
             var rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, orderno) });
             Assert.Equal(1, (int)rsp["Code"]);
-            Assert.Equal("2", Scalar($"select state from wxsf_order_dish where orderno = '{orderno}'"));
+            Assert.Equal("2", Scalar("select state from wxsf_order_dish where orderno = @0", orderno));
         }
 
         [Fact]
