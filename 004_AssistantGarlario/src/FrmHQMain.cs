@@ -38,15 +38,10 @@ namespace Assistant.Garlario
             Text = "小程序助手 - " + SqlEnvironment.Company;
             ShowInTaskbar = true;
             ClientSize = new Size(630, 420);
-            int y = 15;
-            foreach (var box in new[] { txtTel, txtUserName, txtPwd, txtCode })
-            {
-                Controls.Add(new Label { Text = box == txtTel ? "手机号" : box == txtUserName ? "用户名" : box == txtPwd ? "密码" : "验证码", Location = new Point(15, y + 3), AutoSize = true });
-                box.Location = new Point(80, y);
-                box.Width = 180;
-                Controls.Add(box);
-                y += 32;
-            }
+            AddField("手机号", txtTel, 15);
+            AddField("用户名", txtUserName, 47);
+            AddField("密码", txtPwd, 79);
+            AddField("验证码", txtCode, 111);
             AddButton("btnGetCode", "获取验证码", 280, 15, (s, e) => { if (Query<string>(new ScanBarcodeManage().GetViladCodeURL(txtTel.Text.Trim())) != null) lblState.Text = "验证码已发送"; });
             AddButton("btnReg", "注册", 280, 47, btnReg_Click);
             AddButton("btnLogin", "登录已有账户", 410, 47, btnLogin_Click);
@@ -58,13 +53,6 @@ namespace Assistant.Garlario
             Controls.Add(gridOrder);
             Controls.Add(gridDetail);
             RefreshState();
-        }
-
-        private void AddButton(string name, string text, int x, int y, EventHandler click)
-        {
-            var btn = new Button { Name = name, Text = text, Location = new Point(x, y), Size = new Size(120, 26) };
-            btn.Click += click;
-            Controls.Add(btn);
         }
 
         /// <summary>Registration (xcx_mq_helper), activation and the signed-in account.</summary>

@@ -19,10 +19,10 @@ namespace Assistant.ScanOrderHelper
     /// </summary>
     public class FrmWXScanCodeSetting : FrmBase
     {
-        private readonly TextBox txtTel = new TextBox();
-        private readonly TextBox txtUserName = new TextBox();
-        private readonly TextBox txtPwd = new TextBox { UseSystemPasswordChar = true };
-        private readonly TextBox txtCode = new TextBox();
+        private readonly TextBox txtTel = new TextBox { Name = "txtTel" };
+        private readonly TextBox txtUserName = new TextBox { Name = "txtUserName" };
+        private readonly TextBox txtPwd = new TextBox { Name = "txtPwd", UseSystemPasswordChar = true };
+        private readonly TextBox txtCode = new TextBox { Name = "txtCode" };
         private readonly Label lblState = new Label { AutoSize = true };
         private readonly Timer tmrDownOrder = new Timer();
 
@@ -31,16 +31,10 @@ namespace Assistant.ScanOrderHelper
             Text = "扫码点餐助手";
             ShowInTaskbar = true;
             ClientSize = new Size(420, 300);
-            int y = 15;
-            foreach (var row in new[] { Tuple.Create("手机号", txtTel), Tuple.Create("用户名", txtUserName), Tuple.Create("密码", txtPwd), Tuple.Create("验证码", txtCode) })
-            {
-                Controls.Add(new Label { Text = row.Item1, Location = new Point(15, y + 3), AutoSize = true });
-                row.Item2.Location = new Point(80, y);
-                row.Item2.Width = 180;
-                row.Item2.Name = row.Item2 == txtTel ? "txtTel" : row.Item2 == txtUserName ? "txtUserName" : row.Item2 == txtPwd ? "txtPwd" : "txtCode";
-                Controls.Add(row.Item2);
-                y += 32;
-            }
+            AddField("手机号", txtTel, 15);
+            AddField("用户名", txtUserName, 47);
+            AddField("密码", txtPwd, 79);
+            AddField("验证码", txtCode, 111);
             AddButton("btnGetCode", "获取验证码", 280, 15, btnGetCode_Click);
             AddButton("btnReg", "注册", 280, 47, btnReg_Click);
             AddButton("btnActive", "激活", 280, 79, btnActive_Click);
@@ -55,13 +49,6 @@ namespace Assistant.ScanOrderHelper
             txtUserName.Text = ServerConfig.Current.ScanUserName;
             txtPwd.Text = ServerConfig.Current.ScanPwd;
             RefreshState();
-        }
-
-        private void AddButton(string name, string text, int x, int y, EventHandler click)
-        {
-            var btn = new Button { Name = name, Text = text, Location = new Point(x, y), Size = new Size(120, 26) };
-            btn.Click += click;
-            Controls.Add(btn);
         }
 
         /// <summary>Registration, activation and bus state; the order download runs while the shop is active.</summary>
