@@ -1,4 +1,5 @@
 using System.Data.SqlClient;
+using System.Linq;
 using Assistant.ScanOrder.Models;
 
 namespace Assistant.ScanOrder.BLL
@@ -78,16 +79,8 @@ namespace Assistant.ScanOrder.BLL
 
         private static object Scalar(string conStr, string sql, params object[] args)
         {
-            using (var con = new SqlConnection(conStr))
-            using (var cmd = new SqlCommand(sql, con))
-            {
-                for (int i = 0; i < args.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? "");
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return new Kernel.MsSqlHelper(conStr).ExecuteQueryAsSingle(sql, System.Data.CommandType.Text,
+                args.Select((a, i) => new SqlParameter("@p" + i, a ?? "")).ToArray());
         }
     }
 }
