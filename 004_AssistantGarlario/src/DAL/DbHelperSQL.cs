@@ -2,14 +2,17 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Assistant.Garlario.Core;
+using Assistant.Kernel;
 
 namespace Assistant.Garlario.DAL
 {
     /// <summary>
-    /// SQL helper of the local configuration tables, on the POS database the program was started on.
+    /// SQL helper of the local configuration tables, on the POS database the program was started on (the Kernel's MsSqlHelper).
     /// </summary>
     public static class DbHelperSQL
     {
+        private static MsSqlHelper Helper => new MsSqlHelper(ServerConfig.Current.ConnectionString);
+
         /// <summary>True when the first column of the first row is a non-zero count.</summary>
         public static bool Exists(string strSql)
         {
@@ -20,37 +23,21 @@ namespace Assistant.Garlario.DAL
         /// <summary>Runs the statement; the number of rows it touched.</summary>
         public static int ExecuteSql(string SQLString, params SqlParameter[] cmdParms)
         {
-            using (SqlConnection connection = new SqlConnection(ServerConfig.Current.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
-            {
-                cmd.Parameters.AddRange(cmdParms);
-                connection.Open();
-                int rows = cmd.ExecuteNonQuery();
-                cmd.Parameters.Clear();
-                return rows;
-            }
+            return Helper.ExecuteNonQuery(SQLString, CommandType.Text, cmdParms);
         }
 
         /// <summary>First column of the first row; null when there is no row or the value is DBNull.</summary>
         public static object GetSingle(string SQLString)
         {
-            using (SqlConnection connection = new SqlConnection(ServerConfig.Current.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
-            {
-                connection.Open();
-                object obj = cmd.ExecuteScalar();
-                return obj == null || obj == DBNull.Value ? null : obj;
-            }
+            object obj = Helper.ExecuteQueryAsSingle(SQLString);
+            return obj == DBNull.Value ? null : obj;
         }
 
         public static DataSet Query(string SQLString)
         {
-            using (SqlConnection connection = new SqlConnection(ServerConfig.Current.ConnectionString))
-            {
-                DataSet ds = new DataSet();
-                new SqlDataAdapter(SQLString, connection).Fill(ds, "ds");
-                return ds;
-            }
+            DataSet ds = new DataSet();
+            ds.Tables.Add(Helper.ExecuteQueryAsDataTable(SQLString));
+            return ds;
         }
     }
 }
