@@ -75,8 +75,6 @@ namespace CloudStandIn
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
-        public static void Stop() => _listener?.Stop();
-
         static void Serve()
         {
             while (_listener.IsListening)
