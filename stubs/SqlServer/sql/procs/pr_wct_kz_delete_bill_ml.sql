@@ -1,10 +1,6 @@
--- Stand-in for the POS's SQL Server: pr_wct_kz_delete_bill_ml, clears a bill's rounding-off (the stand-in's bills keep none): checks the bill is open.
+-- Stand-in for the POS's SQL Server: pr_wct_kz_delete_bill_ml, clears a bill's rounding-off (the stand-in's bills keep none):
+-- answers whether the bill is open, as pr_wct_kz_table_wait_balance does.
 CREATE PROCEDURE pr_wct_kz_delete_bill_ml @billno varchar(15), @tableno varchar(10)
 AS
-IF NOT EXISTS (SELECT 1 FROM selrofen_kz_table WHERE ch_billno = @billno AND ch_state = '0')
-BEGIN
-  SELECT 'N' AS issuccess, '账单[' + @billno + ']不是待结账' AS ret_message
-  RETURN 0
-END
-SELECT 'Y' AS issuccess, '' AS ret_message
+EXEC pr_wct_kz_table_wait_balance @billno, @tableno
 RETURN 0
