@@ -123,3 +123,10 @@ CREATE TABLE IF NOT EXISTS t_hq_m_point (int_flowID integer PRIMARY KEY AUTOINCR
 CREATE TABLE IF NOT EXISTS t_m_point (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), ch_type char(1), num_point decimal(18,2),
   dt_operdate datetime);
 ALTER TABLE t_m_member ADD COLUMN wx_openid nvarchar(50);
+-- The set-meal groups, return reasons and special prices that the handheld terminal downloads (003's DownLoadService).
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_suit (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_suitno char(7), int_suititem int, ch_dishno char(7),
+  vch_spec nvarchar(50) DEFAULT '', num_num decimal(18,2), num_price_add decimal(18,2), ch_default char(1) DEFAULT 'N');
+CREATE TABLE IF NOT EXISTS selrofen_bt_reason (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_reason nvarchar(50), vch_type nvarchar(20));
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_special (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
+  num_price1 decimal(18,2), num_m_price1 decimal(18,2), dt_begin datetime, dt_end datetime, dt_starttime nvarchar(10), dt_endtime nvarchar(10),
+  ch_sun char(1), ch_mon char(1), ch_tues char(1), ch_wed char(1), ch_thurs char(1), ch_friday char(1), ch_sat char(1), ch_stopflag char(1) DEFAULT 'N');

@@ -48,3 +48,11 @@ INSERT INTO t_m_member (vch_memberno, vch_member, ch_typeno, vch_cardno, vch_han
 INSERT INTO t_hq_m_point (vch_memberno, ch_branchno, ch_type, num_point, dt_operdate) VALUES ('M0001', '001', '1', 10, '2024-01-05 12:00:00'),
   ('M0001', '002', '2', 30, '2024-02-05 12:00:00'), ('M0001', '001', '4', -20, '2024-03-05 12:00:00');
 INSERT OR IGNORE INTO t_sys_system VALUES ('prod_code', '产品编号', 'issrestv8'), ('prod_ver', '产品版本', '8.0.1'), ('prod_name', '产品名称', '食通天8');
+-- A set meal (0000004: a main and a drink to choose), two return reasons, a weekend special price.
+INSERT INTO selrofen_bt_dish (ch_dishno, vch_dishname, vch_spell, ch_unitno, num_price1, num_m_price1, ch_seriesno, ch_typeno, ch_suitflag, ch_discount) VALUES
+  ('0000004', '午市套餐', 'WSTC', '01', 45.00, 42.00, '01', '01', 'Y', 'N');
+INSERT INTO selrofen_bt_dish_suit (ch_suitno, int_suititem, ch_dishno, num_num, num_price_add, ch_default) VALUES
+  ('0000004', 1, '0000001', 1, 0, 'Y'), ('0000004', 2, '0000003', 1, 0, 'Y'), ('0000004', 2, '0000002', 2, 1.50, 'N');
+INSERT INTO selrofen_bt_reason (vch_reason, vch_type) VALUES ('上菜太慢', '退菜'), ('菜品有误', '退菜'), ('老顾客', '赠送');
+INSERT INTO selrofen_bt_dish_special (ch_dishno, num_price1, num_m_price1, dt_begin, dt_end, dt_starttime, dt_endtime, ch_sun, ch_mon, ch_tues, ch_wed, ch_thurs, ch_friday, ch_sat) VALUES
+  ('0000003', 8.00, 8.00, '2026-01-01 00:00:00', '2099-12-31 23:59:59', '11:00', '14:00', 'Y', 'N', 'N', 'N', 'N', 'N', 'Y');
