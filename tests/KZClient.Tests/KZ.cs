@@ -13,7 +13,7 @@ namespace KZClient.Tests
         static KZ()
         {
             ClientLogger.Init();
-            CloudServer.Start(FreePort());
+            CloudServer.Start(0);
             SocketServer.Start(0);
             var c = ClientContext.Current;
             c.APIUrl = c.KZAPIUrl = c.KZAPIUrl2 = c.KZAPIUrl3 = CloudServer.BaseUrl;
@@ -39,15 +39,6 @@ namespace KZClient.Tests
                 con.Open();
                 return cmd.ExecuteScalar();
             }
-        }
-
-        public static int FreePort()
-        {
-            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         /// <summary>Runs a window job, answering each message box it shows with the given answers in turn; returns their texts.</summary>

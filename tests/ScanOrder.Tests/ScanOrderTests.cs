@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,21 +29,11 @@ namespace ScanOrder.Tests
     public class ScanOrderTests
     {
         const string Tel = "13900000008";
-        static readonly int CloudPort = FreePort();
         static readonly string Db = StartDatabase();
         static readonly string MainWindow = Start();
         static readonly Lazy<ScanOrderApi.Shop> Shop = new Lazy<ScanOrderApi.Shop>(Register);
         static readonly Lazy<IBusControl> Client = new Lazy<IBusControl>(() => { var b = BusCreator.CreateBus(); b.Start(); return b; });
         static string stateText;
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
 
         /// <summary>
         /// The SQL Server stand-in in its own process: in this one, its SQLite (Mono.Data.Sqlite) and the helper's
@@ -52,9 +41,8 @@ namespace ScanOrder.Tests
         /// </summary>
         static string StartDatabase()
         {
-            int port = FreePort();
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
-                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerStandIn.exe") + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerStandIn.exe") + "\" 0") { UseShellExecute = false, RedirectStandardOutput = true });
             AppDomain.CurrentDomain.ProcessExit += (s, e) => p.Kill();
             return p.StandardOutput.ReadLine().Substring("SQL Server stand-in listening: ".Length);
         }
@@ -72,12 +60,12 @@ namespace ScanOrder.Tests
         /// <summary>Writes the settings one folder above the exe, as an installed helper has them, and runs Program.Main until its main window is shown.</summary>
         static string Start()
         {
-            CloudServer.Start(CloudPort);
+            CloudServer.Start(0);
             var db = new SqlConnectionStringBuilder(Db);
             string up = Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\')).FullName;
             File.WriteAllText(Path.Combine(up, "Assistant.Client.xml"), $@"<AssistantClient><BranchType>0</BranchType><DbServer>{db.DataSource}</DbServer>
 <DbName>{db.InitialCatalog}</DbName><DbUser>{db.UserID}</DbUser><DbPwd></DbPwd><ProductName>isscyms3</ProductName>
-<ScanOrderServerURL>http://127.0.0.1:{CloudPort}</ScanOrderServerURL><ScanOrderMqUri>rabbitmq://127.0.0.1/diancan</ScanOrderMqUri></AssistantClient>");
+<ScanOrderServerURL>{CloudServer.BaseUrl.TrimEnd('/')}</ScanOrderServerURL><ScanOrderMqUri>rabbitmq://127.0.0.1/diancan</ScanOrderMqUri></AssistantClient>");
             File.WriteAllText(Path.Combine(up, "clientcfg.ini"), "[Environment]\r\nIsSMTest=false\r\n");
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wxsfcfg.db"));
             string shown = null;

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using CloudStandIn;
@@ -21,15 +19,11 @@ namespace SolvaLin.Tests
 
         static BusinessTests()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
             CloudServer.Settings["SolvaLinKeys"] = "K1";
             CloudServer.Settings["SolvaLinUsers"] = "0001:123";
             CloudServer.Settings["SolvaLinRights"] = "memberBusiness,rechargeMoney";
             CloudServer.Settings["kzParam.payPrintPage"] = "1";
-            CloudServer.Start(port);
+            CloudServer.Start(0);
             Url = CloudServer.BaseUrl + "solvalin/";
         }
 

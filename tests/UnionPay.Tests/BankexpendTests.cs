@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using CloudStandIn;
 using Microsoft.Win32;
@@ -15,12 +13,8 @@ namespace UnionPay.Tests
     {
         static BankexpendTests()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
             CloudServer.Settings["SolvaLinKeys"] = "K1";
-            CloudServer.Start(port);
+            CloudServer.Start(0);
             File.WriteAllText(SolvaLin.Init.InitConfig.ConfigPath, "<configuration><User><Key>K1</Key><MerchantId>M1</MerchantId><ShopId>S1</ShopId>" +
                 "<TerminalNo>T1</TerminalNo><POSPRINTER>1</POSPRINTER><IsReturnTicket>1</IsReturnTicket><IsSupportAllReturnKz>0</IsSupportAllReturnKz></User>" +
                 "<Base><Log>0</Log><ServerUrl>" + CloudServer.BaseUrl + "solvalin/</ServerUrl></Base></configuration>");

@@ -7,6 +7,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -68,6 +69,14 @@ namespace CloudStandIn
                     var pattern = "^/*" + Regex.Replace(Regex.Escape(r.Path.Trim('/')).Replace("\\{", "{"), "{(\\w+)}", "(?<$1>[^/]+)") + "/?$";
                     Routes.Add(Tuple.Create(r.Method, new Regex(pattern, RegexOptions.IgnoreCase), m));
                 }
+            if (port == 0)
+            {
+                // HttpListener takes no port 0: a free one is asked of the system.
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
             _listener = new HttpListener();
             BaseUrl = $"http://127.0.0.1:{port}/";
             _listener.Prefixes.Add(BaseUrl);

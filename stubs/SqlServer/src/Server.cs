@@ -23,7 +23,7 @@ namespace SqlServerStandIn
                 var listener = new TcpListener(IPAddress.Loopback, port);
                 listener.Start();
                 new Thread(() => { while (true) { var c = listener.AcceptTcpClient(); new Thread(() => Serve(c, d)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
-                return "Data Source=127.0.0.1," + port + ";Initial Catalog=POS;User ID=sa;Password=sa;Encrypt=false";
+                return "Data Source=127.0.0.1," + ((IPEndPoint)listener.LocalEndpoint).Port + ";Initial Catalog=POS;User ID=sa;Password=sa;Encrypt=false";
             }
         }
 
