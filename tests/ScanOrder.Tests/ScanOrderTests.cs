@@ -202,6 +202,37 @@ namespace ScanOrder.Tests
         }
 
         [Fact]
+        public void MemberIsFoundByMobileThroughTheBus()
+        {
+            var rsp = Ask("Member", "GetIdByMobile", new { mobile = "13700000003" });
+            Assert.Equal(1, (int)rsp["Code"]);
+            var m = rsp["Data"]["lstData"].Single();
+            Assert.Equal(new[] { "S0003", "孙七", "门店会员", "openid-s3" }, new[] { "card_id", "name", "type_name", "openid" }.Select(c => (string)m[c]));
+        }
+
+        [Fact]
+        public void ChargeWithTheCardsPasswordRaisesTheBalanceThatBalanceQueryReads()
+        {
+            var shop = Shop.Value;
+            Func<string, JObject> charge = pwd => Ask("Member", "Charge", new { flow_no = "F" + DateTime.Now.Ticks, card_id = "S0003", oper_type = "0", amt = 50m,
+                receipt_amt = 40m, request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, pwd) });
+            decimal before = (decimal)Ask("Member", "BalanceQuery", new { card_id = "S0003" })["Data"]["balance"];
+            Assert.Equal("密码错误", (string)charge("1234")["Message"]);
+            var rsp = charge("8888");
+            Assert.Equal(1, (int)rsp["Code"]);
+            Assert.Equal(before + 50m, (decimal)rsp["Data"]["card_balance"]);
+            Assert.Equal(before + 50m, (decimal)Ask("Member", "BalanceQuery", new { card_id = "S0003" })["Data"]["balance"]);
+        }
+
+        [Fact]
+        public void UnknownCardIsAnsweredAsNoSuchMember()
+        {
+            var rsp = Ask("Member", "BalanceQuery", new { card_id = "X9999" });
+            Assert.Equal(0, (int)rsp["Code"]);
+            Assert.Equal("无此会员", (string)rsp["Message"]);
+        }
+
+        [Fact]
         public void UnknownClassOrActionWrongAuthCodeAndExpiredRequestAreAnsweredAsFailures()
         {
             Assert.Contains("[Assistant.ScanOrder.BLL.Nothing]不存在", (string)Ask("Nothing", "Query", new { })["Message"]);

@@ -130,3 +130,16 @@ CREATE TABLE IF NOT EXISTS selrofen_bt_reason (int_flowID integer PRIMARY KEY AU
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_special (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
   num_price1 decimal(18,2), num_m_price1 decimal(18,2), dt_begin datetime, dt_end datetime, dt_starttime nvarchar(10), dt_endtime nvarchar(10),
   ch_sun char(1), ch_mon char(1), ch_tues char(1), ch_wed char(1), ch_thurs char(1), ch_friday char(1), ch_sat char(1), ch_stopflag char(1) DEFAULT 'N');
+-- 002 ScanOrderHelper's member and gift jobs: the member's password, sex and birthday, the flow, consumption and description of a
+-- point entry, the scan-order top-ups (wxsf_member_save_list), the gifts members redeem with points, the members' order appraisals.
+ALTER TABLE t_m_member ADD COLUMN vch_password nvarchar(20);
+ALTER TABLE t_m_member ADD COLUMN vch_sex char(1);
+ALTER TABLE t_m_member ADD COLUMN dt_birthday datetime;
+ALTER TABLE t_m_point ADD COLUMN vch_flowno nvarchar(30);
+ALTER TABLE t_m_point ADD COLUMN num_consum decimal(18,2);
+ALTER TABLE t_m_point ADD COLUMN vch_memo nvarchar(100);
+CREATE TABLE IF NOT EXISTS wxsf_member_save_list (flow_no nvarchar(30) PRIMARY KEY, card_id nvarchar(20), openid nvarchar(50), oper_type char(1),
+  oper_date datetime, amt decimal(18,2), is_proc char(1) DEFAULT '0', wx_flow_no nvarchar(50), branch_no nvarchar(10), receipt_amt decimal(18,2));
+CREATE TABLE IF NOT EXISTS t_m_gift (ch_giftno nvarchar(20) PRIMARY KEY, vch_giftname nvarchar(50), num_point decimal(18,2));
+CREATE TABLE IF NOT EXISTS wxsf_vip_appraise (orderno nvarchar(30) PRIMARY KEY, dt_appraise datetime, dt_orderdate datetime, vch_memberno nvarchar(20),
+  mobile nvarchar(30), vch_appraise nvarchar(200), num_amount decimal(18,2), vch_paymode nvarchar(20), vch_memo nvarchar(200), vch_memo1 nvarchar(200));

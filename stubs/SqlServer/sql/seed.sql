@@ -56,3 +56,8 @@ INSERT INTO selrofen_bt_dish_suit (ch_suitno, int_suititem, ch_dishno, num_num, 
 INSERT INTO selrofen_bt_reason (vch_reason, vch_type) VALUES ('上菜太慢', '退菜'), ('菜品有误', '退菜'), ('老顾客', '赠送');
 INSERT INTO selrofen_bt_dish_special (ch_dishno, num_price1, num_m_price1, dt_begin, dt_end, dt_starttime, dt_endtime, ch_sun, ch_mon, ch_tues, ch_wed, ch_thurs, ch_friday, ch_sat) VALUES
   ('0000003', 8.00, 8.00, '2026-01-01 00:00:00', '2099-12-31 23:59:59', '11:00', '14:00', 'Y', 'N', 'N', 'N', 'N', 'N', 'Y');
+-- 002 ScanOrderHelper's member jobs: a store member with a password and a stored-value account (100.00, 80.00 of it paid in) and 50 points; two gifts.
+INSERT INTO t_m_member (vch_memberno, vch_member, ch_typeno, vch_cardno, vch_handtel, vch_openid, vch_password) VALUES
+  ('S0003', '孙七', 'S1', 'SC0003', '13700000003', 'openid-s3', '8888');
+INSERT INTO t_m_curamount (vch_memberno, num_amount, num_real_amount, num_point) VALUES ('S0003', 100.00, 80.00, 50);
+INSERT INTO t_m_gift (ch_giftno, vch_giftname, num_point) VALUES ('G01', '可乐', 20), ('G02', '果盘', 100);
