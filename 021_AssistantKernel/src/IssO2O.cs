@@ -7,7 +7,7 @@ namespace Assistant.Kernel
     public static class IssO2O
     {
         /// <summary>True only after the native check answered 0 (SqlEnvironment.InitIssO2O).</summary>
-        public static bool InitSucess { get; set; }
+        public static bool InitSucess { get; internal set; }
 
         [DllImport("issWCT.dll", EntryPoint = "InitPos", CharSet = CharSet.Ansi)]
         public static extern int InitPos(string productCode, string productName, string dbServer, string dbName, string dbUser, string dbPass, int spid);

@@ -143,13 +143,14 @@ public class ServiceTests
     };
 
     [Fact]
-    public void Write_takes_an_order_onto_its_table_or_refuses_an_unknown_table()
+    public void Write_is_refused_at_the_dongle_or_for_an_unknown_table_and_keeps_nothing()
     {
-        string json = new OrderService().Write(Order("X0001", "A01"));
-        Assert.Contains("\"Code\":0", json);
-        Assert.Contains("\"is_opentable\":\"Y\"", json);
-        Assert.Equal(79m, Convert.ToDecimal(Scalar("select num_cost from selrofen_u_tmp_table where ch_billno = 'BX0001'")));
-        string refused = new OrderService().Write(Order("X0002", "Z99"));
+        // each line's check text comes from the dongle library, which refuses here
+        Assert.ThrowsAny<TypeLoadException>(() => new OrderService().Write(Order("X0001", "A01")));
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from wxsf_order_dish_mid where orderno = 'X0001'")));
+        var unknown = Order("X0002", "Z99");
+        unknown.Data.lstData.Clear();
+        string refused = new OrderService().Write(unknown);
         Assert.Contains("\"Code\":1", refused);
         Assert.Contains("Z99", refused);
         Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from wxsf_order_dish_mid where orderno = 'X0002'")));

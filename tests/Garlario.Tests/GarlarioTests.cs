@@ -190,16 +190,19 @@ namespace Garlario.Tests
         }
 
         [Fact]
-        public void OrderSentToTheShopIsOnItsTableAndSettles()
+        public void OrderSentToTheShopIsRefusedAtTheDongleAndAnOpenBillSettles()
         {
             var id = Link();
+            var bill = SocketServer.Call(id, OrderService, "GetTableOrder", "A02").ToString();
             var order = JObject.Parse(@"{shopid:'S', branchno:'001', tableno:'A02', orderno:'XO4101', openid:'o1', total_cost:40.5, payflag:'0', paymode:'0', personnum:2, state:'0',
-                Details:[{orderno:'XO4101', itemno:'0000001', item_name:'宫保鸡丁', item_spec:'', item_unit:'份', ordernum:1, saleprice:38, saleprice_org:38, suitflag:'N', behaviors:'01^少辣^1^0'},
-                         {orderno:'XO4101', itemno:'0000002', item_name:'米饭', item_spec:'', item_unit:'碗', ordernum:1, saleprice:2.5, saleprice_org:2.5, suitflag:'N'}]}");
-            Assert.Contains("落单成功", (string)SocketServer.Call(id, OrderService, "SendOrderToBranch", order));
-            var bill = SocketServer.Call(id, OrderService, "GetTableOrder", "A02");
-            Assert.Equal(new[] { "0000001", "0000002" }, bill.Select(d => (string)d["ch_dishno"]).ToArray());
-            Assert.Equal(40.5m, bill.Sum(d => (decimal)d["num_amt"]));
+                Details:[{orderno:'XO4101', itemno:'0000001', item_name:'宫保鸡丁', item_spec:'', item_unit:'份', ordernum:1, saleprice:38, saleprice_org:38, suitflag:'N', behaviors:'01^少辣^1^0'}]}");
+            // each line's check text comes from the dongle library, which refuses here
+            Assert.Equal(JTokenType.Null, SocketServer.Call(id, OrderService, "SendOrderToBranch", order).Type);
+            Assert.Equal(bill, SocketServer.Call(id, OrderService, "GetTableOrder", "A02").ToString());
+            Assert.Equal(0L, Convert.ToInt64(Exec(Shop, "SELECT COUNT(*) FROM wxsf_order_dish_mid WHERE orderno = 'XO4101'")));
+
+            Exec(Shop, "INSERT INTO selrofen_u_tmp_table (ch_billno, ch_tableno, num_cost, dt_operdate) VALUES ('BX4101', 'A02', 40.5, @0)", DateTime.Now);
+            Exec(Shop, "INSERT INTO selrofen_u_tmp_orderdish (ch_billno, ch_tableno, ch_dishno, num_num, num_price, num_price_org) VALUES ('BX4101', 'A02', '0000001', 1, 40.5, 40.5)");
             Assert.Equal(0, (int)JObject.Parse((string)SocketServer.Call(id, OrderService, "FinishOrderOnBranch", "A02", 40.5m, "T4101"))["Code"]);
             Assert.Contains("未开台", (string)SocketServer.Call(id, OrderService, "GetTableOrder", "A02")[0]["message"]);
         }

@@ -32,6 +32,10 @@ namespace Assistant.Service.Business
             DataTable procParams = db.ExecuteDataTable(db.GetSqlStringCommond(
                 "select name from syscolumns where id = object_id('pr_wxsf_order_dish_write_mid_soh')"));
             List<string> names = procParams.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
+            // The check text and the dish memo go only to a POS whose detail procedure declares them.
+            DataTable detailParams = db.ExecuteDataTable(db.GetSqlStringCommond(
+                "select name from syscolumns where id = object_id('pr_wxsf_order_detail_write_mid_soh') and name in ('@vch_chktext', '@vch_dish_memo')"));
+            List<string> detailNames = detailParams.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToList();
             using (Trans trans = new Trans(db.connection))
             {
                 DbCommand cmdMid = db.GetStoredProcCommond("pr_wxsf_order_dish_write_mid_soh");
@@ -84,7 +88,7 @@ namespace Assistant.Service.Business
                         db.ExecuteNonQuery(cmdMemo, trans.DbTrans);
                     }
                     DbCommand cmdDetail = db.GetStoredProcCommond("pr_wxsf_order_detail_write_mid_soh");
-                    OrderTakeoutService.ToOrderDetail(cmdDetail, db, detail, _dbHelper.ConnectionString, "", "", new List<string>());
+                    OrderTakeoutService.ToOrderDetail(cmdDetail, db, detail, _dbHelper.ConnectionString, "", "", detailNames);
                     db.ExecuteNonQuery(cmdDetail, trans.DbTrans);
                 }
 

@@ -130,3 +130,5 @@ CREATE TABLE IF NOT EXISTS selrofen_bt_reason (int_flowID integer PRIMARY KEY AU
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_special (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
   num_price1 decimal(18,2), num_m_price1 decimal(18,2), dt_begin datetime, dt_end datetime, dt_starttime nvarchar(10), dt_endtime nvarchar(10),
   ch_sun char(1), ch_mon char(1), ch_tues char(1), ch_wed char(1), ch_thurs char(1), ch_friday char(1), ch_sat char(1), ch_stopflag char(1) DEFAULT 'N');
+-- The check text of a sent order's dish line (pr_wxsf_order_detail_write_mid_soh's @vch_chktext).
+ALTER TABLE wxsf_order_detail_mid ADD COLUMN vch_chktext nvarchar(200);
