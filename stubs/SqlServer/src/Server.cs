@@ -14,20 +14,23 @@ namespace SqlServerStandIn
     {
         static readonly object gate = new object();
 
-        /// <summary>Starts a server on 127.0.0.1:port over a fresh database (schema + seed) and returns its connection string.</summary>
-        public static string Start(int port, string dbFile = null)
+        /// <summary>
+        /// Starts a server on 127.0.0.1:port over a fresh database (schema + seed) and returns its connection string;
+        /// given a password, it lets in only logins that give it.
+        /// </summary>
+        public static string Start(int port, string dbFile = null, string password = null)
         {
             lock (gate)
             {
                 var d = Database.Create(dbFile);
                 var listener = new TcpListener(IPAddress.Loopback, port);
                 listener.Start();
-                new Thread(() => { while (true) { var c = listener.AcceptTcpClient(); new Thread(() => Serve(c, d)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
-                return "Data Source=127.0.0.1," + ((IPEndPoint)listener.LocalEndpoint).Port + ";Initial Catalog=POS;User ID=sa;Password=sa;Encrypt=false";
+                new Thread(() => { while (true) { var c = listener.AcceptTcpClient(); new Thread(() => Serve(c, d, password)) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
+                return "Data Source=127.0.0.1," + ((IPEndPoint)listener.LocalEndpoint).Port + ";Initial Catalog=POS;User ID=sa;Password=" + (password ?? "sa") + ";Encrypt=false";
             }
         }
 
-        static void Serve(TcpClient client, Database d)
+        static void Serve(TcpClient client, Database d, string password)
         {
             using (client)
             using (var s = client.GetStream())
@@ -44,7 +47,14 @@ namespace SqlServerStandIn
                         var r = new Reader(msg);
                         var w = new TokenWriter();
                         if (type == 0x12) { conn.Send(PreLogin()); continue; }
-                        if (type == 0x10) { session = new Session(d); Login(r, w, session, conn); conn.Send(w.ToArray()); continue; }
+                        if (type == 0x10)
+                        {
+                            session = new Session(d);
+                            bool loggedIn = Login(r, w, session, conn, password);
+                            conn.Send(w.ToArray());
+                            if (!loggedIn) return;
+                            continue;
+                        }
                         if (type == 0x06) { w.Done(0xFD, 0x20, 0, 0); conn.Send(w.ToArray()); continue; }
                         if ((status & 0x08) != 0) session.Reset();
                         SkipHeaders(r);
@@ -85,11 +95,23 @@ namespace SqlServerStandIn
             return m.ToArray();
         }
 
-        static void Login(Reader r, TokenWriter w, Session session, Tds conn)
+        static bool Login(Reader r, TokenWriter w, Session session, Tds conn, string password)
         {
             var b = r.Rest();
             int packet = BitConverter.ToInt32(b, 8);
             string Field(int at) => Encoding.Unicode.GetString(b, BitConverter.ToUInt16(b, at), BitConverter.ToUInt16(b, at + 2) * 2);
+            // LOGIN7 sends the password with each byte's halves swapped and xor'ed with 0xA5.
+            var given = new byte[BitConverter.ToUInt16(b, 46) * 2];
+            for (int i = 0; i < given.Length; i++)
+            {
+                int x = b[BitConverter.ToUInt16(b, 44) + i] ^ 0xA5;
+                given[i] = (byte)((x << 4 | x >> 4) & 0xFF);
+            }
+            if (password != null && Encoding.Unicode.GetString(given) != password)
+            {
+                w.Error(new SqlError("Login failed for user '" + Field(40) + "'.", 18456));
+                return false;
+            }
             var database = Field(68);
             session.Database = database.Length == 0 ? "POS" : database;
             if (packet < 512 || packet > 32767) packet = 4096;
@@ -103,6 +125,7 @@ namespace SqlServerStandIn
             w.U16(1 + 4 + 1 + name.Length * 2 + 4);
             w.U8(1); w.Bytes(new byte[] { 0x74, 0, 0, 4 }); w.BVarChar(name); w.Bytes(new byte[] { 11, 0, 0x0C, 0x38 });
             w.Done(0xFD, 0, 0, 0);
+            return true;
         }
 
         static void SkipHeaders(Reader r)
