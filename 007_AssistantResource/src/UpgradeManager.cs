@@ -324,15 +324,49 @@ namespace Assistant.Resource
         }
 
         /// <summary>
-        /// Reads the first row of selrofen_sys_company on the database the given connection names
-        /// (the Kernel's CommDbCreater opens its own connection from its connection string).
+        /// Reads the first row of selrofen_sys_company through the connection it is given. That
+        /// connection must be open or closeable, since Fill opens and closes it when it is closed.
         /// Returns null when the server name is blank, and the caller treats null as a failed
-        /// lookup. An empty table throws.
+        /// lookup. An empty table throws on Rows[0].
         /// </summary>
         public static SqlConnection GetHqConnection(SqlConnection con)
         {
-            string hqConnection = CommDbCreater.GetHqConnection(con.ConnectionString);
-            return hqConnection == null ? null : new SqlConnection(hqConnection);
+            SqlConnection HQConn = null;
+            DataSet ds = new DataSet();
+            using (SqlCommand cmd = new SqlCommand("select vch_servername,vch_database,vch_logId,vch_logpass from selrofen_sys_company", con))
+            {
+                using (System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cmd))
+                {
+                    da.Fill(ds, "ds");
+                    cmd.Parameters.Clear();
+                }
+            }
+
+            if (ds == null || ds.Tables.Count == 0)
+            {
+                throw new System.ApplicationException("读取总部数据库连接信息失败！");
+            }
+
+            string serverName = ds.Tables[0].Rows[0]["vch_servername"].ToString().Trim();
+            string dbName = ds.Tables[0].Rows[0]["vch_database"].ToString().Trim();
+            string userName = ds.Tables[0].Rows[0]["vch_logId"].ToString().Trim();
+            string pwd = ds.Tables[0].Rows[0]["vch_logpass"].ToString().Trim();
+            if (string.IsNullOrEmpty(serverName))
+            {
+                return null;
+            }
+            string instance = string.Empty;
+            string hostName = string.Empty;
+            UpgradeManager.splitServerName(serverName, ref hostName, ref instance);
+            IPAddress[] addressList = Dns.GetHostAddresses(hostName);
+            if (addressList.Length <= 0)
+            {
+                throw new System.Exception("解析总部数据库服务器地址失败!");
+            }
+            serverName = addressList[0].ToString() + instance;
+            string SqlServerConnection = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3};Connect Timeout=20;", serverName, dbName, userName, pwd);
+            HQConn = new SqlConnection(SqlServerConnection);
+            return HQConn;
         }
 
         /// <summary>

@@ -26,7 +26,17 @@ using System;using System.Collections.Generic;using System.Linq;using System.Tex
         }
         public static string GetSetting(string ConfigFile, string configName)
         {
-            return Assistant.Kernel.SqlEnvironment.GetSetting(ConfigFile, configName);
+            if (string.IsNullOrEmpty(configName.ToString().Trim()))
+            { return string.Empty; }
+            XDocument xDoc = XDocument.Load(ConfigFile);
+            if (!ExistsConfig(configName, xDoc))
+            {
+                return string.Empty;
+            }
+            else
+            {
+                return xDoc.Root.Element(configName).Value;
+            }
         }
     }
 }

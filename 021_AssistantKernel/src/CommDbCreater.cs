@@ -6,16 +6,13 @@ namespace Assistant.Kernel
 {
     public static class CommDbCreater
     {
-        /// <summary>Connection string of the head-office (总部) database that selrofen_sys_company names on the POS database.</summary>
+        /// <summary>
+        /// Connection string of the head-office (总部) database that selrofen_sys_company names on the POS database;
+        /// null when it names no server.
+        /// </summary>
         public static string GetHqConnection()
         {
-            return GetHqConnection(SqlEnvironment.ConnectionString);
-        }
-
-        /// <summary>Null when selrofen_sys_company names no server.</summary>
-        public static string GetHqConnection(string connectionString)
-        {
-            DataTable table = new MsSqlHelper(connectionString).ExecuteQueryAsDataTable("select vch_servername,vch_database,vch_logId,vch_logpass from selrofen_sys_company");
+            DataTable table = new MsSqlHelper(SqlEnvironment.ConnectionString).ExecuteQueryAsDataTable("select vch_servername,vch_database,vch_logId,vch_logpass from selrofen_sys_company");
             if (table.Rows.Count == 0)
             {
                 throw new System.ApplicationException("读取总部数据库连接信息失败！");

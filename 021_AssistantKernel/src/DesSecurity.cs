@@ -5,30 +5,20 @@ using System.Text;
 
 namespace Assistant.Kernel
 {
-    /// <summary>DES (CBC) with the first 8 UTF-8 bytes of the key as key and IV, Base64 text; an empty string when the value cannot be processed.</summary>
+    /// <summary>DES (CBC) with the first 8 UTF-8 bytes of the key as key and IV, from Base64 text; an empty string when the value cannot be decrypted.</summary>
     public static class DesSecurity
     {
-        public static string DESEncrypt(string originalValue, string key)
-        {
-            try
-            {
-                return Convert.ToBase64String(Run(Encoding.UTF8.GetBytes(originalValue), key, true));
-            }
-            catch { }
-            return "";
-        }
-
         public static string DESDecrypt(string encryptedValue, string key)
         {
             try
             {
-                return Encoding.UTF8.GetString(Run(Convert.FromBase64String(encryptedValue), key, false));
+                return Encoding.UTF8.GetString(Run(Convert.FromBase64String(encryptedValue), key));
             }
             catch { }
             return "";
         }
 
-        private static byte[] Run(byte[] input, string key, bool encrypt)
+        private static byte[] Run(byte[] input, string key)
         {
             key += "12345678";
             string IV = key + "12345678";
@@ -37,7 +27,7 @@ namespace Assistant.Kernel
             SymmetricAlgorithm sa = new DESCryptoServiceProvider();
             sa.Key = Encoding.UTF8.GetBytes(key);
             sa.IV = Encoding.UTF8.GetBytes(IV);
-            ICryptoTransform ct = encrypt ? sa.CreateEncryptor() : sa.CreateDecryptor();
+            ICryptoTransform ct = sa.CreateDecryptor();
             MemoryStream ms = new MemoryStream();
             CryptoStream cs = new CryptoStream(ms, ct, CryptoStreamMode.Write);
             cs.Write(input, 0, input.Length);

@@ -29,16 +29,11 @@ namespace Assistant.Kernel
         /// <summary>Value of the root's child element named <paramref name="name"/> in ConfigFile; empty when absent.</summary>
         public static string GetSetting(string name)
         {
-            return GetSetting(ConfigFile, name);
-        }
-
-        public static string GetSetting(string configFile, string name)
-        {
             if (string.IsNullOrEmpty(name.Trim()))
             {
                 return string.Empty;
             }
-            XElement element = XDocument.Load(configFile).Root.Element(name);
+            XElement element = XDocument.Load(ConfigFile).Root.Element(name);
             return element == null ? string.Empty : element.Value;
         }
 

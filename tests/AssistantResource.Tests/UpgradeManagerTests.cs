@@ -14,13 +14,13 @@ namespace AssistantResource.Tests
     {
         static readonly string Connection = StartServer();
 
-        static string StartServer()
+        static string StartServer(string password = null)
         {
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
             int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            var server = Process.Start(new ProcessStartInfo("mono", "SqlServerStandIn.exe " + port)
+            var server = Process.Start(new ProcessStartInfo("mono", "SqlServerStandIn.exe " + port + (password == null ? "" : " Password=" + password))
             { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
             AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
@@ -37,10 +37,10 @@ namespace AssistantResource.Tests
             }
         }
 
-        static void RunTask(string connection)
+        static void RunTask(string connection, string type = "Pos")
         {
             var working = typeof(UpgradeManager).GetField("_workingState", BindingFlags.NonPublic | BindingFlags.Static);
-            UpgradeManager.AddTask("Pos", "srm", "1.0.1.0", connection);
+            UpgradeManager.AddTask(type, "srm", "1.0.1.0", connection);
             for (int i = 0; i < 300 && (bool)working.GetValue(null); i++) Thread.Sleep(100);
         }
 
@@ -64,6 +64,27 @@ namespace AssistantResource.Tests
             Scalar(cs, "DROP TABLE xcx_mq_helper");
             RunTask(cs);
             Assert.Equal(0L, Convert.ToInt64(Scalar(cs, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
+        }
+
+        [Fact]
+        public void BranchRunsTheHqScriptOnTheHeadOfficeWithItsLogin()
+        {
+            // the branch and the head office let in only their own passwords
+            string hq = StartServer("hq-pw"), branch = StartServer("branch-pw");
+            Scalar(branch, "UPDATE selrofen_sys_company SET vch_servername = '" + new SqlConnectionStringBuilder(hq).DataSource
+                + "', vch_database = 'POS', vch_logId = 'sa', vch_logpass = 'hq-pw'");
+            Assistant.Kernel.SqlEnvironment.BranchType = "2";
+            try
+            {
+                RunTask(branch, "PosHq");
+            }
+            finally
+            {
+                Assistant.Kernel.SqlEnvironment.BranchType = null;
+            }
+            Assert.Equal(1L, Convert.ToInt64(Scalar(hq, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
+            Assert.Equal("1.0.1.0", Scalar(hq, "SELECT PValue FROM sys_Assistant_paramter WHERE Pkey = 'PosHq.Version'"));
+            Assert.Equal(0L, Convert.ToInt64(Scalar(branch, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
         }
     }
 }

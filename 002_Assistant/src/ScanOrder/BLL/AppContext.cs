@@ -119,7 +119,26 @@ namespace Assistant.ScanOrder.BLL
         /// <returns></returns>
         public static string DESEncrypt(string originalValue, string key)
         {
-            return Kernel.DesSecurity.DESEncrypt(originalValue, key);
+            try
+            {
+                key += "12345678";
+                string IV = key + "12345678";
+                key = key.Substring(0, 8);
+                IV = IV.Substring(0, 8);
+                SymmetricAlgorithm sa = new DESCryptoServiceProvider();
+                sa.Key = System.Text.Encoding.UTF8.GetBytes(key);
+                sa.IV = System.Text.Encoding.UTF8.GetBytes(IV);
+                ICryptoTransform ct = sa.CreateEncryptor();
+                byte[] byt = Encoding.UTF8.GetBytes(originalValue);
+                MemoryStream ms = new MemoryStream();
+                CryptoStream cs = new CryptoStream(ms, ct, CryptoStreamMode.Write);
+                cs.Write(byt, 0, byt.Length);
+                cs.FlushFinalBlock();
+                cs.Close();
+                return Convert.ToBase64String(ms.ToArray());
+            }
+            catch { }
+            return "";
         }
 
         /// <summary>
@@ -144,7 +163,26 @@ namespace Assistant.ScanOrder.BLL
         /// <returns></returns>
         public static string DESDecrypt(string encryptedValue, string key)
         {
-            return Kernel.DesSecurity.DESDecrypt(encryptedValue, key);
+            try
+            {
+                key += "12345678";
+                string IV = key + "12345678";
+                key = key.Substring(0, 8);
+                IV = IV.Substring(0, 8);
+                SymmetricAlgorithm sa = new DESCryptoServiceProvider();
+                sa.Key = System.Text.Encoding.UTF8.GetBytes(key);
+                sa.IV = System.Text.Encoding.UTF8.GetBytes(IV);
+                ICryptoTransform ct = sa.CreateDecryptor();
+                byte[] byt = Convert.FromBase64String(encryptedValue);
+                MemoryStream ms = new MemoryStream();
+                CryptoStream cs = new CryptoStream(ms, ct, CryptoStreamMode.Write);
+                cs.Write(byt, 0, byt.Length);
+                cs.FlushFinalBlock();
+                cs.Close();
+                return System.Text.Encoding.UTF8.GetString(ms.ToArray());
+            }
+            catch { }
+            return "";
         }
 
         public static void splitServerName(string serverName, ref string hostName, ref string instNamePort)
