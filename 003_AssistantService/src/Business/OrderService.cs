@@ -88,7 +88,7 @@ namespace Assistant.Service.Business
                         db.ExecuteNonQuery(cmdMemo, trans.DbTrans);
                     }
                     DbCommand cmdDetail = db.GetStoredProcCommond("pr_wxsf_order_detail_write_mid_soh");
-                    OrderTakeoutService.ToOrderDetail(cmdDetail, db, detail, _dbHelper.ConnectionString, "", "", detailNames);
+                    OrderTakeoutService.ToOrderDetail(cmdDetail, db, detail, _dbHelper.ConnectionString, SqlEnvironment.ProductName, SqlEnvironment.DbName, detailNames);
                     db.ExecuteNonQuery(cmdDetail, trans.DbTrans);
                 }
 
