@@ -279,6 +279,15 @@ namespace SqlServerStandIn
                         return true;
                     }
                     break;
+                default:
+                    if (i == 0 && x.Kind == K.Word && db.Procs.TryGetValue(u, out var first) && !first.Function)
+                    {   // a batch may call a procedure without EXEC in its first statement
+                        e = End(t, i, false);
+                        ExecProc(Range(t, i, e), c);
+                        i = e;
+                        return true;
+                    }
+                    break;
             }
             e = End(t, i, false);
             Statement(Range(t, i, e), c);
@@ -448,6 +457,7 @@ namespace SqlServerStandIn
         /// <summary>T-SQL forms to SQLite: [names], N'..', dbo., hints, TOP n, + on strings, and the functions the project calls.</summary>
         string Rewrite(List<Tok> t, Ctx c)
         {
+            if (t.Count > 0 && t[0].U == "SELECT") t = Aliases(t);
             var o = new List<string>();
             string limit = null;
             bool glue = false, lastStr = false;
@@ -481,7 +491,7 @@ namespace SqlServerStandIn
                         if (next != null && next.Is("("))
                         {
                             var f = Func(u, t, i, c);
-                            if (f != null) { i = Close(t, i + 1); Add(o.Count > 0 && o[o.Count - 1].ToUpperInvariant() == "DEFAULT" ? "(" + f + ")" : f, StrFuncs.Contains(u)); continue; }
+                            if (f != null) { bool str = Stringy(t, i, c); i = Close(t, i + 1); Add(o.Count > 0 && o[o.Count - 1].ToUpperInvariant() == "DEFAULT" ? "(" + f + ")" : f, str); continue; }
                         }
                         if (u == "OVER" && next != null && next.Is("(") && o.Count > 1 && o[o.Count - 2].ToUpperInvariant() == "ROW_NUMBER")
                         {   // bigint in SQL Server: typed INTEGER here so that "Row between '1' and '10'" compares as numbers there too
@@ -520,8 +530,38 @@ namespace SqlServerStandIn
             return limit == null ? sql : sql + " LIMIT " + limit;
         }
 
+        /// <summary>Whether the operand at i is text; ISNULL is text when one of its arguments is.</summary>
+        /// <summary>SELECT name = expr in the select list: expr AS name.</summary>
+        static List<Tok> Aliases(List<Tok> t)
+        {
+            var r = new List<Tok>();
+            int depth = 0;
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i].Is("(")) depth++; else if (t[i].Is(")")) depth--;
+                else if (depth == 0 && (t[i].U == "FROM" || t[i].U == "INTO" || t[i].U == "WHERE" || t[i].U == "UNION")) { r.AddRange(Range(t, i, t.Count)); break; }
+                bool item = depth == 0 && i > 0 && (t[i - 1].Is(",") || t[i - 1].U == "SELECT" || t[i - 1].U == "DISTINCT" || (i > 1 && t[i - 2].U == "TOP"));
+                if (item && (t[i].Kind == K.Word || t[i].Kind == K.Quoted) && i + 1 < t.Count && t[i + 1].Is("="))
+                {
+                    int end = i + 2, d = 0;
+                    while (end < t.Count && !(d == 0 && (t[end].Is(",") || t[end].U == "FROM" || t[end].U == "INTO" || t[end].U == "WHERE" || t[end].U == "UNION")))
+                    {
+                        if (t[end].Is("(")) d++; else if (t[end].Is(")")) d--;
+                        end++;
+                    }
+                    r.AddRange(Range(t, i + 2, end));
+                    r.Add(new Tok(K.Word, "AS"));
+                    r.Add(t[i]);
+                    i = end - 1;
+                    continue;
+                }
+                r.Add(t[i]);
+            }
+            return r;
+        }
+
         static bool Stringy(List<Tok> t, int i, Ctx c) => i < t.Count && (t[i].Kind == K.Str || (t[i].Kind == K.Var && c.StrVars.Contains(t[i].Text))
-            || (StrFuncs.Contains(t[i].U) && i + 1 < t.Count && t[i + 1].Is("(")));
+            || (StrFuncs.Contains(t[i].U) && i + 1 < t.Count && t[i + 1].Is("(") && (t[i].U != "ISNULL" || Args(t, i).Any(a => Stringy(a, 0, c)))));
 
         string Func(string name, List<Tok> t, int i, Ctx c)
         {
