@@ -56,3 +56,22 @@ INSERT INTO selrofen_bt_dish_suit (ch_suitno, int_suititem, ch_dishno, num_num, 
 INSERT INTO selrofen_bt_reason (vch_reason, vch_type) VALUES ('上菜太慢', '退菜'), ('菜品有误', '退菜'), ('老顾客', '赠送');
 INSERT INTO selrofen_bt_dish_special (ch_dishno, num_price1, num_m_price1, dt_begin, dt_end, dt_starttime, dt_endtime, ch_sun, ch_mon, ch_tues, ch_wed, ch_thurs, ch_friday, ch_sat) VALUES
   ('0000003', 8.00, 8.00, '2026-01-01 00:00:00', '2099-12-31 23:59:59', '11:00', '14:00', 'Y', 'N', 'N', 'N', 'N', 'N', 'Y');
+-- 002 ScanOrderHelper's bus actions: units, series and pay modes; the dish lines and payments of the two paid bills of 2026-12-01
+-- (B..01: a dish below list price, a returned rice, a drink given free; B..02: a set meal, drinks at 80 %).
+INSERT OR IGNORE INTO selrofen_bt_unit VALUES ('01', '份'), ('02', '碗'), ('03', '杯');
+INSERT OR IGNORE INTO selrofen_bt_dish_series VALUES ('01', '招牌菜'), ('02', '主食'), ('03', '饮品');
+INSERT OR IGNORE INTO selrofen_bt_paymode VALUES ('01', '现金'), ('05', '微信支付'), ('06', '会员卡');
+INSERT INTO selrofen_u_tmp_orderdish (ch_billno, ch_tableno, ch_dishno, num_num, num_back, num_price, num_price_org, int_discount, ch_presentflag, ch_payno) VALUES
+  ('B00000000000001', 'A01', '0000001', 3, 0, 38.00, 40.00, 100, 'N', 'P00000000000001'),
+  ('B00000000000001', 'A01', '0000002', 4, 1, 2.00, 2.00, 100, 'N', 'P00000000000001'),
+  ('B00000000000001', 'A01', '0000003', 1, 0, 12.50, 12.50, 100, 'Y', 'P00000000000001'),
+  ('B00000000000002', 'B01', '0000004', 4, 0, 45.00, 45.00, 100, 'N', 'P00000000000002'),
+  ('B00000000000002', 'B01', '0000003', 2, 0, 12.50, 12.50, 80, 'N', 'P00000000000002');
+INSERT INTO selrofen_u_orderdish_log (int_orderflow, ch_type, vch_reason) SELECT int_flowID, '1', '上菜太慢' FROM selrofen_u_tmp_orderdish
+  WHERE ch_billno = 'B00000000000001' AND ch_dishno = '0000002';
+INSERT INTO selrofen_u_orderdish_log (int_orderflow, ch_type, vch_reason) SELECT int_flowID, '2', '老顾客' FROM selrofen_u_tmp_orderdish
+  WHERE ch_billno = 'B00000000000001' AND ch_dishno = '0000003';
+INSERT INTO selrofen_u_checkout_detail (ch_payno, ch_billno, ch_paymodeno, num_realamount, vch_memberno, dt_operdate) VALUES
+  ('P00000000000001', 'B00000000000001', '01', 110.00, '', '2026-12-01 12:10:00'),
+  ('P00000000000002', 'B00000000000002', '05', 150.00, '', '2026-12-01 19:30:00'),
+  ('P00000000000002', 'B00000000000002', '06', 40.00, 'M0001', '2026-12-01 19:30:00');

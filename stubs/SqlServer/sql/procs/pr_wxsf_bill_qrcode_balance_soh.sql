@@ -25,6 +25,8 @@ END
 SET @ch_payno = 'P' + @ch_billno
 INSERT INTO selrofen_u_checkout_detail (ch_payno, ch_billno, ch_paymodeno, num_realamount, vch_voucherno, vch_memberno, dt_operdate)
   SELECT @ch_payno, ch_billno, ch_paymodeno, num_pay, online_payno, vch_memberno, GETDATE() FROM wxsf_checkout_tmp_detail WHERE ch_billno = @ch_billno
+INSERT INTO selrofen_u_checkout_master (ch_payno, ch_billno, ch_tableno, int_person, num_cost, num_realamount, vch_operID, dt_operdate)
+  SELECT @ch_payno, @ch_billno, @ch_tableno, ISNULL((SELECT int_person FROM selrofen_bt_table WHERE ch_tableno = @ch_tableno), 0), @num_cost, @num_pay, '', GETDATE()
 DELETE FROM wxsf_checkout_tmp_detail WHERE ch_billno = @ch_billno
 UPDATE selrofen_u_tmp_orderdish SET ch_payno = @ch_payno WHERE ch_billno = @ch_billno
 UPDATE selrofen_u_tmp_table SET ch_payno = @ch_payno, ch_state = '0' WHERE ch_billno = @ch_billno
