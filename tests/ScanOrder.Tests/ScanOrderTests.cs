@@ -188,6 +188,44 @@ namespace ScanOrder.Tests
         }
 
         [Fact]
+        public void BossReportRanksTheDishesSold()
+        {
+            var rsp = Ask("Boss", "Report", new { oper_type = "2", shopid = Shop.Value.Shopid, branchno = "001", sdt = "2026-12-01", edt = "2026-12-01", itemnum = 2, item_type = "" });
+            Assert.Equal(new[] { "0000004:4:1", "0000001:3:2" }, rsp["Data"]["lstData"].Select(r => r["item_no"] + ":" + (decimal)r["num"] + ":" + r["orderby"]));
+        }
+
+        [Fact]
+        public void ItemsAndTheirStockAreReadThroughTheBus()
+        {
+            var one = Ask("Item", "Query", new { oper_type = "0", item_no = "0000003" });
+            Assert.Equal(new[] { "酸梅汤", "饮品", "杯", "12.5" }, new[] { "item_name", "type_name", "item_unit", "item_price" }.Select(c => (string)one["Data"][c]));
+            var cls = Ask("Item", "Query", new { oper_type = "2", item_clsno = "01" });
+            Assert.Equal(new[] { "0000001", "0000004" }, cls["Data"]["lstData"].Select(i => (string)i["item_no"]));
+            Scalar("insert into selrofen_u_dish_warn (ch_dishno, vch_spec, num_warn, num_sale, dt_operdate, dt_end, ch_state) values ('0000002', '', 3, 3, @0, @1, '1')",
+                DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1));
+            var stock = Ask("Item", "StockQuery", new { oper_type = "0", item_no_list = new[] { new { item_no = "0000001", item_spec = "" }, new { item_no = "0000002", item_spec = "" } } });
+            Assert.Equal(new[] { "0", "1" }, stock["Data"]["lstData"].Select(i => (string)i["is_warn"]));
+        }
+
+        [Fact]
+        public void OpenBillIsReadAndSettledThroughTheBus()
+        {
+            string bill = "B" + DateTime.Now.ToString("yyMMddHHmmss");
+            Scalar("insert into selrofen_u_tmp_table (ch_billno, ch_tableno, num_cost, dt_operdate) values (@0, 'B01', 50, @1)", bill, DateTime.Now);
+            Scalar("insert into selrofen_u_tmp_orderdish (ch_billno, ch_tableno, ch_dishno, num_num, num_price, num_price_org) values (@0, 'B01', '0000001', 1, 38, 38), (@0, 'B01', '0000003', 1, 12, 12.5)", bill);
+            var get = Ask("Order", "Get", new { tableNo = "B01", ch_branchno = "001", qry_type = "0" });
+            Assert.Equal(1, (int)get["Code"]);
+            Assert.Equal(new[] { "宫保鸡丁:38", "酸梅汤:12" }, get["Data"]["lstData"].Select(d => d["vch_dishname"] + ":" + (decimal)d["num_amt"]));
+
+            var pay = new { ch_branchno = "001", ch_billno = bill, ch_tableno = "B01", ch_paymodeno = "05", num_pay = 40m, vch_memberno = "", online_payno = "WX1", orderno = "O1", dt_operdate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
+            Assert.Equal("失败！付款金额不足", (string)Ask("Order", "SettleAccounts", new { lstData = new[] { pay } })["Message"]);
+            var settled = Ask("Order", "SettleAccounts", new { lstData = new[] { pay, new { pay.ch_branchno, pay.ch_billno, pay.ch_tableno, ch_paymodeno = "01", num_pay = 10m, pay.vch_memberno, online_payno = "", pay.orderno, pay.dt_operdate } } });
+            Assert.Equal(1, (int)settled["Code"]);
+            Assert.Equal(50m, Convert.ToDecimal(Scalar("select num_realamount from selrofen_u_checkout_master where ch_billno = @0", bill)));
+            Assert.Equal(0, (int)Ask("Order", "Get", new { tableNo = "B01", ch_branchno = "001", qry_type = "0" })["Code"]);
+        }
+
+        [Fact]
         public void TimerPushesDishWarningsToTheCloudAndMarksThemSent()
         {
             var shop = Shop.Value;
