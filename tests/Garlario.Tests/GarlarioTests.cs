@@ -213,11 +213,12 @@ namespace Garlario.Tests
         [Fact]
         public void SoldOutDishesGoUpToTheCloud()
         {
-            Exec(Shop, "INSERT INTO selrofen_u_dish_warn (ch_dishno, vch_spec, num_warn, num_sale, dt_operdate, dt_end, ch_state, dt_up) VALUES ('0000003', '', 0, 0, @0, @1, '1', @2)",
-                DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), DateTime.Now);
+            foreach (var dish in new[] { "0000003", "0000001" })
+                Exec(Shop, "INSERT INTO selrofen_u_dish_warn (ch_dishno, vch_spec, num_warn, num_sale, dt_operdate, dt_end, ch_state, dt_up) VALUES (@3, '', 0, 0, @0, @1, '1', @2)",
+                    DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), DateTime.Now, dish);
             var shopId = Link().Split('_')[0];
             BranchRabbitMqManage.UploadAllDishWarn();
-            Assert.Equal(new[] { "0000003|" }, GarlarioApi.DishWarns[shopId].Keys.ToArray());
+            Assert.Equal(new[] { "0000001|", "0000003|" }, GarlarioApi.DishWarns[shopId].Keys.OrderBy(k => k).ToArray());
         }
     }
 }
