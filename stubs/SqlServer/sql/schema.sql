@@ -130,7 +130,7 @@ CREATE TABLE IF NOT EXISTS selrofen_bt_reason (int_flowID integer PRIMARY KEY AU
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_special (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
   num_price1 decimal(18,2), num_m_price1 decimal(18,2), dt_begin datetime, dt_end datetime, dt_starttime nvarchar(10), dt_endtime nvarchar(10),
   ch_sun char(1), ch_mon char(1), ch_tues char(1), ch_wed char(1), ch_thurs char(1), ch_friday char(1), ch_sat char(1), ch_stopflag char(1) DEFAULT 'N');
--- 002 ScanOrderHelper's bus actions: dish units and series, pay modes (boss reports), table bookings staged and booked (OrderDesk).
+-- 002 ScanOrderHelper's bus actions: pay modes (boss reports), table bookings staged and booked (OrderDesk).
 CREATE TABLE IF NOT EXISTS selrofen_bt_paymode (ch_paymodeno char(2) PRIMARY KEY, vch_paymodename nvarchar(20));
 CREATE TABLE IF NOT EXISTS wxsf_order_desk_mid (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
   orderman nvarchar(50), telephone nvarchar(30), sex nvarchar(10), personnum int, dishdate datetime, tabletype nvarchar(10), memo nvarchar(200),

@@ -56,10 +56,9 @@ INSERT INTO selrofen_bt_dish_suit (ch_suitno, int_suititem, ch_dishno, num_num, 
 INSERT INTO selrofen_bt_reason (vch_reason, vch_type) VALUES ('上菜太慢', '退菜'), ('菜品有误', '退菜'), ('老顾客', '赠送');
 INSERT INTO selrofen_bt_dish_special (ch_dishno, num_price1, num_m_price1, dt_begin, dt_end, dt_starttime, dt_endtime, ch_sun, ch_mon, ch_tues, ch_wed, ch_thurs, ch_friday, ch_sat) VALUES
   ('0000003', 8.00, 8.00, '2026-01-01 00:00:00', '2099-12-31 23:59:59', '11:00', '14:00', 'Y', 'N', 'N', 'N', 'N', 'N', 'Y');
--- 002 ScanOrderHelper's bus actions: units, series and pay modes; the dish lines and payments of the two paid bills of 2026-12-01
+-- 002 ScanOrderHelper's bus actions: units and pay modes; the dish lines and payments of the two paid bills of 2026-12-01
 -- (B..01: a dish below list price, a returned rice, a drink given free; B..02: a set meal, drinks at 80 %).
 INSERT OR IGNORE INTO selrofen_bt_unit VALUES ('01', '份'), ('02', '碗'), ('03', '杯');
-INSERT OR IGNORE INTO selrofen_bt_dish_series VALUES ('01', '招牌菜'), ('02', '主食'), ('03', '饮品');
 INSERT OR IGNORE INTO selrofen_bt_paymode VALUES ('01', '现金'), ('05', '微信支付'), ('06', '会员卡');
 INSERT INTO selrofen_u_tmp_orderdish (ch_billno, ch_tableno, ch_dishno, num_num, num_back, num_price, num_price_org, int_discount, ch_presentflag, ch_payno) VALUES
   ('B00000000000001', 'A01', '0000001', 3, 0, 38.00, 40.00, 100, 'N', 'P00000000000001'),
