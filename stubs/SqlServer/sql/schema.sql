@@ -145,3 +145,13 @@ CREATE TABLE IF NOT EXISTS wxsf_vip_appraise (orderno nvarchar(30) PRIMARY KEY, 
   mobile nvarchar(30), vch_appraise nvarchar(200), num_amount decimal(18,2), vch_paymode nvarchar(20), vch_memo nvarchar(200), vch_memo1 nvarchar(200));
 -- The check text of a sent order's dish line (pr_wxsf_order_detail_write_mid_soh's @vch_chktext).
 ALTER TABLE wxsf_order_detail_mid ADD COLUMN vch_chktext nvarchar(200);
+-- 002 ScanOrderHelper's bus actions: pay modes (boss reports), table bookings staged and booked (OrderDesk).
+CREATE TABLE IF NOT EXISTS selrofen_bt_paymode (ch_paymodeno char(2) PRIMARY KEY, vch_paymodename nvarchar(20));
+CREATE TABLE IF NOT EXISTS wxsf_order_desk_mid (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
+  orderman nvarchar(50), telephone nvarchar(30), sex nvarchar(10), personnum int, dishdate datetime, tabletype nvarchar(10), memo nvarchar(200),
+  operdate datetime, deliverdate datetime, tableno nvarchar(10), state char(1), distributiondate datetime, payflag char(1), paymode nvarchar(10),
+  reservemoney decimal(18,2), card_id nvarchar(30), card_remain decimal(18,2), moneyflag int);
+CREATE TABLE IF NOT EXISTS wxsf_order_desk (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
+  orderman nvarchar(50), telephone nvarchar(30), sex nvarchar(10), personnum int, dishdate datetime, tabletype nvarchar(10), memo nvarchar(200),
+  operdate datetime, deliverdate datetime, tableno nvarchar(10), state char(1), distributiondate datetime, payflag char(1), paymode nvarchar(10),
+  reservemoney decimal(18,2), card_id nvarchar(30), card_remain decimal(18,2), moneyflag int);
