@@ -143,8 +143,9 @@ CREATE TABLE IF NOT EXISTS wxsf_member_save_list (flow_no nvarchar(30) PRIMARY K
 CREATE TABLE IF NOT EXISTS t_m_gift (ch_giftno nvarchar(20) PRIMARY KEY, vch_giftname nvarchar(50), num_point decimal(18,2));
 CREATE TABLE IF NOT EXISTS wxsf_vip_appraise (orderno nvarchar(30) PRIMARY KEY, dt_appraise datetime, dt_orderdate datetime, vch_memberno nvarchar(20),
   mobile nvarchar(30), vch_appraise nvarchar(200), num_amount decimal(18,2), vch_paymode nvarchar(20), vch_memo nvarchar(200), vch_memo1 nvarchar(200));
--- The check text of a sent order's dish line (pr_wxsf_order_detail_write_mid_soh's @vch_chktext).
+-- The check text and memo of a sent order's dish line (pr_wxsf_order_detail_write_mid_soh's @vch_chktext, @vch_dish_memo).
 ALTER TABLE wxsf_order_detail_mid ADD COLUMN vch_chktext nvarchar(200);
+ALTER TABLE wxsf_order_detail_mid ADD COLUMN vch_dish_memo nvarchar(200);
 -- 002 ScanOrderHelper's bus actions: pay modes (boss reports), table bookings staged and booked (OrderDesk).
 CREATE TABLE IF NOT EXISTS selrofen_bt_paymode (ch_paymodeno char(2) PRIMARY KEY, vch_paymodename nvarchar(20));
 CREATE TABLE IF NOT EXISTS wxsf_order_desk_mid (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),

@@ -1,5 +1,5 @@
 -- Stand-in for the POS's SQL Server: pr_wxsf_order_dish_proc_mid_soh, takes a sent order onto its table's open bill, opening the table when it has none.
-CREATE PROCEDURE pr_wxsf_order_dish_proc_mid_soh @orderno varchar(30)
+CREATE PROCEDURE pr_wxsf_order_dish_proc_mid_soh @orderno varchar(30), @old_orderno varchar(30) = ''
 AS
 DECLARE @tableno varchar(10)
 DECLARE @billno varchar(40)
