@@ -71,8 +71,8 @@ namespace SqlServerStandIn
 
         static byte[] PreLogin()
         {
-            // VERSION, ENCRYPTION (2 = not supported), INSTOPT, THREADID, MARS (0), terminator
-            var data = new List<byte[]> { new byte[] { 11, 0, 0x0C, 0x38, 0, 0 }, new byte[] { 2 }, new byte[] { 0 }, new byte[0], new byte[] { 0 } };
+            // VERSION, ENCRYPTION (2 = not supported), INSTOPT, THREADID, MARS (1: offered; a client that asks for it speaks SMUX after the login), terminator
+            var data = new List<byte[]> { new byte[] { 11, 0, 0x0C, 0x38, 0, 0 }, new byte[] { 2 }, new byte[] { 0 }, new byte[0], new byte[] { 1 } };
             var m = new MemoryStream();
             int off = data.Count * 5 + 1;
             for (int i = 0; i < data.Count; i++)
@@ -175,28 +175,61 @@ namespace SqlServerStandIn
         }
     }
 
-    /// <summary>Packets: reads whole messages and sends a message split into packets.</summary>
+    /// <summary>Packets: reads whole messages and sends a message split into packets. A client that asked for MARS
+    /// (MultipleActiveResultSets=True) wraps each packet after the login in an SMUX frame of one of its sessions; a message
+    /// is then answered on the session it came from, and all sessions share the connection's Session (its transaction).</summary>
     class Tds
     {
+        class Mux
+        {
+            public MemoryStream Message = new MemoryStream();
+            public uint Sent, Received;
+        }
+
         readonly Stream s;
+        readonly Dictionary<ushort, Mux> sessions = new Dictionary<ushort, Mux>();
+        ushort current;
         public int PacketSize = 4096;
         public Tds(Stream s) { this.s = s; }
 
         public int Read(out byte[] msg, out byte status)
         {
             var m = new MemoryStream();
-            int type = -1; status = 0;
             var h = new byte[8];
-            do
+            msg = null; status = 0;
+            while (true)
             {
-                if (!Fill(h)) { msg = null; return -1; }
-                type = h[0]; status = h[1];
+                if (!Fill(h)) return -1;
+                if (h[0] == 0x53)
+                {
+                    // SMUX header: SMID, flags (SYN 1, ACK 2, FIN 4, DATA 8), session, length, sequence, window
+                    var rest = new byte[8];
+                    if (!Fill(rest)) return -1;
+                    ushort id = BitConverter.ToUInt16(h, 2);
+                    if (!sessions.TryGetValue(id, out var mux)) sessions[id] = mux = new Mux();
+                    if (h[1] == 4) sessions.Remove(id);
+                    if (h[1] == 1 || h[1] == 8) mux.Received++;
+                    if (h[1] != 8) continue;
+                    var packet = new byte[BitConverter.ToInt32(h, 4) - 16];
+                    if (!Fill(packet)) return -1;
+                    mux.Message.Write(packet, 8, packet.Length - 8);
+                    if ((packet[1] & 1) == 0) { SendMux(id, 2, new byte[0]); continue; }
+                    current = id;
+                    status = packet[1];
+                    msg = mux.Message.ToArray();
+                    mux.Message = new MemoryStream();
+                    return packet[0];
+                }
+                status = h[1];
                 var body = new byte[(h[2] << 8 | h[3]) - 8];
-                if (!Fill(body)) { msg = null; return -1; }
+                if (!Fill(body)) return -1;
                 m.Write(body, 0, body.Length);
-            } while ((status & 1) == 0);
-            msg = m.ToArray();
-            return type;
+                if ((status & 1) != 0)
+                {
+                    msg = m.ToArray();
+                    return h[0];
+                }
+            }
         }
 
         bool Fill(byte[] b)
@@ -220,10 +253,25 @@ namespace SqlServerStandIn
                 var p = new byte[n + 8];
                 p[0] = 4; p[1] = (byte)(last ? 1 : 0); p[2] = (byte)((n + 8) >> 8); p[3] = (byte)(n + 8); p[6] = (byte)id++;
                 Buffer.BlockCopy(data, off, p, 8, n);
-                s.Write(p, 0, p.Length);
+                if (sessions.Count > 0) SendMux(current, 8, p);
+                else s.Write(p, 0, p.Length);
                 off += n;
             } while (off < data.Length);
             s.Flush();
+        }
+
+        /// <summary>One SMUX frame; its window lets the client send four packets beyond those received.</summary>
+        void SendMux(ushort id, byte flags, byte[] packet)
+        {
+            var mux = sessions[id];
+            var frame = new byte[16 + packet.Length];
+            frame[0] = 0x53; frame[1] = flags;
+            BitConverter.GetBytes(id).CopyTo(frame, 2);
+            BitConverter.GetBytes(frame.Length).CopyTo(frame, 4);
+            BitConverter.GetBytes(flags == 8 ? mux.Sent++ : mux.Sent).CopyTo(frame, 8);
+            BitConverter.GetBytes(mux.Received + 4).CopyTo(frame, 12);
+            Buffer.BlockCopy(packet, 0, frame, 16, packet.Length);
+            s.Write(frame, 0, frame.Length);
         }
     }
 
