@@ -130,3 +130,18 @@ CREATE TABLE IF NOT EXISTS selrofen_bt_reason (int_flowID integer PRIMARY KEY AU
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_special (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
   num_price1 decimal(18,2), num_m_price1 decimal(18,2), dt_begin datetime, dt_end datetime, dt_starttime nvarchar(10), dt_endtime nvarchar(10),
   ch_sun char(1), ch_mon char(1), ch_tues char(1), ch_wed char(1), ch_thurs char(1), ch_friday char(1), ch_sat char(1), ch_stopflag char(1) DEFAULT 'N');
+-- 003's DiscountService plan discount: a plan's validity (days, hours, weekdays, whether it spares dishes without discount)
+-- and its discount per dish type.
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_dishflag char(1) DEFAULT 'N';
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_begin datetime;
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_end datetime;
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_begintime nvarchar(8);
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_endtime nvarchar(8);
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_sun char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_mon char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_tues char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_wed char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_thurs char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_friday char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_sat char(1) DEFAULT 'Y';
+CREATE TABLE IF NOT EXISTS selrofen_bt_project_detail (ch_projectno char(3), ch_typeno char(2), int_discount int);
