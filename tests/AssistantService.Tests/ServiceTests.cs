@@ -128,6 +128,19 @@ public class ServiceTests
         Assert.Equal("222", Scalar("select vch_password from selrofen_sys_operator where vch_operID = '0102'"));
     }
 
+    [Fact]
+    public void PayByBarCode_of_a_pay_code_order_answers_unpaid_and_leaves_the_bill_open()
+    {
+        Scalar("insert into selrofen_u_tmp_table (ch_billno, ch_tableno, num_cost) values ('Q0001', 'C01', 66)");
+        var service = new PayService();
+        var code = service.GetPayUrl(new DCBPayURLModel { TableNo = "C01", OperId = "0001", DiscountsType = "", PayType = "0" });
+        string orderno = Encoding.Default.GetString(code.Datas[1].Data, 4, 20).TrimEnd('\0');
+        var paid = service.PayByBarCode(new DCBPayModel { orderno = orderno, autono = "134567890123456789", operid = "0001" });
+        Assert.Equal(1, paid.Datas[0].Data[0]);
+        Assert.Equal("交易发生异常：未支付", Text(paid));
+        Assert.Equal(DBNull.Value, Scalar("select ch_payno from selrofen_u_tmp_table where ch_billno = 'Q0001'"));
+    }
+
     static Request<OrderDishWriteRequest> Order(string orderno, string tableno) => new Request<OrderDishWriteRequest>
     {
         DeviceId = "xcx", Data = new OrderDishWriteRequest

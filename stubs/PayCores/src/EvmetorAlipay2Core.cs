@@ -1,4 +1,4 @@
-// A stand-in for the Alipay pay core (EvmetorAlipay2Core): no payment service is reached here, every order answers unpaid.
+// A stand-in for the Alipay pay core (EvmetorAlipay2Core): no payment service is reached here, it issues pay codes, and every order answers unpaid.
 using System.Collections.Generic;
 
 namespace EvmetorAlipay2Core
@@ -25,13 +25,13 @@ namespace EvmetorAlipay2Core
 
     public class EvmetorAlipay2Main
     {
-        /// <summary>Answers every operation as a business failure: the trade is not paid.</summary>
+        /// <summary>Issues a pay code for the order (2); a charge (6) or query (3) answers a business failure: not paid.</summary>
         public Ali2ReturnToProduct Main(AlipayV2PayInfo info)
         {
             return new Ali2ReturnToProduct
             {
-                tradeflag = 0, code = "40004", msg = "TRADE_NOT_PAID", out_trade_no = info.out_trade_no ?? info.flow_no ?? "",
-                trade_no = "", qr_code = "", auth_code = info.auth_code ?? ""
+                tradeflag = info.interface_type == 2 ? 1 : 0, code = "40004", msg = "TRADE_NOT_PAID", out_trade_no = info.out_trade_no ?? info.flow_no ?? "",
+                trade_no = "", qr_code = info.interface_type == 2 ? "https://qr.alipay.com/" + info.flow_no : "", auth_code = info.auth_code ?? ""
             };
         }
     }

@@ -1,4 +1,4 @@
-// A stand-in for the WeChat pay core (EvmetorWxpayCore): no payment service is reached here, every order answers unpaid.
+// A stand-in for the WeChat pay core (EvmetorWxpayCore): no payment service is reached here, it issues pay codes, and every order answers unpaid.
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -21,12 +21,13 @@ namespace EvmetorWxpayCore
 
     public class EvmetorWxpayMain
     {
-        /// <summary>Answers every operation (2 code, 6 charge, 3 query) as not paid, for the order it was given.</summary>
+        /// <summary>Issues a pay code for the order (2); a charge (6) or query (3) answers not paid.</summary>
         public WxReturnToProduct Main(WxPayInfo info)
         {
             return new WxReturnToProduct
             {
-                wxpay_tradeflag = 0, out_trade_no = info.out_trade_no ?? info.flow_no ?? "", code_url = "", transaction_id = "",
+                wxpay_tradeflag = info.interface_type == 2 ? 1 : 0, out_trade_no = string.IsNullOrEmpty(info.out_trade_no) ? info.flow_no ?? "" : info.out_trade_no,
+                code_url = info.interface_type == 2 ? "weixin://wxpay/bizpayurl?pr=" + info.flow_no : "", transaction_id = "",
                 auth_code = info.auth_code ?? "", trade_state = "NOTPAY", return_code = "SUCCESS", result_code = "FAIL",
                 err_code = "NOTPAY", err_code_des = "未支付"
             };

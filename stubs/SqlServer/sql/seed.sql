@@ -58,9 +58,13 @@ INSERT INTO selrofen_bt_dish_special (ch_dishno, num_price1, num_m_price1, dt_be
   ('0000003', 8.00, 8.00, '2026-01-01 00:00:00', '2099-12-31 23:59:59', '11:00', '14:00', 'Y', 'N', 'N', 'N', 'N', 'N', 'Y');
 -- 003's services through examples/AssistantService: an operator who may give down to 80%, dish units, a spec, and the
 -- discount plan 01 (hot dishes at 80%, all day, every day).
-INSERT OR IGNORE INTO selrofen_sys_operator (vch_operID, vch_operator, vch_password, int_discount) VALUES ('0001', '收银员', '1234', 80);
+INSERT OR IGNORE INTO selrofen_sys_operator (vch_operID, vch_operator, vch_password, int_discount) VALUES ('0001', '小周', '1234', 80);
 INSERT OR IGNORE INTO selrofen_bt_unit VALUES ('01', '份'), ('02', '碗'), ('03', '杯');
 INSERT INTO selrofen_bt_dish_spec VALUES ('0000003', '大杯', 15.00);
 INSERT OR IGNORE INTO selrofen_bt_project (ch_projectno, vch_projectname, ch_dishflag, dt_begin, dt_end, dt_begintime, dt_endtime) VALUES
   ('01', '热菜八折', 'Y', '2020-01-01 00:00:00', '2099-12-31 23:59:59', '00:00:00', '23:59:59');
 INSERT INTO selrofen_bt_project_detail VALUES ('01', '01', 80);
+-- 003's PayService: the shop's WeChat and Alipay merchant settings (Alipay as an authorised ISV, so no keys here).
+INSERT OR IGNORE INTO selrofen_sys_parameter VALUES ('wxpay_appid', 'wx0000000000000001', '微信公众号'), ('wxpay_mch_id', '1900000001', '微信商户号'),
+  ('wxpay_sub_mch_id', '1900000101', '微信子商户号'), ('wxpay_key', 'WXKEY0001', '微信密钥'), ('alipay_appid', '2021000000000001', '支付宝应用'),
+  ('alipay_store_id', '001', '支付宝门店'), ('alipay_appauth', '1', '支付宝授权方式');
