@@ -156,3 +156,18 @@ CREATE TABLE IF NOT EXISTS wxsf_order_desk (orderno nvarchar(30) PRIMARY KEY, sh
   orderman nvarchar(50), telephone nvarchar(30), sex nvarchar(10), personnum int, dishdate datetime, tabletype nvarchar(10), memo nvarchar(200),
   operdate datetime, deliverdate datetime, tableno nvarchar(10), state char(1), distributiondate datetime, payflag char(1), paymode nvarchar(10),
   reservemoney decimal(18,2), card_id nvarchar(30), card_remain decimal(18,2), moneyflag int);
+-- 003's DiscountService plan discount: a plan's validity (days, hours, weekdays, whether it spares dishes without discount)
+-- and its discount per dish type.
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_dishflag char(1) DEFAULT 'N';
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_begin datetime;
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_end datetime;
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_begintime nvarchar(8);
+ALTER TABLE selrofen_bt_project ADD COLUMN dt_endtime nvarchar(8);
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_sun char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_mon char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_tues char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_wed char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_thurs char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_friday char(1) DEFAULT 'Y';
+ALTER TABLE selrofen_bt_project ADD COLUMN ch_sat char(1) DEFAULT 'Y';
+CREATE TABLE IF NOT EXISTS selrofen_bt_project_detail (ch_projectno char(3), ch_typeno char(2), int_discount int);
