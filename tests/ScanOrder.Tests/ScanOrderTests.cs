@@ -202,6 +202,25 @@ namespace ScanOrder.Tests
         }
 
         [Fact]
+        public void DishWarningsArePushedAgainAfterASecondRegistrationRestartsTheBus()
+        {
+            Assert.NotNull(Shop.Value);
+            Scalar("insert into selrofen_u_dish_warn (ch_dishno, vch_spec, num_warn, num_sale, dt_operdate, dt_end, ch_state) values ('0000004', '', 3, 1, '2026-12-01 10:00:00', '2026-12-01 22:00:00', '1')");
+            Sta(() => { ScanOrderAppContext.StopBus(); ScanOrderAppContext.InitConfigValue(); ScanOrderAppContext.StartBus(); });
+            string sent = "select count(1) from wxsf_dishwarn_up where int_flowID = (select max(int_flowID) from selrofen_u_dish_warn)";
+            for (int i = 0; i < 150 && Convert.ToInt32(Scalar(sent)) == 0; i++) Thread.Sleep(200);
+            Assert.Equal(1, Convert.ToInt32(Scalar(sent)));
+        }
+
+        [Fact]
+        public void SetShopIdIsAnsweredThroughTheBusAndStoresTheShopId()
+        {
+            var rsp = Ask("MyShop", "SetShopId", new { });
+            Assert.Equal(1, (int)rsp["Code"]);
+            Assert.Equal(Shop.Value.Shopid, Scalar("select vch_value from selrofen_wx_parameter where vch_parameter = 'wx_shopid'"));
+        }
+
+        [Fact]
         public void UnknownClassOrActionWrongAuthCodeAndExpiredRequestAreAnsweredAsFailures()
         {
             Assert.Contains("[Assistant.ScanOrder.BLL.Nothing]不存在", (string)Ask("Nothing", "Query", new { })["Message"]);

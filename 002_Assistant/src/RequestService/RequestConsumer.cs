@@ -77,7 +77,7 @@ namespace RequestService
 
                 #region Invoke method
 
-                System.Reflection.MethodInfo method = BLLType.GetMethod(actionName);
+                System.Reflection.MethodInfo method = System.Array.Find(BLLType.GetMethods(), m => m.Name == actionName && m.IsGenericMethodDefinition);
                 if (method == null)
                 {
                     throw new System.ApplicationException("请求对象方法[Assistant.ScanOrder.BLL." + className + "." + actionName + "]不存在");

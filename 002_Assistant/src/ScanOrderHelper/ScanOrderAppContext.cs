@@ -137,7 +137,7 @@ namespace Assistant.ScanOrderHelper
                 {
                     Bus.Start();
 
-                    // The timer is created only once. The first tick comes after 200 ms, then
+                    // The timer is created once a start. The first tick comes after 200 ms, then
                     // every 120000 ms (two minutes).
                     if (tmrPush == null)
                     {
@@ -167,6 +167,7 @@ namespace Assistant.ScanOrderHelper
                     if (tmrPush != null)
                     {
                         tmrPush.Dispose();
+                        tmrPush = null;
                     }
 
                 }
