@@ -46,8 +46,8 @@ namespace Assistant.Garlario
             var lblLink = new Label { Name = "lblLink", AutoSize = true, Location = new Point(x, y) };
             form.Controls.Add(lblLink);
             Action<bool, string> show = (online, msg) => { XCXAppContext.O2OStatus = online; lblLink.Text = "云端连接：" + msg; };
-            show(Foundation.SocketStatus, Foundation.SocketStatus ? "已启动" : "未启动");
             Foundation.SocketHandle = (online, msg) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(() => show(online, msg))); };
+            form.HandleCreated += (s, e) => show(Foundation.SocketOnline, Foundation.SocketOnline ? "在线" : "不在线");
             form.FormClosed += (s, e) => Foundation.SocketHandle = null;
         }
 

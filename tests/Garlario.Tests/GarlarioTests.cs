@@ -157,7 +157,12 @@ namespace Garlario.Tests
                 Assert.IsType<FrmBarCode>(form);
                 for (int i = 0; i < 100 && !SocketServer.IsOnline(shopId + "_002"); i++) Thread.Sleep(100);
                 Assert.True(SocketServer.IsOnline(shopId + "_002"));
+                for (int i = 0; i < 100 && Find(form, "lblLink").Text != "云端连接：在线"; i++, Thread.Sleep(100)) Application.DoEvents();
+                Assert.Equal("云端连接：在线", Find(form, "lblLink").Text);
             });
+            // The program's exit stops the link.
+            for (int i = 0; i < 100 && SocketServer.IsOnline(shopId + "_002"); i++) Thread.Sleep(100);
+            Assert.False(SocketServer.IsOnline(shopId + "_002"));
         }
 
         [Fact]

@@ -43,6 +43,11 @@ namespace Assistant.Garlario.Branch
         /// </summary>
         public static bool SocketStatus { get; set; } = false;
 
+        /// <summary>
+        /// Socket连接在线
+        /// </summary>
+        public static bool SocketOnline => socketMgr != null && socketMgr.Online;
+
         #endregion
 
         #region 业务方法
@@ -105,6 +110,7 @@ namespace Assistant.Garlario.Branch
         {
             if (socketMgr == null) return;
             SocketStatus = false;
+            socketMgr.Dispose();
         }
 
         /// <summary>
