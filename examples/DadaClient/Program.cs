@@ -19,5 +19,7 @@ static class Program
         Console.WriteLine("QueryDeliverFee: " + quote);
         Console.WriteLine("AddAfterQuery: " + boot.AddAfterQuery((string)JObject.Parse(quote)["deliveryNo"]));
         Console.WriteLine("OrderStatusQuery: " + boot.OrderStatusQuery(orderId));
+        // The plug-in's window (Init made it) is disposed before the example returns, not left to the finalizer.
+        BootUp.form.Dispose();
     }
 }
