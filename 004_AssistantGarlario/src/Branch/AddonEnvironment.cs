@@ -1,10 +1,8 @@
 using Assistant.Model.Common;
-using Assistant.Model.EF;
 using Assistant.Service;
 using Assistant.Garlario.Branch.Context;
 using Castle.MicroKernel.Registration;
 using PetaPoco;
-using EvmeTor.Assistant.Kernel;
 using JalviNo.ProxyMiddleWare.Model;
 
 namespace Assistant.Garlario.Branch

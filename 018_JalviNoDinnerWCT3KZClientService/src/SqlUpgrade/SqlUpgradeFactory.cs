@@ -3,9 +3,6 @@ using Castle.Windsor;
 using System;
 using System.Collections.Generic;
 using System.Web;
-using JALVINO.BCF;
-using JalviNo.Dinner.WCT3.KZClientService.ServiceInterface;
-using JalviNo.Dinner.WCT3.KZClientService.DataAccess;
 
 namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
 {
