@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Globalization;
 using Newtonsoft.Json;
 
@@ -78,46 +77,12 @@ namespace Assistant.Kernel
             return time >= begin && time <= end;
         }
 
-        /// <summary>The DbType that holds values of a DataColumn type.</summary>
-        public static DbType ToDbType(this Type type)
-        {
-            Type t = Nullable.GetUnderlyingType(type) ?? type;
-            switch (Type.GetTypeCode(t))
-            {
-                case TypeCode.Boolean: return DbType.Boolean;
-                case TypeCode.Byte: return DbType.Byte;
-                case TypeCode.SByte: return DbType.SByte;
-                case TypeCode.Int16: return DbType.Int16;
-                case TypeCode.UInt16: return DbType.UInt16;
-                case TypeCode.Int32: return DbType.Int32;
-                case TypeCode.UInt32: return DbType.UInt32;
-                case TypeCode.Int64: return DbType.Int64;
-                case TypeCode.UInt64: return DbType.UInt64;
-                case TypeCode.Single: return DbType.Single;
-                case TypeCode.Double: return DbType.Double;
-                case TypeCode.Decimal: return DbType.Decimal;
-                case TypeCode.DateTime: return DbType.DateTime;
-                case TypeCode.String: return DbType.String;
-                case TypeCode.Char: return DbType.StringFixedLength;
-            }
-            if (t == typeof(Guid)) return DbType.Guid;
-            if (t == typeof(byte[])) return DbType.Binary;
-            if (t == typeof(TimeSpan)) return DbType.Time;
-            if (t == typeof(DateTimeOffset)) return DbType.DateTimeOffset;
-            return DbType.Object;
-        }
-
         public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
         {
             foreach (T item in items)
             {
                 action(item);
             }
-        }
-
-        public static bool IsNullOrEmpty(this string value)
-        {
-            return string.IsNullOrEmpty(value);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Assistant.Kernel
 
     /// <summary>
     /// Appends to dated files under the program's Log folder: Log\{area}\yyyyMMdd.log
-    /// (areas: XCX for the mini-program, DCB for the order terminals, Transfer, Pos, Sql, Error, Info).
+    /// (areas: XCX for the mini-program, DCB for the order terminals, Pos, Error, Info).
     /// Logging never throws to the caller.
     /// </summary>
     public static class Logger
@@ -27,13 +27,7 @@ namespace Assistant.Kernel
 
         public static void DCB(string message, Exception ex) { Write("DCB", message, ex); }
 
-        public static void Transfer(string message) { Write("Transfer", message, null); }
-
-        public static void Transfer(string message, Exception ex) { Write("Transfer", message, ex); }
-
         public static void Pos(string message) { Write("Pos", message, null); }
-
-        public static void LogSql(string message) { Write("Sql", message, null); }
 
         public static void Error(string message) { Write("Error", message, null); }
 

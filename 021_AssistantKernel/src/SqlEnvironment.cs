@@ -22,7 +22,6 @@ namespace Assistant.Kernel
         public static string Focus { get; set; }
         public static string Company { get; set; }
         public static bool IsJMD { get; set; }
-        public static bool IsWCT3 { get; set; }
         public static string LockNo { get; set; }
         public static string SerialNo { get; set; }
 
