@@ -8,7 +8,9 @@ using SolvaLin.Model.Professional;
 
 namespace SolvaLin
 {
-    public class UCGoodReturn : UserControl { }
+    public class UCGoodReturn : UserControl
+    {
+    }
 
     /// <summary>Layout shared by the steps: a text line, an optional input box and buttons.</summary>
     public class UCStep : UserControl
@@ -20,7 +22,10 @@ namespace SolvaLin
         {
             Height = 400;
             Controls.Add(new Label { Left = 20, Top = 15, Width = 700, Height = 30, Text = text });
-            if (input) Controls.Add(Input);
+            if (input)
+            {
+                Controls.Add(Input);
+            }
         }
         protected void AddButton(string text, Action click)
         {
@@ -46,8 +51,14 @@ namespace SolvaLin
             AddButton("查询", () =>
             {
                 var ret = Bs.QuerySelfDeliveryOrderInfoByExtractingCode(new QuerySelfDeliveryOrderInfoByExtractingCodeRetDetail { extractingCode = Input.Text.Trim() });
-                if (ret.resultCode == "200") Next(new PickShangchengDetail(ret));
-                else MessageBox.Show(ret.resultMsg);
+                if (ret.resultCode == "200")
+                {
+                    Next(new PickShangchengDetail(ret));
+                }
+                else
+                {
+                    MessageBox.Show(ret.resultMsg);
+                }
             });
         }
     }
@@ -80,8 +91,14 @@ namespace SolvaLin
             AddButton("查询", () =>
             {
                 var ret = Bs.GetStorageCardList(Input.Text.Trim());
-                if (ret.resultCode == "200") Next(new UCGoodStorageConfirm(ret.basePlatformResponseData.baseMapResponse));
-                else MessageBox.Show(ret.resultMsg);
+                if (ret.resultCode == "200")
+                {
+                    Next(new UCGoodStorageConfirm(ret.basePlatformResponseData.baseMapResponse));
+                }
+                else
+                {
+                    MessageBox.Show(ret.resultMsg);
+                }
             });
         }
     }
@@ -98,8 +115,13 @@ namespace SolvaLin
             {
                 var ret = Bs.ConfirmStorageGoodsCard(info.GoodsList, info.StorageId, info.extractingCode, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 if (ret.resultCode == "200")
+                {
                     UnChooseRegisterStorageEvent?.Invoke(new StorageCardRet { result = ret.basePlatformResponseData.baseMapResponse }, new List<StorageCardInfo> { info }, new StorageCardRet());
-                else MessageBox.Show(ret.resultMsg);
+                }
+                else
+                {
+                    MessageBox.Show(ret.resultMsg);
+                }
             });
             AddButton("取消", () => UnGoodStorageDisposeDelegateEvent?.Invoke());
         }
@@ -123,8 +145,14 @@ namespace SolvaLin
             AddButton("查询", () =>
             {
                 var ret = Bs.GetPickUpstorageCardInfo(Input.Text.Trim());
-                if (ret.resultCode == "200") new PickUpConfirmForm(ret.basePlatformResponseData.baseMapResponse).ShowDialog();
-                else MessageBox.Show(ret.resultMsg);
+                if (ret.resultCode == "200")
+                {
+                    new PickUpConfirmForm(ret.basePlatformResponseData.baseMapResponse).ShowDialog();
+                }
+                else
+                {
+                    MessageBox.Show(ret.resultMsg);
+                }
             });
         }
     }
@@ -142,12 +170,22 @@ namespace SolvaLin
             ok.Click += (s, e) =>
             {
                 var ret = new Command.Business().PickUpGoods(info.PickUpcardList, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                if (ret.resultCode == "200") UnPickUpConfirmFormEvent?.Invoke(new StorageCardRet { result = ret.basePlatformResponseData.baseMapResponse }, info.PickUpcardList, new StorageCardRet());
-                else MessageBox.Show(ret.resultMsg);
+                if (ret.resultCode == "200")
+                {
+                    UnPickUpConfirmFormEvent?.Invoke(new StorageCardRet { result = ret.basePlatformResponseData.baseMapResponse }, info.PickUpcardList, new StorageCardRet());
+                }
+                else
+                {
+                    MessageBox.Show(ret.resultMsg);
+                }
                 Close();
             };
             var cancel = new Button { Text = "取消", Left = 120, Top = 20 };
-            cancel.Click += (s, e) => { UnPickUpConfirmFormDisposeDelegateEvent?.Invoke(); Close(); };
+            cancel.Click += (s, e) =>
+            {
+                UnPickUpConfirmFormDisposeDelegateEvent?.Invoke();
+                Close();
+            };
             Controls.Add(ok);
             Controls.Add(cancel);
         }

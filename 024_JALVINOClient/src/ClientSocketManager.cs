@@ -64,14 +64,18 @@ namespace JALVINO.Client
                 try
                 {
                     if (container.CheckServerOnline())
+                    {
                         using (tcp = new TcpClient())
                         {
                             tcp.Connect(ip, port);
                             var stream = tcp.GetStream();
                             Send(stream, new BackwardRequest { ClientId = clientId, RequestData = "login" });
                             for (var frame = Receive(stream); frame != null; frame = Receive(stream))
+                            {
                                 Handle(stream, frame);
+                            }
                         }
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -152,7 +156,12 @@ namespace JALVINO.Client
         {
             var buffer = new byte[count];
             for (int read = 0, n; read < count; read += n)
-                if ((n = stream.Read(buffer, read, count - read)) == 0) return null;
+            {
+                if ((n = stream.Read(buffer, read, count - read)) == 0)
+                {
+                    return null;
+                }
+            }
             return buffer;
         }
     }
