@@ -29,10 +29,11 @@ namespace KZClient.Tests
             Assert.True(online.Wait(10000));
         }
 
-        static JToken Push(string task, KeZhiOrderPushBody order)
+        /// <summary>Places a customer's online order for the shop on the cloud, which tells the shop to pull it; the shop's answer.</summary>
+        static JToken Push(KeZhiOrderPushBody order)
         {
-            KZApi.Tasks[task] = JObject.FromObject(order);
-            return SocketServer.Call(Shop, Order, "KezhiPushOrder", task);
+            using (var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                return JObject.Parse(web.UploadString(CloudServer.BaseUrl + "kzPlatformOrder/orderManageTaskCtrl/placeOrder/" + Shop, JObject.FromObject(order).ToString()))["resultBody"];
         }
 
         static KeZhiOrderPushBody Online(string orderNo, string table, string operType, string mode, int paid = -1) => new KeZhiOrderPushBody
@@ -50,20 +51,33 @@ namespace KZClient.Tests
         [Fact]
         public void OnlineOrderIsPlacedThenSettledWhenPaid()
         {
-            Assert.True((bool)Push("T21", Online("KZ30001", "B01", "1", "2"))["State"]);
+            Assert.True((bool)Push(Online("KZ30001", "B01", "1", "2"))["State"]);
             var bill = (string)KZ.Sql("SELECT ch_billno FROM selrofen_kz_table WHERE vch_kzorderno = @p0", "KZ30001");
             Assert.Equal(25m, Convert.ToDecimal(KZ.Sql("SELECT SUM(num_num * num_price) FROM selrofen_kz_orderdish WHERE ch_billno = @p0", bill)));
             Assert.Equal("少辣", KZ.Sql("SELECT vch_print_memo FROM selrofen_kz_orderdish_memo WHERE ch_billno = @p0", bill));
 
-            var paid = Push("T22", Online("KZ30001", "B01", "2", "2", 2500));
+            var paid = Push(Online("KZ30001", "B01", "2", "2", 2500));
             Assert.True((bool)paid["State"], (string)paid["Msg"]);
             Assert.Equal("1", KZ.Sql("SELECT ch_state FROM selrofen_kz_table WHERE ch_billno = @p0", bill));
         }
 
         [Fact]
+        public void AntiSettlementIsTakenForAnOrderPaidOnlineOnly()
+        {
+            Push(Online("KZ30005", "Z99", "1", "2", 2500));
+            System.IO.File.WriteAllText(SolvaLin.Init.InitConfig.ConfigPath, "<configuration><User><Key>K1</Key><MerchantId>M1</MerchantId><ShopId>S1</ShopId><TerminalNo>T1</TerminalNo></User>" +
+                "<Base><Log>0</Log><ServerUrl>" + CloudServer.BaseUrl + "solvalin/</ServerUrl></Base></configuration>");
+            var pm = new JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness.PaymentMethod();
+            Assert.Equal("200|KZ30005-1", pm.ChargeBack("KZ30005", "", "1", "0"));
+            Push(Online("KZ30006", "Z99", "1", "2"));
+            Assert.Equal("线下反结账通知失败 订单未结账，不能反结账", pm.ChargeBack("KZ30006", "", "1", "0"));
+            Assert.StartsWith("线下反结账通知失败 订单不存在", pm.ChargeBack("KZ39998", "", "1", "0"));
+        }
+
+        [Fact]
         public void CheckoutPayingTooLittleFails()
         {
-            var answer = Push("T23", Online("KZ30002", "A01", "4", "1", 1000));
+            var answer = Push(Online("KZ30002", "A01", "4", "1", 1000));
             Assert.False((bool)answer["State"]);
             Assert.Equal("支付金额不足", (string)answer["Msg"]);
         }
@@ -71,7 +85,7 @@ namespace KZClient.Tests
         [Fact]
         public void CancelOfAnUnknownOrderFails()
         {
-            var answer = Push("T24", Online("KZ39999", "A01", "5", "1"));
+            var answer = Push(Online("KZ39999", "A01", "5", "1"));
             Assert.Equal("订单[KZ39999]不存在", (string)answer["Msg"]);
         }
 

@@ -22,6 +22,7 @@ namespace SolvaLin.Tests
             CloudServer.Settings["SolvaLinKeys"] = "K1";
             CloudServer.Settings["SolvaLinUsers"] = "0001:123";
             CloudServer.Settings["SolvaLinRights"] = "memberBusiness,rechargeMoney";
+            CloudServer.Settings["SolvaLinCards"] = "C88:13800000088:张三:50:10";
             CloudServer.Settings["kzParam.payPrintPage"] = "1";
             CloudServer.Start(0);
             Url = CloudServer.BaseUrl + "solvalin/";
@@ -55,11 +56,22 @@ namespace SolvaLin.Tests
         [Fact]
         public void MemberCardQuerySendsTheRegistersIdentity()
         {
-            var ret = Register().MemberBusinessGetCardInfo("C88", false, 1);
+            var bs = Register();
+            var ret = bs.MemberBusinessGetCardInfo("C88", false, 1);
             Assert.Equal("200", ret.resultCode);
             var sent = Last("MemberBusinessGetCardInfo");
             Assert.Contains("\"darkCode\":\"C88\"", sent);
             Assert.Contains("\"shopId\":\"S1\"", sent);
+            Assert.Equal("404", bs.MemberBusinessGetCardInfo("C00", false, 1).resultCode);
+        }
+
+        [Fact]
+        public void CounterTopUpRaisesTheBalanceTheCardQueryReads()
+        {
+            var bs = Register();
+            var top = bs.RechargeComfirm("C88", new System.Collections.Generic.List<RechargeConfirmInfo> { new RechargeConfirmInfo { payMode = "1", money = "30" } }, "t");
+            Assert.Equal("80.00", top.basePlatformResponseData.baseMapResponse.moneyAfter);
+            Assert.Equal("80.00", bs.MemberBusinessGetCardInfo("C88", false, 1).basePlatformResponseData.baseMapResponse.cardInfoBean.fMoney);
         }
 
         [Fact]
@@ -71,20 +83,22 @@ namespace SolvaLin.Tests
         }
 
         [Fact]
-        public void SettleReportsUnpaidAndCancelGoesThrough()
+        public void SettleAndReturnFollowTheStoredPayment()
         {
             var bs = Register();
-            var settle = bs.SettleOrCancel(new Completion { operFlg = "1", paySeq = "P1" });
-            Assert.Equal("300", settle.resultCode);
+            Assert.Equal("404", bs.SettleOrCancel(new Completion { operFlg = "1", paySeq = "P1" }).resultCode);
             Assert.Contains("\"KzterminalNo\":\"T1\"", Last("CompletePayment"));
-            Assert.Equal("200", bs.CancelSettle(new Settlement { keyt = "K1" }).resultCode);
+            Assert.Equal("300", new PaymentMethod().StartPay(new Order { fOrderNum = "P2", payFee = 5 }).resultCode);
+            Assert.Equal("300", bs.SettleOrCancel(new Completion { operFlg = "1", paySeq = "P2" }).resultCode);
+            Assert.Equal("300", bs.ReturnedPurchase(new GoodsReturn { paySeq = "P2" }).resultCode);
+            Assert.Equal("404", bs.CancelSettle(new Settlement { keyt = "K1" }).resultCode);
         }
 
         [Fact]
         public void RefundFillsTimeAndTerminal()
         {
             var ret = Register().ReturnedPurchase(new GoodsReturn());
-            Assert.Equal("200", ret.resultCode);
+            Assert.Equal("404", ret.resultCode);
             Assert.Matches("\"time\":\"\\d{14}\"", Last("ReturnGood"));
         }
 
@@ -138,7 +152,7 @@ namespace SolvaLin.Tests
         }
 
         [Fact]
-        public void GoodsReturnShellWalksThePickUpOfAMallOrder()
+        public void GoodsReturnShellStaysOnTheCodeOfAnUnknownMallOrder()
         {
             Register();
             using (var shell = new GoodsReturnForm(1))
@@ -147,10 +161,13 @@ namespace SolvaLin.Tests
                 var panel = shell.Controls.Find("plMain", true)[0];
                 var start = panel.Controls.OfType<UCPickupGoods>().Single();
                 start.Controls.OfType<TextBox>().Single().Text = "E123";
+                var ok = new Timer { Interval = 200 };
+                ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != shell).ToList()) m.Close(); };
+                ok.Start();
                 start.Controls.OfType<Button>().Single().PerformClick();
+                ok.Dispose();
                 Assert.Contains("\"extractingCode\":\"E123\"", Last("QuerySelfDeliveryOrderInfoByExtractingCode"));
-                panel.Controls.OfType<PickShangchengDetail>().Single().Controls.OfType<Button>().Single().PerformClick();
-                Assert.IsType<UCPickupGoodsComplete>(panel.Controls[0]);
+                Assert.Same(start, panel.Controls[0]);
             }
         }
 

@@ -60,7 +60,7 @@ namespace UnionPay.Tests
             Assert.Contains("\"orderPrice\":25.0", CloudServer.Received.Last(r => r.Contains("/PosPayment ")));
             Assert.Contains("<Response>1</Response>", Answering(() => bridge.Request(Xml("Cancel"))));
             Assert.Contains("\"kzPaySeq\":\"K9\"", CloudServer.Received.Last(r => r.Contains("/CompletePayment ")));
-            Assert.Contains("<TransType>3</TransType><Response>0</Response>", Answering(() => bridge.Request(Xml("Return"))));
+            Assert.Contains("<TransType>3</TransType><Response>1</Response>", Answering(() => bridge.Request(Xml("Return"))));
             Assert.Contains("\"goodsId\":\"G1\"", CloudServer.Received.Last(r => r.Contains("/ReturnGood ")));
         }
 

@@ -1,9 +1,20 @@
 // Stand-in for the member, card and payment cloud that SolvaLin's JavaService calls: POST {ServerUrl}{call} with the
-// request model as JSON. A key sent must be registered (setting SolvaLinKeys, comma list; otherwise 401), sign-in checks
-// SolvaLinUsers (id:password list) and grants the rights in SolvaLinRights; payments answer unpaid; list queries
-// answer an empty list; every other call answers success with the request's own fields, plus settings "{call}.{field}";
+// request model as JSON, answered {resultCode, logicCode, resultMsg, basePlatformResponseData.baseMapResponse}.
+// A key sent must be registered (setting SolvaLinKeys, comma list; otherwise 401). It keeps:
+//  - operators: setting SolvaLinUsers (id:password list), with the rights in SolvaLinRights;
+//  - cards: setting SolvaLinCards (cardCode:phone:name:balance:points list) and the members AddMember registers or
+//    the cards a bind gives; queries answer the stored card (404 when none), a counter top-up (RechargeComfirm)
+//    raises its balance, password, phone, freeze/loss, change and return calls change it;
+//  - projects: setting SolvaLinProjects (id:name:price list), read by the project lists;
+//  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying,
+//    returning or cancelling a payment answers 404 when it is unknown and is refused (300) while it is unpaid;
+//  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks.
+// What it holds no store for (mall pick-up orders, packages, markets, storage goods) answers 404 or an empty list.
+// Settings "kzParam.{field}" stay: kzParam answers the shop's parameters set on the cloud (payPrintPage, printer
+// name and phone, card reader port ...), which no call sends and nothing else gives.
 // QueryUnionTokenServlet issues a POS-Tong token that PosTongactive then accepts.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -11,13 +22,86 @@ namespace CloudStandIn
 {
     public static class SolvaLinApi
     {
-        static readonly string[] Payments = { "PosPayment", "WeChatPay", "RechargePay", "ProjectRechargePay", "SettleCard", "CompletePayment", "OtherComplete" };
-        static readonly string[] Lists = { "GetOfflineMarketList", "ReadProject", "QueryProjectList", "QueryProjectInfo", "GetSelfDeliveryOrderCardCodeList",
-            "pickOrdersDetail", "comfirmAutoUseTicketServlet", "QueryCardByState", "QueryCardProject", "QueryProjectDetail" };
+        /// <summary>Cards by card code: cardId, cardCode, darkCode, cusCode, name, phone, balance, points, state, pwd, payPwd.</summary>
+        public static readonly Dictionary<string, JObject> Cards = new Dictionary<string, JObject>(StringComparer.OrdinalIgnoreCase);
 
-        static readonly System.Collections.Generic.HashSet<string> Tokens = new System.Collections.Generic.HashSet<string>();
+        /// <summary>Payments by order number: call, money, card, state (always "unpaid": nothing here takes money).</summary>
+        public static readonly Dictionary<string, JObject> Payments = new Dictionary<string, JObject>(StringComparer.OrdinalIgnoreCase);
 
-        static string[] Setting(string name) => (CloudServer.Settings.TryGetValue(name, out var v) ? v : "").Split(',');
+        static readonly Dictionary<string, string> SentCodes = new Dictionary<string, string>();
+        static readonly HashSet<string> Tokens = new HashSet<string>();
+        static readonly Random Rnd = new Random();
+        static bool _seeded;
+
+        static readonly string[] PayCalls = { "PosPayment", "WeChatPay", "RechargePay", "ProjectRechargePay", "SettleCard", "OtherComplete", "orderCreate",
+            "GiftCardComfirm", "MultiplCardComfirm", "ConfirmProject", "PushProject", "ConfirmStorageGoodsCard", "PickUpGoods", "autoUseTicketServlet", "comfirmAutoUseTicketServlet" };
+        static readonly string[] PayQueries = { "CompletePayment", "QueryOrderState", "WeChatOrderQuery", "QueryShopPay", "queryUnfinishPosOrder", "queryOrderPay",
+            "loadRepealPayList", "loadRepealGoods", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
+        static readonly string[] Reversals = { "CancelPayment", "ReturnGood", "ReturnGoodDetail", "ReverseShopPay", "WeChatOrderReverse", "comfirmRepealPay",
+            "CancelStoreCardRechargeForHedging", "RetreatMultipleCard", "MallSelfDeliveryOrderRevokeServlet", "CancelCuopon", "ReturnPickUpGoods", "ReturnStorageCard", "delRefundOrder" };
+        static readonly string[] PayKeys = { "kzPaySeq", "paySeq", "payKey", "partnerOrderNum", "fOrderNum", "orderNum", "fThirdOrderNum", "payExtSeq" };
+
+        /// <summary>Card queries: the request field holding the card (code, dark code, member code or phone) and where the card goes in the answer.</summary>
+        static readonly Dictionary<string, string[]> CardQueries = new Dictionary<string, string[]>
+        {
+            { "GetCardInfo", new[] { "cardCode", "rows" } }, { "GetReturnCardInfo", new[] { "cardCode", "rows" } },
+            { "ReadStoreCard", new[] { "cardCode", "" } }, { "MemberBusinessGetCardInfo", new[] { "darkCode", "cardInfoBean" } },
+            { "MemberBusinessReadCard", new[] { "code", "" } }, { "QueryCardInfo", new[] { "code", "" } },
+            { "QueryCusInfoByPhone", new[] { "fPhone", "" } }, { "GetStorageCardList", new[] { "fPhone", "" } },
+            { "ReadStorageCardInfo", new[] { "cardCode", "" } }, { "GetPickUpstorageCardInfo", new[] { "cusCardCode", "" } },
+            { "GetGiftCardInfo", new[] { "darkCode", "" } }, { "GetMultipleCardInfo", new[] { "darkCode", "" } },
+            { "GetMultipleCardPlanList", new[] { "darkCode", "" } }, { "ReadRetreatMultipleCard", new[] { "darkCode", "" } },
+            { "QueryStoreCardInfoForHedging", new[] { "darkCode", "" } }, { "PayLogin", new[] { "memberId", "" } },
+            { "QueryCardByState", new[] { "memberId", "[]" } }, { "QueryMemberTickets", new[] { "cusCode", "rows[]" } },
+            { "QueryCardProject", new[] { "cardCode", "[]" } }, { "QueryProjectDetail", new[] { "cardCode", "[]" } },
+            { "QueryStoreCardMarketingForHedging", new[] { "darkCode", "rows[]" } },
+        };
+
+        /// <summary>Calls over what this cloud keeps no store of: an empty list in the answer's shape, or not found.</summary>
+        static readonly string[] EmptyArrays = { "GetOfflineMarketList", "GetSelfDeliveryOrderCardCodeList", "pickOrdersDetail" };
+        static readonly string[] EmptyRows = { "GetCoupon" };
+        static readonly string[] Reports = { "ShopCheckMoney", "SalesCashCheck", "CashCheckAndPrint", "QueryPOSConsumetion", "QueryPOSConsumetionDetail",
+            "QueryPOSOrderPay", "QueryKzSalesDetails", "QueryKzSalesJournals", "QueryKzSalesOrder", "QueryKzSalesOrderNew", "goodsSellList", "QueryOrders",
+            "QueryOrderContentList", "QueryPayContentList", "QueryPaySubTempList", "Accesscommodityqueryjava", "QueryItemTradeServlet", "SubmitOrCancelOrder" };
+
+        static string[] Setting(string name) => (CloudServer.Settings.TryGetValue(name, out var v) ? v : "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+
+        /// <summary>The cards that setting SolvaLinCards gives, taken in once.</summary>
+        static void Seed()
+        {
+            if (_seeded) return;
+            _seeded = true;
+            foreach (var c in Setting("SolvaLinCards").Select(s => s.Split(':')))
+                NewCard(c[0], c.ElementAtOrDefault(1), c.ElementAtOrDefault(2), decimal.Parse(c.ElementAtOrDefault(3) ?? "0"), decimal.Parse(c.ElementAtOrDefault(4) ?? "0"));
+        }
+
+        static JObject NewCard(string code, string phone, string name, decimal balance, decimal points, string cusCode = null)
+        {
+            var card = new JObject
+            {
+                ["cardId"] = (Cards.Count + 1).ToString(), ["cardCode"] = code, ["darkCode"] = code, ["cusCode"] = cusCode ?? "M" + code,
+                ["name"] = name ?? "", ["phone"] = phone ?? "", ["balance"] = balance, ["points"] = points, ["state"] = "1", ["pwd"] = "", ["payPwd"] = ""
+            };
+            Cards[code] = card;
+            return card;
+        }
+
+        /// <summary>The card whose code, dark code, member code or phone is the value.</summary>
+        static JObject Find(string value) => string.IsNullOrEmpty(value) ? null
+            : Cards.Values.FirstOrDefault(c => new[] { "cardCode", "darkCode", "cusCode", "phone" }.Any(k => string.Equals((string)c[k], value, StringComparison.OrdinalIgnoreCase)));
+
+        /// <summary>A stored card under the field names the answers use (fMoney in cents, as the card answers carry it).</summary>
+        static JObject View(JObject c) => new JObject
+        {
+            ["cardId"] = c["cardId"], ["fId"] = c["cardId"], ["fMainId"] = c["cardId"], ["cardCode"] = c["cardCode"], ["fCardCode"] = c["cardCode"], ["fCardNum"] = c["cardCode"],
+            ["fCode"] = c["cardCode"], ["darkCode"] = c["darkCode"], ["fDarkCode"] = c["darkCode"], ["memberId"] = c["cusCode"], ["cusCode"] = c["cusCode"],
+            ["fCusCode"] = c["cusCode"], ["name"] = c["name"], ["fCusName"] = c["name"], ["fName"] = c["name"], ["phone"] = c["phone"], ["myphone"] = c["phone"],
+            ["fPhone"] = c["phone"], ["mobileNo"] = c["phone"], ["fCusPhoneLast"] = ((string)c["phone"]).Length >= 4 ? ((string)c["phone"]).Substring(((string)c["phone"]).Length - 4) : (string)c["phone"],
+            ["fMoney"] = ((long)((decimal)c["balance"] * 100)).ToString(), ["fCost"] = "0", ["fcardFaceValue"] = "0", ["showMoney"] = ((decimal)c["balance"]).ToString("0.00"), ["balance"] = c["balance"],
+            ["integral"] = c["points"].ToString(), ["totalIntegral"] = c["points"].ToString(), ["state"] = c["state"], ["fState"] = c["state"], ["cardType"] = "1", ["fcardType"] = "1", ["fCardType"] = "1"
+        };
+
+        static string Key(JObject req) => PayKeys.Select(k => (string)req[k]).FirstOrDefault(v => !string.IsNullOrEmpty(v));
 
         [Route("POST", "solvalin/{call}")]
         public static string Call(CloudRequest r)
@@ -28,23 +112,154 @@ namespace CloudStandIn
             var key = (string)(req["keyt"] ?? req["keyT"]);
             if (!string.IsNullOrEmpty(key) && !Setting("SolvaLinKeys").Contains(key))
                 throw new UnauthorizedAccessException("401 key not registered");
-            if (Payments.Contains(call)) return Reply("300", "未支付", new JObject());
-            if (Lists.Contains(call)) return Reply("200", "成功", new JArray());
-            var payload = new JObject(req.Properties().Where(p => p.Name != "keyt" && p.Value is JValue));
-            foreach (var s in CloudServer.Settings.Where(s => s.Key.StartsWith(call + ".")))
-                payload[s.Key.Substring(call.Length + 1)] = s.Value;
-            if (call == "Login")
+            lock (Cards)
             {
-                if (!Setting("SolvaLinUsers").Contains(req["loginId"] + ":" + req["loginPwd"])) return Reply("500", "用户名或密码错误", new JObject());
-                payload["operId"] = payload["operName"] = req["loginId"];
-                payload["userQXMap"] = new JObject(Setting("SolvaLinRights").Where(x => x != "").Select(x => new JProperty(x, "1")));
+                Seed();
+                return Answer(call, req);
             }
-            if (call == "QueryUnionTokenServlet") lock (Tokens) Tokens.Add((string)(payload["accessToken"] = Guid.NewGuid().ToString("N")));
-            return Reply("200", "成功", payload);
         }
 
-        static string Reply(string code, string msg, JToken payload) => new JObject(
-            new JProperty("resultCode", code), new JProperty("logicCode", code == "200" ? "0" : "1"), new JProperty("resultMsg", msg),
-            new JProperty("basePlatformResponseData", new JObject(new JProperty("baseMapResponse", payload)))).ToString();
+        static string Answer(string call, JObject req)
+        {
+            JObject card;
+            if (PayCalls.Contains(call))
+            {
+                var no = Key(req) ?? DateTime.Now.ToString("yyyyMMddHHmmss") + Rnd.Next(1000, 9999);
+                var money = new[] { "payFee", "orderPrice", "rechargeMoney", "totalMoney", "money", "accountMoney", "fee" }.Select(k => req[k]).FirstOrDefault(v => v != null && v.Type != JTokenType.Null);
+                Payments[no] = new JObject { ["call"] = call, ["money"] = money, ["card"] = req["cardCode"] ?? req["memberId"] ?? req["fCusCode"], ["state"] = "unpaid" };
+                return Reply("300", "未支付", new JObject { ["kzPaySeq"] = no, ["paySeq"] = no, ["fOrderNumber"] = no, ["orderNum"] = no });
+            }
+            if (PayQueries.Contains(call) || Reversals.Contains(call))
+            {
+                var no = Key(req);
+                if (no == null || !Payments.TryGetValue(no, out var pay)) return Reply("404", "支付记录不存在", null);
+                if (Reversals.Contains(call) || (call == "CompletePayment" && (string)req["operFlg"] != "1")) return Reply("300", "订单未支付，不能撤销或退款", null);
+                return Reply("300", "未支付", new JObject { ["kzPaySeq"] = no, ["paySeq"] = no, ["fOrderNumber"] = no, ["orderNum"] = no, ["state"] = pay["state"] });
+            }
+            if (CardQueries.TryGetValue(call, out var q))
+            {
+                card = Find((string)req[q[0]]);
+                var list = call == "QueryCardByState" ? Cards.Values.Where(c => c == card || (card != null && (string)c["cusCode"] == (string)card["cusCode"]))
+                    .Where(c => string.IsNullOrEmpty((string)req["cardState"]) || (string)req["cardState"] == (string)c["state"]).Select(View)
+                    : Enumerable.Empty<JObject>(); // tickets, card projects and marketing: none are kept for a card
+                if (card == null) return Reply("404", "会员卡不存在", null);
+                if (q[1] == "[]") return Reply("200", "成功", new JArray(list));
+                if (q[1] == "rows[]") return Reply("200", "成功", new JObject { ["rows"] = new JArray(list) });
+                return Reply("200", "成功", q[1] == "" ? View(card) : new JObject { [q[1]] = View(card) });
+            }
+            switch (call)
+            {
+                case "Login":
+                case "checkBusinessLogin":
+                    if (!Setting("SolvaLinUsers").Contains(req["loginId"] + ":" + req["loginPwd"])) return Reply("500", "用户名或密码错误", null);
+                    var user = Setting("SolvaLinUsers").First(u => u == req["loginId"] + ":" + req["loginPwd"]).Split(':')[0];
+                    return Reply("200", "成功", new JObject
+                    {
+                        ["operId"] = user, ["operName"] = user,
+                        ["userQXMap"] = new JObject(Setting("SolvaLinRights").Select(x => new JProperty(x, "1")))
+                    });
+                case "UnLogin":
+                    return Reply("200", "成功", new JObject());
+                case "kzParam":
+                    return Reply("200", "成功", new JObject(CloudServer.Settings.Where(s => s.Key.StartsWith("kzParam.")).Select(s => new JProperty(s.Key.Substring(8), s.Value))));
+                case "QueryUnionTokenServlet":
+                    var token = Guid.NewGuid().ToString("N");
+                    Tokens.Add(token);
+                    return Reply("200", "成功", new JObject { ["accessToken"] = token });
+                case "QureyShopUsers":
+                    return Reply("200", "成功", new JObject { ["rows"] = new JArray(Setting("SolvaLinUsers").Select(u => u.Split(':')[0])
+                        .Select(u => new JObject { ["fUserCode"] = u, ["fUserName"] = u, ["DisplayName"] = u, ["fUserShopRel"] = req["shopId"] })) });
+                case "QueryProjectList":
+                case "QueryProjectInfo":
+                case "ReadProject":
+                case "QueryItemList":
+                    var filter = (string)(req["projectId"] ?? req["projectName"] ?? req["fItemId"]);
+                    return Reply("200", "成功", new JArray(Setting("SolvaLinProjects").Select(p => p.Split(':'))
+                        .Where(p => string.IsNullOrEmpty(filter) || p[0] == filter || p.ElementAtOrDefault(1) == filter)
+                        .Select(p => new JObject { ["fId"] = p[0], ["fProjectName"] = p.ElementAtOrDefault(1), ["fName"] = p.ElementAtOrDefault(1), ["fPrice"] = p.ElementAtOrDefault(2), ["showFPrice"] = p.ElementAtOrDefault(2), ["fTotalNum"] = "0" })));
+                case "IsTelExist":
+                    return Reply("200", "成功", new JObject { ["rows"] = Find((string)req["phone"]) != null ? "1" : "0" });
+                case "AddMember":
+                    var phone = (string)(req["myphone"] ?? req["phone"] ?? req["fPhone"]);
+                    if (string.IsNullOrEmpty(phone)) return Reply("500", "手机号不能为空", null);
+                    if (Find(phone) != null) return Reply("500", "该手机号已注册", null);
+                    card = NewCard((string)req["cardCode"] ?? "C" + (Cards.Count + 1).ToString("D6"), phone, (string)(req["fCusName"] ?? req["name"]), 0, 0);
+                    return Reply("200", "成功", View(card));
+                case "MemberBusinessBindCard":
+                case "MemberBindInvinceableCard":
+                    card = Find((string)req["fcusCode"]);
+                    if (card == null) return Reply("404", "会员不存在", null);
+                    if (Cards.ContainsKey((string)req["fCardCode"] ?? "")) return Reply("500", "该卡已绑定", null);
+                    return Reply("200", "成功", View(NewCard((string)req["fCardCode"], (string)card["phone"], (string)card["name"], 0, 0, (string)card["cusCode"])));
+                case "RechargeComfirm":
+                    if ((card = Find((string)req["cardCode"])) == null) return Reply("404", "会员卡不存在", null);
+                    if ((string)card["state"] != "1") return Reply("500", "卡状态不可充值", null);
+                    var before = (decimal)card["balance"];
+                    var added = (req["payWayList"] as JArray ?? new JArray()).Sum(p => decimal.TryParse((string)p["money"], out var m) ? m : 0);
+                    card["balance"] = before + added;
+                    return Reply("200", "成功", new JObject
+                    {
+                        ["cardId"] = card["cardId"], ["cusCode"] = card["cusCode"], ["operId"] = req["operId"], ["rechargeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                        ["moneyBefore"] = before.ToString("0.00"), ["rechargeMoney"] = added.ToString("0.00"), ["payMoney"] = added.ToString("0.00"), ["moneyAfter"] = ((decimal)card["balance"]).ToString("0.00")
+                    });
+                case "ChangeLoginPsw":
+                    if ((card = Find((string)req["cusCode"])) == null) return Reply("404", "会员不存在", null);
+                    card["pwd"] = req["pwd"];
+                    return Reply("200", "成功", new JObject { ["fCusCode"] = card["cusCode"] });
+                case "ChangePayPsw":
+                case "queryPayPassword":
+                    if ((card = Find((string)(req["cusCode"] ?? req["fCusCode"]))) == null) return Reply("404", "会员不存在", null);
+                    if ((string)card["payPwd"] != ((string)(req["oldPwd"] ?? req["oldfPassword"]) ?? "")) return Reply("500", "原密码错误", null);
+                    card["payPwd"] = req["newPwd"] ?? req["fNewPassword"];
+                    return Reply("200", "成功", new JObject { ["fCusCode"] = card["cusCode"] });
+                case "ChangePhone":
+                    if ((card = Find((string)req["cusCode"])) == null) return Reply("404", "会员不存在", null);
+                    if (Find((string)req["phone"]) != null) return Reply("500", "该手机号已注册", null);
+                    foreach (var c in Cards.Values.Where(c => (string)c["cusCode"] == (string)card["cusCode"])) c["phone"] = req["phone"];
+                    return Reply("200", "成功", new JObject { ["fCusCode"] = card["cusCode"] });
+                case "FrozenAndLossCard":
+                    if ((card = Find((string)(req["cardCode"] ?? req["darkCode"]))) == null) return Reply("404", "会员卡不存在", null);
+                    if ((string)card["state"] == "0") return Reply("500", "该卡已退卡", null);
+                    card["state"] = req["cardState"];
+                    return Reply("200", "成功", View(card));
+                case "RepairChangeCard":
+                    if ((card = Find((string)req["oldCardCode"])) == null) return Reply("404", "会员卡不存在", null);
+                    if (Find((string)req["newDarkCode"]) != null) return Reply("500", "新卡已在使用", null);
+                    var repaired = NewCard((string)req["newDarkCode"], (string)card["phone"], (string)card["name"], (decimal)card["balance"], (decimal)card["points"], (string)card["cusCode"]);
+                    card["state"] = "0";
+                    card["balance"] = 0m;
+                    return Reply("200", "成功", View(repaired));
+                case "ReturnCard":
+                    if ((card = Find((string)req["fCardCode"])) == null) return Reply("404", "会员卡不存在", null);
+                    if ((string)card["state"] == "0") return Reply("500", "该卡已退卡", null);
+                    card["state"] = "0";
+                    card["balance"] = 0m;
+                    return Reply("200", "成功", View(card));
+                case "SendValidate":
+                    var to = (string)req["myphone"];
+                    if (string.IsNullOrEmpty(to)) return Reply("500", "手机号不能为空", null);
+                    SentCodes[to] = Rnd.Next(100000, 999999).ToString();
+                    Console.WriteLine("SMS to " + to + ": " + SentCodes[to]);
+                    return Reply("200", "成功", null);
+                case "MemberBusinessPswCheck":
+                    return SentCodes.TryGetValue((string)req["myphone"] ?? "", out var sent) && sent == (string)req["validateCode"]
+                        ? Reply("200", "成功", Find((string)req["myphone"]) is JObject m ? View(m) : null) : Reply("500", "验证码错误", null);
+            }
+            if (Reports.Contains(call))
+            {
+                // Takings of the shift: only paid payments count, and every payment here is unpaid.
+                return Reply("200", "成功", new JObject { ["totalNum"] = Payments.Values.Count(p => (string)p["state"] == "paid"), ["rows"] = new JArray() });
+            }
+            if (EmptyArrays.Contains(call)) return Reply("200", "成功", new JArray());
+            if (EmptyRows.Contains(call)) return Reply("200", "成功", new JObject { ["rows"] = new JArray() });
+            return Reply("404", "无此记录", null);
+        }
+
+        static string Reply(string code, string msg, JToken payload)
+        {
+            var reply = new JObject(new JProperty("resultCode", code), new JProperty("logicCode", code == "200" ? "0" : "1"), new JProperty("resultMsg", msg));
+            if (payload != null) reply["basePlatformResponseData"] = new JObject(new JProperty("baseMapResponse", payload));
+            return reply.ToString();
+        }
     }
 }
