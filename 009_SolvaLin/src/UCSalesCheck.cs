@@ -6,9 +6,7 @@ using System.Drawing;
 using SolvaLin.Global;
 using Newtonsoft.Json;
 using SolvaLin.Model;
-#if EXCEL_INTEROP
 using Excel = Microsoft.Office.Interop.Excel;
-#endif
 using System.Reflection;
 
 namespace SolvaLin
@@ -499,7 +497,6 @@ namespace SolvaLin
         //导出到Excel
         private void ExportExcel(SalesCashCheckRet ret)
         {
-#if EXCEL_INTEROP // Excel interop is not served: the export is left out (README)
             // Asks for a target file, fills one worksheet through Excel interop, saves it and
             // quits Excel. Excel must be installed on the machine.
             string filePath = "";
@@ -800,7 +797,6 @@ namespace SolvaLin
             // explicitly here, so the Excel process can outlive this call until they are
             // collected.
             xlApp.Quit();
-#endif
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace SolvaLin.Tests
             CloudServer.Settings["SolvaLinKeys"] = "K1";
             CloudServer.Settings["SolvaLinUsers"] = "0001:123";
             CloudServer.Settings["SolvaLinRights"] = "memberBusiness,rechargeMoney";
-            CloudServer.Settings["SolvaLinCards"] = "C88:13800000088:张三:50:10";
+            CloudServer.Settings["SolvaLinCards"] = "C88:13800000088:张三:50:10,C89:13800000089:李四:0:0";
             CloudServer.Settings["kzParam.payPrintPage"] = "1";
             CloudServer.Start(0);
             Url = CloudServer.BaseUrl + "solvalin/";
@@ -191,5 +191,40 @@ namespace SolvaLin.Tests
                 Assert.Contains(CloudServer.Received, r => r.Contains("/SalesCashCheck "));
             }
         }
+
+        [Fact]
+        public void SalesCheckExportWritesTheShiftsFigures()
+        {
+            var bs = Register();
+            GlobalResource.OperId = "0002";
+            bs.RechargeComfirm("C89", new System.Collections.Generic.List<RechargeConfirmInfo> { new RechargeConfirmInfo { payMode = "现金", money = "30" }, new RechargeConfirmInfo { payMode = "微信", money = "20" } }, "t");
+            Directory.CreateDirectory("C:");
+            File.Delete("C:/check.xlsx");
+            using (var host = new Form())
+            {
+                var uc = new UCSalesCheck();
+                host.Controls.Add(uc);
+                host.Show();
+                for (int i = 0; i < 50 && uc.Controls.Find("plMain", true)[0].Controls.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                var save = new Timer { Interval = 300 };
+                save.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != host);
+                    if (dialog == null) return;
+                    save.Stop();
+                    All(dialog).OfType<ComboBox>().First(c => c.Text == "店员收银对账").Text = "C:/check.xlsx";
+                    All(dialog).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                };
+                save.Start();
+                ((Button)uc.Controls.Find("btnExport", true)[0]).PerformClick();
+                save.Dispose();
+            }
+            var sheet = File.ReadAllText("C:/check.xlsx");
+            Assert.Contains("<Data ss:Type=\"String\">充值会员卡笔数</Data></Cell><Cell ss:Index=\"2\" ss:StyleID=\"R\"><Data ss:Type=\"String\">2</Data>", sheet);
+            Assert.Contains("<Data ss:Type=\"String\">微信</Data></Cell><Cell ss:Index=\"2\" ss:StyleID=\"R\"><Data ss:Type=\"String\">1</Data></Cell><Cell ss:Index=\"3\" ss:StyleID=\"R\"><Data ss:Type=\"String\">20.00</Data>", sheet);
+            Assert.Contains("<Data ss:Type=\"String\">实收现金</Data></Cell><Cell ss:Index=\"2\" ss:StyleID=\"R\"><Data ss:Type=\"String\">50.00</Data>", sheet);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
     }
 }

@@ -28,6 +28,9 @@ namespace CloudStandIn
         /// <summary>Payments by order number: call, money, card, state (always "unpaid": nothing here takes money).</summary>
         public static readonly Dictionary<string, JObject> Payments = new Dictionary<string, JObject>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>Money taken or paid out at the counter: kind (recharge, retreat), operId, day (yyyyMMdd), time, payMode, money.</summary>
+        public static readonly List<JObject> Counter = new List<JObject>();
+
         static readonly Dictionary<string, string> SentCodes = new Dictionary<string, string>();
         static readonly HashSet<string> Tokens = new HashSet<string>();
         static readonly Random Rnd = new Random();
@@ -60,7 +63,7 @@ namespace CloudStandIn
         /// <summary>Calls over what this cloud keeps no store of: an empty list in the answer's shape, or not found.</summary>
         static readonly string[] EmptyArrays = { "GetOfflineMarketList", "GetSelfDeliveryOrderCardCodeList", "pickOrdersDetail" };
         static readonly string[] EmptyRows = { "GetCoupon" };
-        static readonly string[] Reports = { "ShopCheckMoney", "SalesCashCheck", "CashCheckAndPrint", "QueryPOSConsumetion", "QueryPOSConsumetionDetail",
+        static readonly string[] Reports = { "ShopCheckMoney", "CashCheckAndPrint", "QueryPOSConsumetion", "QueryPOSConsumetionDetail",
             "QueryPOSOrderPay", "QueryKzSalesDetails", "QueryKzSalesJournals", "QueryKzSalesOrder", "QueryKzSalesOrderNew", "goodsSellList", "QueryOrders",
             "QueryOrderContentList", "QueryPayContentList", "QueryPaySubTempList", "Accesscommodityqueryjava", "QueryItemTradeServlet", "SubmitOrCancelOrder" };
 
@@ -197,6 +200,8 @@ namespace CloudStandIn
                     var before = (decimal)card["balance"];
                     var added = (req["payWayList"] as JArray ?? new JArray()).Sum(p => decimal.TryParse((string)p["money"], out var m) ? m : 0);
                     card["balance"] = before + added;
+                    foreach (var p in req["payWayList"] as JArray ?? new JArray())
+                        Counter.Add(new JObject { ["kind"] = "recharge", ["operId"] = req["operId"], ["day"] = DateTime.Now.ToString("yyyyMMdd"), ["time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["payMode"] = p["payMode"], ["money"] = decimal.TryParse((string)p["money"], out var pm) ? pm : 0 });
                     return Reply("200", "成功", new JObject
                     {
                         ["cardId"] = card["cardId"], ["cusCode"] = card["cusCode"], ["operId"] = req["operId"], ["rechargeTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
@@ -232,6 +237,7 @@ namespace CloudStandIn
                 case "ReturnCard":
                     if ((card = Find((string)req["fCardCode"])) == null) return Reply("404", "会员卡不存在", null);
                     if ((string)card["state"] == "0") return Reply("500", "该卡已退卡", null);
+                    Counter.Add(new JObject { ["kind"] = "retreat", ["operId"] = req["operId"], ["day"] = DateTime.Now.ToString("yyyyMMdd"), ["time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ["payMode"] = "退卡", ["money"] = card["balance"] });
                     card["state"] = "0";
                     card["balance"] = 0m;
                     return Reply("200", "成功", View(card));
@@ -245,6 +251,7 @@ namespace CloudStandIn
                     return SentCodes.TryGetValue((string)req["myphone"] ?? "", out var sent) && sent == (string)req["validateCode"]
                         ? Reply("200", "成功", Find((string)req["myphone"]) is JObject m ? View(m) : null) : Reply("500", "验证码错误", null);
             }
+            if (call == "SalesCashCheck") return SalesCashCheck(req);
             if (Reports.Contains(call))
             {
                 // Takings of the shift: only paid payments count, and every payment here is unpaid.
@@ -253,6 +260,30 @@ namespace CloudStandIn
             if (EmptyArrays.Contains(call)) return Reply("200", "成功", new JArray());
             if (EmptyRows.Contains(call)) return Reply("200", "成功", new JObject { ["rows"] = new JArray() });
             return Reply("404", "无此记录", null);
+        }
+
+        /// <summary>The operator's shift of the day (time yyyyMMdd): the counter's top-ups by pay mode and its card returns;
+        /// sales, gift cards and projects go through payments, which are never paid here, so those sections are empty.</summary>
+        static string SalesCashCheck(JObject req)
+        {
+            var shift = Counter.Where(c => (string)c["operId"] == (string)req["operId"] && (string)c["day"] == (string)req["time"]).ToList();
+            var recharges = shift.Where(c => (string)c["kind"] == "recharge").ToList();
+            var retreats = shift.Where(c => (string)c["kind"] == "retreat").ToList();
+            JObject Section(List<JObject> rows) => new JObject
+            {
+                ["paymodeList"] = new JArray(rows.GroupBy(c => (string)c["payMode"]).Select(g => new JObject { ["payType"] = g.Key, ["payCount"] = g.Count().ToString(), ["payMoney"] = g.Sum(c => (decimal)c["money"]).ToString("0.00") })),
+                ["incomeCount"] = rows.Count.ToString(), ["incomeMoney"] = rows.Sum(c => (decimal)c["money"]).ToString("0.00"), ["expenditureCount"] = "0", ["expenditureMoney"] = "0.00"
+            };
+            var none = new List<JObject>();
+            return Reply("200", "成功", new JObject
+            {
+                ["operName"] = req["operId"], ["startTime"] = shift.Count > 0 ? (string)shift[0]["time"] : "", ["endTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                ["rechargeMoneyCount"] = recharges.Count.ToString(), ["consumeGiftCount"] = "0", ["consumeSuperCardCount"] = "0", ["consumeGoodsCount"] = "0", ["itemRechargeCount"] = "0", ["itemConsumeCount"] = "0",
+                ["rechargeMoneyResult"] = Section(recharges), ["consumeGoodsResult"] = Section(none), ["consumeGiftResult"] = Section(none), ["consumeSuperCardResult"] = Section(none),
+                ["itemRechargeResult"] = Section(none), ["itemConsumeResult"] = Section(none), ["costResult"] = new JObject { ["paymodeList"] = new JArray() },
+                ["retreatCardResult"] = new JObject { ["retreatCardCount"] = retreats.Count.ToString(), ["retreatCardMoney"] = retreats.Sum(c => (decimal)c["money"]).ToString("0.00") },
+                ["income"] = (recharges.Sum(c => (decimal)c["money"]) - retreats.Sum(c => (decimal)c["money"])).ToString("0.00")
+            });
         }
 
         static string Reply(string code, string msg, JToken payload)
