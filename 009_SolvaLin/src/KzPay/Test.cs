@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SolvaLin.Global;
+using SolvaLin.Model;
 using SolvaLin.Model.Professional;
-using SolvaLin.Helper.Professional;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
-using SolvaLin.Controller.BLL;
 
 namespace SolvaLin.KzPay
 {

@@ -35,7 +35,7 @@ namespace SolvaLin.Model
     public class GiftCardPayInfo {  }
     public class MarketingRewordDetail {  }
     public class OrderSubParamlInfo {  }
-    public class PackageInfo {  }
+    public class PackageInfo { public string fPackageName { get; set; } }
     public class QueryMarketRegisterResul {  }
     public class RechargeBackPlanInFo {  }
     public class shopAssistantlistInfo {  }
