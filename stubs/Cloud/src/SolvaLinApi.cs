@@ -6,8 +6,9 @@
 //    the cards a bind gives; queries answer the stored card (404 when none), a counter top-up (RechargeComfirm)
 //    raises its balance, password, phone, freeze/loss, change and return calls change it;
 //  - projects: setting SolvaLinProjects (id:name:price list), read by the project lists;
-//  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying,
-//    returning or cancelling a payment answers 404 when it is unknown and is refused (300) while it is unpaid;
+//  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying, reprinting,
+//    storing or picking up the goods of, returning or cancelling a payment answers 404 when it is unknown and is
+//    refused (300) while it is unpaid;
 //  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks.
 // What it holds no store for (mall pick-up orders, packages, markets, storage goods) answers 404 or an empty list.
 // Settings "kzParam.{field}" stay: kzParam answers the shop's parameters set on the cloud (payPrintPage, printer
@@ -37,9 +38,9 @@ namespace CloudStandIn
         static bool _seeded;
 
         static readonly string[] PayCalls = { "PosPayment", "WeChatPay", "RechargePay", "ProjectRechargePay", "SettleCard", "OtherComplete", "orderCreate",
-            "GiftCardComfirm", "MultiplCardComfirm", "ConfirmProject", "PushProject", "ConfirmStorageGoodsCard", "PickUpGoods", "autoUseTicketServlet", "comfirmAutoUseTicketServlet" };
+            "GiftCardComfirm", "MultiplCardComfirm", "ConfirmProject", "PushProject", "autoUseTicketServlet", "comfirmAutoUseTicketServlet" };
         static readonly string[] PayQueries = { "CompletePayment", "QueryOrderState", "WeChatOrderQuery", "QueryShopPay", "queryUnfinishPosOrder", "queryOrderPay",
-            "loadRepealPayList", "loadRepealGoods", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
+            "loadRepealPayList", "loadRepealGoods", "ConfirmStorageGoodsCard", "PickUpGoods", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
         static readonly string[] Reversals = { "CancelPayment", "ReturnGood", "ReturnGoodDetail", "ReverseShopPay", "WeChatOrderReverse", "comfirmRepealPay",
             "CancelStoreCardRechargeForHedging", "RetreatMultipleCard", "MallSelfDeliveryOrderRevokeServlet", "CancelCuopon", "ReturnPickUpGoods", "ReturnStorageCard", "delRefundOrder" };
         static readonly string[] PayKeys = { "kzPaySeq", "paySeq", "payKey", "partnerOrderNum", "fOrderNum", "orderNum", "fThirdOrderNum", "payExtSeq" };
@@ -54,7 +55,7 @@ namespace CloudStandIn
             { "ReadStorageCardInfo", new[] { "cardCode", "" } }, { "GetPickUpstorageCardInfo", new[] { "cusCardCode", "" } },
             { "GetGiftCardInfo", new[] { "darkCode", "" } }, { "GetMultipleCardInfo", new[] { "darkCode", "" } },
             { "GetMultipleCardPlanList", new[] { "darkCode", "" } }, { "ReadRetreatMultipleCard", new[] { "darkCode", "" } },
-            { "QueryStoreCardInfoForHedging", new[] { "darkCode", "" } }, { "PayLogin", new[] { "memberId", "" } },
+            { "QueryStoreCardInfoForHedging", new[] { "darkCode", "" } },
             { "QueryCardByState", new[] { "memberId", "[]" } }, { "QueryMemberTickets", new[] { "cusCode", "rows[]" } },
             { "QueryCardProject", new[] { "cardCode", "[]" } }, { "QueryProjectDetail", new[] { "cardCode", "[]" } },
             { "QueryStoreCardMarketingForHedging", new[] { "darkCode", "rows[]" } },
@@ -162,6 +163,8 @@ namespace CloudStandIn
                         ["userQXMap"] = new JObject(Setting("SolvaLinRights").Select(x => new JProperty(x, "1")))
                     });
                 case "UnLogin":
+                case "PayLogin":
+                    // The register's own sign-in: its key was checked above.
                     return Reply("200", "成功", new JObject());
                 case "kzParam":
                     return Reply("200", "成功", new JObject(CloudServer.Settings.Where(s => s.Key.StartsWith("kzParam.")).Select(s => new JProperty(s.Key.Substring(8), s.Value))));
