@@ -9,7 +9,8 @@
 //  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying, reprinting,
 //    storing or picking up the goods of, returning or cancelling a payment answers 404 when it is unknown and is
 //    refused (300) while it is unpaid;
-//  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks.
+//  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks; ChangeLoginPsw carries no old
+//    password, so it is taken once for a member whose phone passed that check.
 // What it holds no store for (mall pick-up orders, packages, markets, storage goods) answers 404 or an empty list.
 // Settings "kzParam.{field}" stay: kzParam answers the shop's parameters set on the cloud (payPrintPage, printer
 // name and phone, card reader port ...), which no call sends and nothing else gives.
@@ -33,6 +34,7 @@ namespace CloudStandIn
         public static readonly List<JObject> Counter = new List<JObject>();
 
         static readonly Dictionary<string, string> SentCodes = new Dictionary<string, string>();
+        static readonly HashSet<string> Verified = new HashSet<string>();
         static readonly HashSet<string> Tokens = new HashSet<string>();
         static readonly Random Rnd = new Random();
         static bool _seeded;
@@ -212,6 +214,7 @@ namespace CloudStandIn
                     });
                 case "ChangeLoginPsw":
                     if ((card = Find((string)req["cusCode"])) == null) return Reply("404", "会员不存在", null);
+                    if (!Verified.Remove((string)card["phone"])) return Reply("500", "请先验证手机号", null);
                     card["pwd"] = req["pwd"];
                     return Reply("200", "成功", new JObject { ["fCusCode"] = card["cusCode"] });
                 case "ChangePayPsw":
@@ -251,8 +254,9 @@ namespace CloudStandIn
                     Console.WriteLine("SMS to " + to + ": " + SentCodes[to]);
                     return Reply("200", "成功", null);
                 case "MemberBusinessPswCheck":
-                    return SentCodes.TryGetValue((string)req["myphone"] ?? "", out var sent) && sent == (string)req["validateCode"]
-                        ? Reply("200", "成功", Find((string)req["myphone"]) is JObject m ? View(m) : null) : Reply("500", "验证码错误", null);
+                    if (!SentCodes.TryGetValue((string)req["myphone"] ?? "", out var sent) || sent != (string)req["validateCode"]) return Reply("500", "验证码错误", null);
+                    Verified.Add((string)req["myphone"]);
+                    return Reply("200", "成功", Find((string)req["myphone"]) is JObject m ? View(m) : null);
             }
             if (call == "SalesCashCheck") return SalesCashCheck(req);
             if (Reports.Contains(call))
