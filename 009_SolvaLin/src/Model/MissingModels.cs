@@ -301,6 +301,7 @@ namespace SolvaLin.Model
 
     public class PackageInfo
     {
+        public string fPackageName { get; set; }
     }
 
     public class QueryMarketRegisterResul
