@@ -11,9 +11,25 @@ using Xunit;
 namespace ClientService.Tests
 {
     /// <summary>015's services as the cloud calls them: a RabbitRequest on the shop's queue of the local RabbitMQ,
-    /// answered from the SQL Server stand-in. The shop starts as 004 starts it: InitServices, then Initialize(phone, shop, branch).</summary>
+    /// answered from the SQL Server stand-in. The shop starts as 004 starts it: InitServices, then Initialize(phone, shop, branch).
+    /// Each test runs as a head office unless it says otherwise; the mode is process-wide, so the tests stay in this one class.</summary>
     public class BusTests
     {
+        public BusTests() => Mode("1");
+
+        /// <summary>The shop's mode in its database (t_sys_system Is_Distributed) and in the settings, as 004 reads it at start.</summary>
+        static void Mode(string branchType)
+        {
+            SqlEnvironment.BranchType = branchType;
+            using (var c = new System.Data.SqlClient.SqlConnection(SqlServerFixture.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand("UPDATE t_sys_system SET sys_var_value = @0 WHERE sys_var_id = 'Is_Distributed'", c))
+            {
+                cmd.Parameters.AddWithValue("@0", branchType);
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         const string Phone = "13900000015", Shop = "shop015";
         static readonly Lazy<string> Queue = new Lazy<string>(() =>
         {
@@ -54,6 +70,35 @@ namespace ClientService.Tests
             Assert.Equal("普通会员", (string)m["memberType"]);
             Assert.Equal(0m, (decimal)m["money"]);
             Assert.Equal("13900000099", (string)Member("GetMember", "openid-new")["Data"]["member"]["memberCrad"]);
+        }
+
+        [Fact]
+        public void SingleShopRegistersInTheStoreTablesAndReadsTheMemberBack()
+        {
+            Mode("0");
+            var m = Member("Register", "13900000098", "openid-shop")["Data"]["member"];
+            Assert.Equal("13900000098", (string)m["memberNo"]);
+            Assert.Equal("门店会员", (string)m["memberType"]);
+            Assert.Equal("13900000098", (string)Member("GetMember", "openid-shop")["Data"]["member"]["memberCrad"]);
+            var s = Member("GetMember", "openid-m0001")["Data"]["member"];
+            Assert.Equal("S0001", (string)s["memberNo"]);
+            Assert.Equal(90m, (decimal)s["money"]);
+            Assert.Equal(40m, (decimal)s["point"]);
+        }
+
+        [Fact]
+        public void AmountLogListsPaymentsTopUpsAndGiftsNewestFirst()
+        {
+            Mode("0");
+            var d = Member("GetAmountLog", "S0001", 1, 10)["Data"];
+            Assert.Equal("90.00", (string)d["amount"]);
+            Assert.Equal("3", (string)d["memberNo"]);
+            Assert.Equal(new[] { "消费:20.00", "充值:100.00", "赠送:10.00" },
+                d["pointLogs"].Select(x => (string)x["des"] + ":" + decimal.Parse((string)x["money"]).ToString("0.00")).Take(1)
+                .Concat(d["pointLogs"].Skip(1).Select(x => (string)x["des"] + ":" + decimal.Parse((string)x["money"]).ToString("0.00")).OrderBy(x => x)));
+            Assert.Equal(-10002, (int)Member("GetAmountLog", "S9999", 1, 10)["Code"]);
+            Mode("1");
+            Assert.Equal("4", (string)Member("GetAmountLog", "M0001", 1, 10)["Data"]["memberNo"]);
         }
 
         [Fact]

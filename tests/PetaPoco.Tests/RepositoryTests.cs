@@ -11,10 +11,19 @@ namespace PetaPoco.Tests
     {
         public RepositoryTests() => SqlEnvironment.ConnectionString = SqlServerFixture.ConnectionString;
 
+        /// <summary>The shop's mode in the settings and in its database (t_sys_system Is_Distributed, selrofen_sys_company ch_focus).</summary>
         static void BranchType(string type, string focus = "0")
         {
             SqlEnvironment.BranchType = type;
             SqlEnvironment.Focus = focus;
+            using (var c = new System.Data.SqlClient.SqlConnection(SqlServerFixture.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand("UPDATE t_sys_system SET sys_var_value = @0 WHERE sys_var_id = 'Is_Distributed'; UPDATE selrofen_sys_company SET ch_focus = @1", c))
+            {
+                cmd.Parameters.AddWithValue("@0", type);
+                cmd.Parameters.AddWithValue("@1", focus);
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
         }
 
         [Theory]

@@ -130,3 +130,13 @@ CREATE TABLE IF NOT EXISTS selrofen_bt_reason (int_flowID integer PRIMARY KEY AU
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_special (int_flowID integer PRIMARY KEY AUTOINCREMENT, ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '',
   num_price1 decimal(18,2), num_m_price1 decimal(18,2), dt_begin datetime, dt_end datetime, dt_starttime nvarchar(10), dt_endtime nvarchar(10),
   ch_sun char(1), ch_mon char(1), ch_tues char(1), ch_wed char(1), ch_thurs char(1), ch_friday char(1), ch_sat char(1), ch_stopflag char(1) DEFAULT 'N');
+-- 014/015 member accounts in both modes: the store account's balance text (t_m_curamount.vch_amount, as t_hq_m_curamount keeps it),
+-- store top-ups t_m_deposit (as t_hq_m_deposit), member payments t_hq_m_pay / t_m_pay (013 MemberAmount/MemberDeposit key int_flowID;
+-- 002/003 settlement sets ch_payno on the payment whose ch_memo names the bill).
+ALTER TABLE t_m_curamount ADD COLUMN vch_amount nvarchar(100);
+CREATE TABLE IF NOT EXISTS t_m_deposit (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_deposit decimal(18,2),
+  num_realamount decimal(18,2), ch_deposit_mode char(1), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS t_hq_m_pay (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_pay decimal(18,2), ch_payno char(15),
+  ch_memo nvarchar(200), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS t_m_pay (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_pay decimal(18,2), ch_payno char(15),
+  ch_memo nvarchar(200), dt_operdate datetime);

@@ -56,3 +56,8 @@ INSERT INTO selrofen_bt_dish_suit (ch_suitno, int_suititem, ch_dishno, num_num, 
 INSERT INTO selrofen_bt_reason (vch_reason, vch_type) VALUES ('上菜太慢', '退菜'), ('菜品有误', '退菜'), ('老顾客', '赠送');
 INSERT INTO selrofen_bt_dish_special (ch_dishno, num_price1, num_m_price1, dt_begin, dt_end, dt_starttime, dt_endtime, ch_sun, ch_mon, ch_tues, ch_wed, ch_thurs, ch_friday, ch_sat) VALUES
   ('0000003', 8.00, 8.00, '2026-01-01 00:00:00', '2099-12-31 23:59:59', '11:00', '14:00', 'Y', 'N', 'N', 'N', 'N', 'N', 'Y');
+-- 014/015: the store member S0001's account (110 topped up, 100 of it paid in, 20 spent: 90 left, 80 of it paid in) and points.
+INSERT INTO t_m_curamount (vch_memberno, num_amount, num_real_amount, num_point, vch_amount) VALUES ('S0001', 90.00, 80.00, 40, '90.00');
+INSERT INTO t_m_deposit (vch_memberno, num_deposit, num_realamount, ch_deposit_mode, dt_operdate) VALUES ('S0001', 110, 100, '1', '2024-07-01 12:00:00');
+INSERT INTO t_m_pay (vch_memberno, num_pay, ch_payno, ch_memo, dt_operdate) VALUES ('S0001', 20.00, 'P00000000000004', 'B00000000000004', '2024-08-01 12:00:00');
+INSERT INTO t_m_point (vch_memberno, ch_type, num_point, dt_operdate) VALUES ('S0001', '1', 40, '2024-08-01 12:00:00');
