@@ -107,6 +107,18 @@ namespace KZClient.Tests
         }
 
         [Fact]
+        public void UploadServiceAnswersTheItemsAndThisBranchsPromotions()
+        {
+            const string Upload = "JalviNo.Dinner.KZSocketMiddleware.Interface.IUploadDataService";
+            var items = SocketServer.Call(Shop, Upload, "GetItemInfo_ALl");
+            Assert.Contains(items, i => (string)i["item_no"] == "0000003" && (string)i["item_spec"] == "大杯" && (decimal)i["item_price"] == 15m);
+            Assert.Equal("0", (string)SocketServer.Call(Shop, Upload, "GetItemSuit").Single()["isFixed"]);
+            Assert.Single(SocketServer.Call(Shop, Upload, "GetPromotion"));
+            Assert.Equal(2, SocketServer.Call(Shop, Upload, "GetPromotionPro").Count());
+            Assert.Equal(2, SocketServer.Call(Shop, Upload, "GetItemPromotionDetail").Count());
+        }
+
+        [Fact]
         public void ShopCheckAnswersThePosProductAndVersion()
         {
             var answer = SocketServer.Call(Shop, "JalviNo.Dinner.KZSocketMiddleware.Interface.IShopConfigService", "ShopCheck");

@@ -140,3 +140,13 @@ CREATE TABLE IF NOT EXISTS t_hq_m_pay (int_flowID integer PRIMARY KEY AUTOINCREM
   ch_memo nvarchar(200), dt_operdate datetime);
 CREATE TABLE IF NOT EXISTS t_m_pay (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_pay decimal(18,2), ch_payno char(15),
   ch_memo nvarchar(200), dt_operdate datetime);
+-- KZ upload (018 UploadDataService): full-amount promotions (head, branches, amount tiers, excluded dish types) and dish
+-- promotion sheets (head with approval state, dish lines, branches), the tables 003's downloads name.
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion (ch_promotionno char(4) PRIMARY KEY, vch_promotionname nvarchar(50), dt_begin datetime, dt_end datetime);
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion_branch (ch_promotionno char(4), ch_branchno char(3));
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion_pro (ch_promotionno char(4), num_amount decimal(18,2), num_favour decimal(18,2));
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion_type (ch_promotionno char(4), ch_typeno char(2));
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_promotion_master (ch_sheetno char(12) PRIMARY KEY, vch_memo nvarchar(100), dt_begin datetime, dt_end datetime,
+  ch_state char(1) DEFAULT 'N');
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_promotion_detail (ch_sheetno char(12), ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '', num_price decimal(18,2));
+CREATE TABLE IF NOT EXISTS cyhq_bt_dish_promotion_branch (ch_sheetno char(12), ch_branchno char(3));
