@@ -177,6 +177,36 @@ namespace ScanOrder.Tests
             var rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, orderno) });
             Assert.Equal(1, (int)rsp["Code"]);
             Assert.Equal("2", Scalar("select state from wxsf_order_dish where orderno = @0", orderno));
+            Assert.Equal("2", (string)Ask("Order", "Query", new { orderno })["Data"]["order_status"]);
+        }
+
+        /// <summary>Runs a POS procedure as 002's order writes do, with the properties of <paramref name="args"/> as its parameters.</summary>
+        static DataTable Proc(string name, object args)
+        {
+            var db = new Assistant.ScanOrder.DAL.DbUtility(Db);
+            var cmd = db.GetStoredProcCommond(name);
+            foreach (var p in args.GetType().GetProperties())
+                db.AddInParameter(cmd, "@" + p.Name, p.PropertyType == typeof(decimal) ? DbType.Decimal : p.PropertyType == typeof(int) ? DbType.Int32
+                    : p.PropertyType == typeof(DateTime) ? DbType.DateTime : DbType.String, p.GetValue(args));
+            return db.ExecuteDataTable(cmd);
+        }
+
+        /// <summary>OrderTakeout.Write's writes behind the dongle check, called directly (a line's check text comes from the dongle,
+        /// so it goes empty): the POS takes the order in once it has lines, and only once.</summary>
+        [Fact]
+        public void TakeoutOrderBehindTheDongleCheckIsTakenInOnceItHasLines()
+        {
+            string orderno = "T" + DateTime.Now.Ticks;
+            var now = DateTime.Now;
+            Proc("pr_wxsf_order_takeout_write_mid", new { shopid = "S", branchno = "001", openid = "o1", orderno, total_cost = 38m, address = "示例路3号",
+                orderman = "王", telephone = "13900000001", telephone1 = "", memo = "", operdate = now, state = "0", deliverdate = now.AddMinutes(30), payflag = "1",
+                paymode = "1", wxpayno = "wx1", upflag = "0", userno = "", memberno = "", card_remain = 0m, card_point = 0m, point = 0m });
+            Assert.Equal("订单没有菜品", Proc("pr_wxsf_order_takeout_proc_mid", new { orderno }).Rows[0][1]);
+            Proc("pr_wxsf_order_detail_write_mid", new { shopid = "S", openid = "o1", orderno, itemno = "0000001", item_name = "宫保鸡丁", ordernum = 1m,
+                item_unit = "份", item_spec = "", saleprice = 38m, saleprice_org = 38m, type = "", add_suit = 0m, suitflag = "N", suitno = "", special = "",
+                operdate = now, sortno = 1, old_orderno = "", vch_chktext = "" });
+            Assert.Equal("Y", Proc("pr_wxsf_order_takeout_proc_mid", new { orderno }).Rows[0][0]);
+            Assert.Equal("外卖单[" + orderno + "]已接单", Proc("pr_wxsf_order_takeout_proc_mid", new { orderno }).Rows[0][1]);
         }
 
         [Fact]

@@ -72,3 +72,10 @@ INSERT INTO selrofen_bt_dish_promotion_master VALUES ('DP0001', '午市特惠', 
   ('DP0002', '待审特惠', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'N');
 INSERT INTO selrofen_bt_dish_promotion_detail VALUES ('DP0001', '0000001', '', 30.00), ('DP0001', '0000003', '', 10.00), ('DP0002', '0000002', '', 1.00);
 INSERT INTO cyhq_bt_dish_promotion_branch VALUES ('DP0001', '001'), ('DP0002', '001');
+-- Points: a store member earns 1 point a 10 spent; head office: 普通会员 1 point a 10 of the bill, 金卡会员 2 points a 10 of
+-- each dish series' takings, doubled.
+INSERT INTO t_m_member_calc VALUES ('S1', 10, 1);
+UPDATE t_hq_m_member_type SET ch_area_flag = '4', ch_calc_type = '1', num_point_mul = 1 WHERE ch_typeno = '01';
+UPDATE t_hq_m_member_type SET ch_area_flag = '3', ch_calc_type = '1', num_point_mul = 2 WHERE ch_typeno = '02';
+INSERT INTO t_hq_m_member_calc (ch_typeno, num_amount, int_calc) VALUES ('01', 10, 1), ('02', 10, 2);
+INSERT INTO t_hq_m_dish_series_calc VALUES ('02', '01', 10, 2), ('02', '03', 10, 2);
