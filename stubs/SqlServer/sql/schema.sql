@@ -150,16 +150,12 @@ CREATE TABLE IF NOT EXISTS selrofen_bt_dish_promotion_master (ch_sheetno char(12
   ch_state char(1) DEFAULT 'N');
 CREATE TABLE IF NOT EXISTS selrofen_bt_dish_promotion_detail (ch_sheetno char(12), ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '', num_price decimal(18,2));
 CREATE TABLE IF NOT EXISTS cyhq_bt_dish_promotion_branch (ch_sheetno char(12), ch_branchno char(3));
--- 002's takeout and table-booking orders (OrderTakeout.Write, OrderMix.Write, OrderDesk.Write) as the mid procedures keep them,
--- taken in by the POS with is_proc 1.
+-- 002's takeout orders (OrderTakeout.Write) as pr_wxsf_order_takeout_write_mid keeps them, taken in by the POS with is_proc 1.
 CREATE TABLE IF NOT EXISTS wxsf_order_takeout (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
   total_cost decimal(18,2), address nvarchar(200), orderman nvarchar(50), telephone nvarchar(30), telephone1 nvarchar(30), memo nvarchar(200),
   operdate datetime, state char(1), deliverdate datetime, payflag char(1), paymode nvarchar(10), wxpayno nvarchar(50), upflag char(1),
   userno nvarchar(20), memberno nvarchar(30), card_remain decimal(18,2), card_point decimal(18,2), point decimal(18,2), ch_getfoodno nvarchar(20),
   is_proc char(1) DEFAULT '0');
-CREATE TABLE IF NOT EXISTS wxsf_order_desk (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
-  orderman nvarchar(50), telephone nvarchar(30), sex nvarchar(10), personnum int, dishdate datetime, tabletype nvarchar(10), memo nvarchar(200),
-  operdate datetime, deliverdate datetime, tableno nvarchar(10), state char(1), distributiondate datetime, is_proc char(1) DEFAULT '0');
 -- Member points: the store rule (t_m_member_calc: so many points for each num_amount spent) behind f_get_point_card; a chain's
 -- head-office rules by member type (area flag: 1/2/4 on the amount, 3 by dish series, 5 by dish type; calc type 1 the bill, 2 the
 -- amount paid; a type's multiple for f_save_clear_point_calc_mul) and the shop's record of points sent to head office (t_mhq_point).
