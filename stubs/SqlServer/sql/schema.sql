@@ -171,3 +171,42 @@ ALTER TABLE selrofen_bt_project ADD COLUMN ch_thurs char(1) DEFAULT 'Y';
 ALTER TABLE selrofen_bt_project ADD COLUMN ch_friday char(1) DEFAULT 'Y';
 ALTER TABLE selrofen_bt_project ADD COLUMN ch_sat char(1) DEFAULT 'Y';
 CREATE TABLE IF NOT EXISTS selrofen_bt_project_detail (ch_projectno char(3), ch_typeno char(2), int_discount int);
+-- 014/015 member accounts in both modes: the store account's balance text (t_m_curamount.vch_amount, as t_hq_m_curamount keeps it),
+-- store top-ups t_m_deposit (as t_hq_m_deposit), member payments t_hq_m_pay / t_m_pay (013 MemberAmount/MemberDeposit key int_flowID;
+-- 002/003 settlement sets ch_payno on the payment whose ch_memo names the bill).
+ALTER TABLE t_m_curamount ADD COLUMN vch_amount nvarchar(100);
+CREATE TABLE IF NOT EXISTS t_m_deposit (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_deposit decimal(18,2),
+  num_realamount decimal(18,2), ch_deposit_mode char(1), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS t_hq_m_pay (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_pay decimal(18,2), ch_payno char(15),
+  ch_memo nvarchar(200), dt_operdate datetime);
+CREATE TABLE IF NOT EXISTS t_m_pay (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), num_pay decimal(18,2), ch_payno char(15),
+  ch_memo nvarchar(200), dt_operdate datetime);
+-- KZ upload (018 UploadDataService): full-amount promotions (head, branches, amount tiers, excluded dish types) and dish
+-- promotion sheets (head with approval state, dish lines, branches), the tables 003's downloads name.
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion (ch_promotionno char(4) PRIMARY KEY, vch_promotionname nvarchar(50), dt_begin datetime, dt_end datetime);
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion_branch (ch_promotionno char(4), ch_branchno char(3));
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion_pro (ch_promotionno char(4), num_amount decimal(18,2), num_favour decimal(18,2));
+CREATE TABLE IF NOT EXISTS selrofen_bt_promotion_type (ch_promotionno char(4), ch_typeno char(2));
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_promotion_master (ch_sheetno char(12) PRIMARY KEY, vch_memo nvarchar(100), dt_begin datetime, dt_end datetime,
+  ch_state char(1) DEFAULT 'N');
+CREATE TABLE IF NOT EXISTS selrofen_bt_dish_promotion_detail (ch_sheetno char(12), ch_dishno char(7), vch_spec nvarchar(50) DEFAULT '', num_price decimal(18,2));
+CREATE TABLE IF NOT EXISTS cyhq_bt_dish_promotion_branch (ch_sheetno char(12), ch_branchno char(3));
+-- 002's takeout orders (OrderTakeout.Write) as pr_wxsf_order_takeout_write_mid keeps them, taken in by the POS with is_proc 1.
+CREATE TABLE IF NOT EXISTS wxsf_order_takeout (orderno nvarchar(30) PRIMARY KEY, shopid nvarchar(50), branchno nvarchar(10), openid nvarchar(50),
+  total_cost decimal(18,2), address nvarchar(200), orderman nvarchar(50), telephone nvarchar(30), telephone1 nvarchar(30), memo nvarchar(200),
+  operdate datetime, state char(1), deliverdate datetime, payflag char(1), paymode nvarchar(10), wxpayno nvarchar(50), upflag char(1),
+  userno nvarchar(20), memberno nvarchar(30), card_remain decimal(18,2), card_point decimal(18,2), point decimal(18,2), ch_getfoodno nvarchar(20),
+  is_proc char(1) DEFAULT '0');
+-- Member points: the store rule (t_m_member_calc: so many points for each num_amount spent) behind f_get_point_card; a chain's
+-- head-office rules by member type (area flag: 1/2/4 on the amount, 3 by dish series, 5 by dish type; calc type 1 the bill, 2 the
+-- amount paid; a type's multiple for f_save_clear_point_calc_mul) and the shop's record of points sent to head office (t_mhq_point).
+CREATE TABLE IF NOT EXISTS t_m_member_calc (ch_typeno char(2) PRIMARY KEY, num_amount decimal(18,2), int_calc int);
+ALTER TABLE t_hq_m_member_type ADD COLUMN ch_area_flag char(1);
+ALTER TABLE t_hq_m_member_type ADD COLUMN ch_calc_type char(1);
+ALTER TABLE t_hq_m_member_type ADD COLUMN num_point_mul decimal(18,2) DEFAULT 1;
+CREATE TABLE IF NOT EXISTS t_hq_m_member_calc (ch_typeno char(2) PRIMARY KEY, ch_spec_calc char(1) DEFAULT 'N', num_amount decimal(18,2),
+  int_calc_time int DEFAULT 0, int_calc int, ch_calc char(1) DEFAULT 'N');
+CREATE TABLE IF NOT EXISTS t_hq_m_dish_series_calc (ch_typeno char(2), ch_seriesno char(2), num_amount decimal(18,2), num_calc int);
+CREATE TABLE IF NOT EXISTS t_hq_m_dish_type_calc (ch_typeno char(2), ch_type char(2), num_amount decimal(18,2), num_calc int);
+CREATE TABLE IF NOT EXISTS t_mhq_point (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), ch_type char(1), ch_payno char(15),
+  num_point decimal(18,2), vch_memo nvarchar(100), vch_operID nvarchar(10), dt_operdate datetime, vch_cardno nvarchar(20));

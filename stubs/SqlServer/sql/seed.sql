@@ -91,3 +91,26 @@ INSERT INTO selrofen_bt_project_detail VALUES ('01', '01', 80);
 INSERT OR IGNORE INTO selrofen_sys_parameter VALUES ('wxpay_appid', 'wx0000000000000001', '微信公众号'), ('wxpay_mch_id', '1900000001', '微信商户号'),
   ('wxpay_sub_mch_id', '1900000101', '微信子商户号'), ('wxpay_key', 'WXKEY0001', '微信密钥'), ('alipay_appid', '2021000000000001', '支付宝应用'),
   ('alipay_store_id', '001', '支付宝门店'), ('alipay_appauth', '1', '支付宝授权方式');
+-- 014/015: the store member S0001's account (110 topped up, 100 of it paid in, 20 spent: 90 left, 80 of it paid in) and points.
+INSERT INTO t_m_curamount (vch_memberno, num_amount, num_real_amount, num_point, vch_amount) VALUES ('S0001', 90.00, 80.00, 40, '90.00');
+INSERT INTO t_m_deposit (vch_memberno, num_deposit, num_realamount, ch_deposit_mode, dt_operdate) VALUES ('S0001', 110, 100, '1', '2024-07-01 12:00:00');
+INSERT INTO t_m_pay (vch_memberno, num_pay, ch_payno, ch_memo, dt_operdate) VALUES ('S0001', 20.00, 'P00000000000004', 'B00000000000004', '2024-08-01 12:00:00');
+INSERT INTO t_m_point (vch_memberno, ch_type, num_point, dt_operdate) VALUES ('S0001', '1', 40, '2024-08-01 12:00:00');
+-- KZ upload: a large cup of 0000003; a full-amount promotion of this branch (two tiers, drinks excluded) and one of branch 002 only;
+-- an approved dish promotion sheet of this branch (two dishes) and one not yet approved.
+INSERT INTO selrofen_bt_dish_spec (ch_dishno, vch_spec, num_price1) VALUES ('0000003', '大杯', 15.00);
+INSERT INTO selrofen_bt_promotion VALUES ('P001', '满100减10', '2026-01-01 00:00:00', '2099-12-31 23:59:59'), ('P002', '二店满50减5', '2026-01-01 00:00:00', '2099-12-31 23:59:59');
+INSERT INTO selrofen_bt_promotion_branch VALUES ('P001', '001'), ('P002', '002');
+INSERT INTO selrofen_bt_promotion_pro VALUES ('P001', 100, 10), ('P001', 200, 25), ('P002', 50, 5);
+INSERT INTO selrofen_bt_promotion_type VALUES ('P001', '03'), ('P002', '03');
+INSERT INTO selrofen_bt_dish_promotion_master VALUES ('DP0001', '午市特惠', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Y'),
+  ('DP0002', '待审特惠', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'N');
+INSERT INTO selrofen_bt_dish_promotion_detail VALUES ('DP0001', '0000001', '', 30.00), ('DP0001', '0000003', '', 10.00), ('DP0002', '0000002', '', 1.00);
+INSERT INTO cyhq_bt_dish_promotion_branch VALUES ('DP0001', '001'), ('DP0002', '001');
+-- Points: a store member earns 1 point a 10 spent; head office: 普通会员 1 point a 10 of the bill, 金卡会员 2 points a 10 of
+-- each dish series' takings, doubled.
+INSERT INTO t_m_member_calc VALUES ('S1', 10, 1);
+UPDATE t_hq_m_member_type SET ch_area_flag = '4', ch_calc_type = '1', num_point_mul = 1 WHERE ch_typeno = '01';
+UPDATE t_hq_m_member_type SET ch_area_flag = '3', ch_calc_type = '1', num_point_mul = 2 WHERE ch_typeno = '02';
+INSERT INTO t_hq_m_member_calc (ch_typeno, num_amount, int_calc) VALUES ('01', 10, 1), ('02', 10, 2);
+INSERT INTO t_hq_m_dish_series_calc VALUES ('02', '01', 10, 2), ('02', '03', 10, 2);
