@@ -21,9 +21,10 @@ namespace Libraries.Tests
                     Assert.Equal(3, System.Convert.ToInt32(r["ret_value"]));
                 }
                 Assert.Equal("ab", new SqlCommand("SELECT ISNULL(NULL, 'a') + 'b'", c).ExecuteScalar());
-                using (var r = new SqlCommand("SELECT ch_billno, int_id = MAX(int_id) FROM selrofen_kz_orderdish GROUP BY ch_billno ORDER BY ch_billno", c).ExecuteReader())
+                using (var r = new SqlCommand("SELECT ch_billno, int_id = MAX(int_id), 'lines' = COUNT(*) FROM selrofen_kz_orderdish GROUP BY ch_billno ORDER BY ch_billno", c).ExecuteReader())
                 {
                     Assert.Equal("int_id", r.GetName(1));
+                    Assert.Equal("lines", r.GetName(2));
                     Assert.True(r.Read());
                     Assert.Equal(2, System.Convert.ToInt32(r["int_id"]));
                 }

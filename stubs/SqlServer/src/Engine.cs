@@ -541,7 +541,7 @@ namespace SqlServerStandIn
                 if (t[i].Is("(")) depth++; else if (t[i].Is(")")) depth--;
                 else if (depth == 0 && (t[i].U == "FROM" || t[i].U == "INTO" || t[i].U == "WHERE" || t[i].U == "UNION")) { r.AddRange(Range(t, i, t.Count)); break; }
                 bool item = depth == 0 && i > 0 && (t[i - 1].Is(",") || t[i - 1].U == "SELECT" || t[i - 1].U == "DISTINCT" || (i > 1 && t[i - 2].U == "TOP"));
-                if (item && (t[i].Kind == K.Word || t[i].Kind == K.Quoted) && i + 1 < t.Count && t[i + 1].Is("="))
+                if (item && (t[i].Kind == K.Word || t[i].Kind == K.Quoted || t[i].Kind == K.Str) && i + 1 < t.Count && t[i + 1].Is("="))
                 {
                     int end = i + 2, d = 0;
                     while (end < t.Count && !(d == 0 && (t[end].Is(",") || t[end].U == "FROM" || t[end].U == "INTO" || t[end].U == "WHERE" || t[end].U == "UNION")))
@@ -551,7 +551,7 @@ namespace SqlServerStandIn
                     }
                     r.AddRange(Range(t, i + 2, end));
                     r.Add(new Tok(K.Word, "AS"));
-                    r.Add(t[i]);
+                    r.Add(t[i].Kind == K.Str ? new Tok(K.Quoted, t[i].Text) : t[i]);
                     i = end - 1;
                     continue;
                 }
