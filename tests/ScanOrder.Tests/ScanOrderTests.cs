@@ -293,6 +293,13 @@ namespace ScanOrder.Tests
         }
 
         [Fact]
+        public void GiftQueryLeavesOutTheGiftsNamed()
+        {
+            var rsp = Ask("GiftGoods", "Query", new { expt_gift_no_array = "G01" });
+            Assert.Equal(new[] { "G02" }, rsp["Data"]["lstData"].Select(g => (string)g["vg_no"]));
+        }
+
+        [Fact]
         public void UnknownCardIsAnsweredAsNoSuchMember()
         {
             var rsp = Ask("Member", "BalanceQuery", new { card_id = "X9999" });

@@ -8,10 +8,7 @@ namespace Assistant.ScanOrder.Models
     [DataContract]
     public class GiftGoodsQueryRequest
     {
-        /// <summary>
-        /// Not marked as a data member, so the data contract serializer skips it while the class
-        /// carries DataContract.
-        /// </summary>
+        [DataMember]
         public string expt_gift_no_array { get; set; }
     }
 }
