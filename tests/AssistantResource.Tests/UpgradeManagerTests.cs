@@ -16,11 +16,7 @@ namespace AssistantResource.Tests
 
         static string StartServer(string password = null)
         {
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var server = Process.Start(new ProcessStartInfo("mono", "SqlServerStandIn.exe " + port + (password == null ? "" : " Password=" + password))
+            var server = Process.Start(new ProcessStartInfo("mono", "SqlServerStandIn.exe 0" + (password == null ? "" : " Password=" + password))
             { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false, RedirectStandardOutput = true });
             AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();

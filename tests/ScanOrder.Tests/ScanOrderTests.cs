@@ -43,6 +43,7 @@ namespace ScanOrder.Tests
         {
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
                 "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerStandIn.exe") + "\" 0") { UseShellExecute = false, RedirectStandardOutput = true });
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => p.Kill();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => p.Kill();
             return p.StandardOutput.ReadLine().Substring("SQL Server stand-in listening: ".Length);
         }
