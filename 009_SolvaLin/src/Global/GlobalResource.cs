@@ -27,7 +27,7 @@ namespace SolvaLin.Global
         public static DataTable GetcGoodsTypeTable() => Table("全部", "", "商品", "1", "服务", "2");
 
         /// <summary>Voucher kinds for the voucher goods picker.</summary>
-        public static DataTable GetQuanTypeTable() => Table("全部", "", "代金券", "1", "折扣券", "2");
+        public static DataTable GetQuanTypeTable() => Table("全部", "", "折扣券", "1", "现金券", "2", "项目券", "4");
 
         static DataTable Table(params string[] pairs)
         {

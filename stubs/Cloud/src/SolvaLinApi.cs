@@ -6,9 +6,12 @@
 //    the cards a bind gives; queries answer the stored card (404 when none), a counter top-up (RechargeComfirm)
 //    raises its balance, password, phone, freeze/loss, change and return calls change it;
 //  - projects: setting SolvaLinProjects (id:name:price list), read by the project lists;
+//  - goods, brands and vouchers of the shop: settings SolvaLinGoods (num:name:type:brand:price), SolvaLinBrands
+//    (num:name:english name) and SolvaLinTickets (id:name:fee:kind, kind 1 discount, 2 cash, 4 project), read by the goods,
+//    brand and voucher pickers (QueryPOSConsumetionDetail, QueryKzSalesDetails initGoodsInfo);
 //  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying, reprinting,
-//    storing or picking up the goods of, returning or cancelling a payment answers 404 when it is unknown and is
-//    refused (300) while it is unpaid;
+//    the sub-payments of, storing or picking up the goods of, returning or cancelling a payment answers 404 when it is
+//    unknown and is refused (300) while it is unpaid (its sub-payments: none);
 //  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks; ChangeLoginPsw carries no old
 //    password, so it is taken once for a member whose phone passed that check.
 // What it holds no store for (mall pick-up orders, packages, markets, storage goods) answers 404 or an empty list.
@@ -42,7 +45,7 @@ namespace CloudStandIn
         static readonly string[] PayCalls = { "PosPayment", "WeChatPay", "RechargePay", "ProjectRechargePay", "SettleCard", "OtherComplete", "orderCreate",
             "GiftCardComfirm", "MultiplCardComfirm", "ConfirmProject", "PushProject", "autoUseTicketServlet", "comfirmAutoUseTicketServlet" };
         static readonly string[] PayQueries = { "CompletePayment", "QueryOrderState", "WeChatOrderQuery", "QueryShopPay", "queryUnfinishPosOrder", "queryOrderPay",
-            "loadRepealPayList", "loadRepealGoods", "ConfirmStorageGoodsCard", "PickUpGoods", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
+            "loadRepealPayList", "loadRepealGoods", "GetStorageCardList", "ConfirmStorageGoodsCard", "PickUpGoods", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
         static readonly string[] Reversals = { "CancelPayment", "ReturnGood", "ReturnGoodDetail", "ReverseShopPay", "WeChatOrderReverse", "comfirmRepealPay",
             "CancelStoreCardRechargeForHedging", "RetreatMultipleCard", "MallSelfDeliveryOrderRevokeServlet", "CancelCuopon", "ReturnPickUpGoods", "ReturnStorageCard", "delRefundOrder" };
         static readonly string[] PayKeys = { "kzPaySeq", "paySeq", "payKey", "partnerOrderNum", "fOrderNum", "orderNum", "fThirdOrderNum", "payExtSeq" };
@@ -53,8 +56,8 @@ namespace CloudStandIn
             { "GetCardInfo", new[] { "cardCode", "rows" } }, { "GetReturnCardInfo", new[] { "cardCode", "rows" } },
             { "ReadStoreCard", new[] { "cardCode", "" } }, { "MemberBusinessGetCardInfo", new[] { "darkCode", "cardInfoBean" } },
             { "MemberBusinessReadCard", new[] { "code", "" } }, { "QueryCardInfo", new[] { "code", "" } },
-            { "QueryCusInfoByPhone", new[] { "fPhone", "" } }, { "GetStorageCardList", new[] { "fPhone", "" } },
-            { "ReadStorageCardInfo", new[] { "cardCode", "" } }, { "GetPickUpstorageCardInfo", new[] { "cusCardCode", "" } },
+            { "QueryCusInfoByPhone", new[] { "fPhone", "" } },
+            { "ReadStorageCardInfo", new[] { "darkCode", "" } }, { "GetPickUpstorageCardInfo", new[] { "cusCardCode", "" } },
             { "GetGiftCardInfo", new[] { "darkCode", "" } }, { "GetMultipleCardInfo", new[] { "darkCode", "" } },
             { "GetMultipleCardPlanList", new[] { "darkCode", "" } }, { "ReadRetreatMultipleCard", new[] { "darkCode", "" } },
             { "QueryStoreCardInfoForHedging", new[] { "darkCode", "" } },
@@ -259,6 +262,14 @@ namespace CloudStandIn
                     return Reply("200", "成功", Find((string)req["myphone"]) is JObject m ? View(m) : null);
             }
             if (call == "SalesCashCheck") return SalesCashCheck(req);
+            if (call == "QueryPOSConsumetionDetail") return Goods(req);
+            if (call == "QueryKzSalesDetails" && (string)req["queryType"] == "initGoodsInfo") return Tickets(req);
+            if (call == "QueryPayContentList")
+            {
+                // The sub-payments taken for a payment: none while it is unpaid.
+                if (!new[] { (string)req["fPayNum"], Key(req) }.Any(n => !string.IsNullOrEmpty(n) && Payments.ContainsKey(n))) return Reply("404", "支付记录不存在", null);
+                return Reply("200", "成功", new JObject { ["totalNum"] = 0, ["rows"] = new JArray() });
+            }
             if (Reports.Contains(call))
             {
                 // Takings of the shift: only paid payments count, and every payment here is unpaid.
@@ -290,6 +301,53 @@ namespace CloudStandIn
                 ["itemRechargeResult"] = Section(none), ["itemConsumeResult"] = Section(none), ["costResult"] = new JObject { ["paymodeList"] = new JArray() },
                 ["retreatCardResult"] = new JObject { ["retreatCardCount"] = retreats.Count.ToString(), ["retreatCardMoney"] = retreats.Sum(c => (decimal)c["money"]).ToString("0.00") },
                 ["income"] = (recharges.Sum(c => (decimal)c["money"]) - retreats.Sum(c => (decimal)c["money"])).ToString("0.00")
+            });
+        }
+
+        /// <summary>The shop's goods (setting SolvaLinGoods) or brands (SolvaLinBrands, flag 1) that match the query, ten a page.</summary>
+        static string Goods(JObject req)
+        {
+            bool Match(string value, string filter) => string.IsNullOrEmpty(filter) || (value ?? "").Contains(filter);
+            var page = Math.Max(1, (int?)req["pageNum"] ?? 1);
+            if ((string)req["flag"] == "1")
+            {
+                var brands = Setting("SolvaLinBrands").Select(b => b.Split(':')).Where(b => Match(b[0], (string)req["fBrandNum"])).ToList();
+                return Reply("200", "成功", new JObject
+                {
+                    ["totalNum"] = brands.Count,
+                    ["goodsBrandArrayList"] = new JArray(brands.Skip((page - 1) * 10).Take(10).Select(b => new JObject { ["fBrandNum"] = b[0], ["fBrandName"] = b.ElementAtOrDefault(1), ["fBrandEname"] = b.ElementAtOrDefault(2) }))
+                });
+            }
+            var goods = Setting("SolvaLinGoods").Select(g => g.Split(':')).ToList();
+            var found = goods.Where(g => Match(g.ElementAtOrDefault(1), (string)req["fGoodsName"]) && Match(g[0], (string)req["fGoodsNum"])
+                && Match(g.ElementAtOrDefault(3), (string)req["fBrandNum"]) && Match(g.ElementAtOrDefault(2), (string)req["fGoodsTypeNum"])).ToList();
+            return Reply("200", "成功", new JObject
+            {
+                ["totalNum"] = found.Count,
+                ["goodsArrayList"] = new JArray(found.Skip((page - 1) * 10).Take(10).Select(g => new JObject
+                {
+                    ["fGoodsNum"] = g[0], ["fGoodsName"] = g.ElementAtOrDefault(1), ["fGoodsTypeNum"] = g.ElementAtOrDefault(2), ["fBrandNum"] = g.ElementAtOrDefault(3),
+                    ["fSalePrice"] = decimal.Parse(g.ElementAtOrDefault(4) ?? "0") * 100, ["fVipPrice"] = decimal.Parse(g.ElementAtOrDefault(4) ?? "0") * 100
+                })),
+                ["goodsTypeArrayList"] = new JArray(goods.Select(g => g.ElementAtOrDefault(2)).Where(t => !string.IsNullOrEmpty(t)).Distinct()
+                    .Select(t => new JObject { ["fGoodsTypeNum"] = t, ["fGoodsTypeName"] = t, ["fParentNum"] = "" }))
+            });
+        }
+
+        /// <summary>The shop's vouchers (setting SolvaLinTickets) whose name and kind match, ten a page.</summary>
+        static string Tickets(JObject req)
+        {
+            var page = Math.Max(1, (int?)req["pageNum"] ?? 1);
+            var found = Setting("SolvaLinTickets").Select(t => t.Split(':'))
+                .Where(t => string.IsNullOrEmpty((string)req["fGoodsNum"]) || t.ElementAtOrDefault(1).Contains((string)req["fGoodsNum"]))
+                .Where(t => string.IsNullOrEmpty((string)req["fGoodsType"]) || t.ElementAtOrDefault(3) == (string)req["fGoodsType"]).ToList();
+            return Reply("200", "成功", new JObject
+            {
+                ["totalNum"] = found.Count.ToString(),
+                ["initGoodsInfo"] = new JArray(found.Skip((page - 1) * 10).Take(10).Select(t => new JObject
+                {
+                    ["goodsCategroyId"] = t[0], ["goodsCategroyName"] = t.ElementAtOrDefault(1), ["fFee"] = long.Parse(t.ElementAtOrDefault(2) ?? "0"), ["fType"] = t.ElementAtOrDefault(3)
+                }))
             });
         }
 
