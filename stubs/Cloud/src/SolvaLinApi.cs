@@ -12,6 +12,8 @@
 //  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying, reprinting,
 //    the sub-payments of, storing or picking up the goods of, returning or cancelling a payment answers 404 when it is
 //    unknown and is refused (300) while it is unpaid (its sub-payments: none);
+//  - the WeChat user who last scanned a register's code: POST solvalin/wechatScan/{shopId}/{terminalNo} with
+//    {fOpenId, fNickname, fHeadimgurl} (the WeChat side), which GetWeChatInfo answers (404 while nobody has scanned);
 //  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks; ChangeLoginPsw carries no old
 //    password, so it is taken once for a member whose phone passed that check.
 // What it holds no store for (mall pick-up orders, packages, markets, storage goods) answers 404 or an empty list.
@@ -39,6 +41,7 @@ namespace CloudStandIn
         static readonly Dictionary<string, string> SentCodes = new Dictionary<string, string>();
         static readonly HashSet<string> Verified = new HashSet<string>();
         static readonly HashSet<string> Tokens = new HashSet<string>();
+        static readonly Dictionary<string, JObject> Scans = new Dictionary<string, JObject>();
         static readonly Random Rnd = new Random();
         static bool _seeded;
 
@@ -128,6 +131,17 @@ namespace CloudStandIn
             }
         }
 
+        [Route("POST", "solvalin/wechatScan/{shopId}/{terminalNo}")]
+        public static string WeChatScan(CloudRequest r)
+        {
+            var user = JObject.Parse(r.Body);
+            lock (Cards)
+            {
+                Scans[r["shopId"] + "/" + r["terminalNo"]] = new JObject { ["fOpenId"] = user["fOpenId"], ["fNickname"] = user["fNickname"], ["fHeadimgurl"] = user["fHeadimgurl"] ?? "" };
+            }
+            return Reply("200", "成功", null);
+        }
+
         static string Answer(string call, JObject req)
         {
             JObject card;
@@ -173,6 +187,8 @@ namespace CloudStandIn
                     return Reply("200", "成功", new JObject());
                 case "kzParam":
                     return Reply("200", "成功", new JObject(CloudServer.Settings.Where(s => s.Key.StartsWith("kzParam.")).Select(s => new JProperty(s.Key.Substring(8), s.Value))));
+                case "GetWeChatInfo":
+                    return Scans.TryGetValue(req["ShopID"] + "/" + req["terminalNo"], out var scan) ? Reply("200", "成功", scan) : Reply("404", "无人扫码", null);
                 case "QueryUnionTokenServlet":
                     var token = Guid.NewGuid().ToString("N");
                     Tokens.Add(token);
