@@ -95,6 +95,15 @@ namespace SolvaLin.Tests
         }
 
         [Fact]
+        public void GoodsStorageLooksUpTheOrderItIsSent()
+        {
+            var bs = Register();
+            Assert.Equal("404", bs.GetStorageCardList("S9").resultCode);
+            new PaymentMethod().StartPay(new Order { fOrderNum = "S10", payFee = 5 });
+            Assert.Equal("300", bs.GetStorageCardList("S10").resultCode);
+        }
+
+        [Fact]
         public void RefundFillsTimeAndTerminal()
         {
             var ret = Register().ReturnedPurchase(new GoodsReturn());
