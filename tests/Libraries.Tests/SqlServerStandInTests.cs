@@ -28,6 +28,11 @@ namespace Libraries.Tests
                     Assert.True(r.Read());
                     Assert.Equal(2, System.Convert.ToInt32(r["int_id"]));
                 }
+                using (var r = new SqlCommand("SELECT CONVERT(varchar(19), MAX(dt_operdate), 120) AS d, MAX(dt_operdate) FROM selrofen_kz_table", c).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(r.GetDateTime(1).ToString("yyyy-MM-dd HH:mm:ss"), r.GetValue(0));
+                }
             }
         }
     }

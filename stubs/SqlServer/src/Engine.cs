@@ -400,6 +400,7 @@ namespace SqlServerStandIn
                 return;
             }
             var o = Query(Rewrite(t, c), c);
+            if (u == "SELECT" && o.Names != null) CharItems(Aliases(t), o);
             c.RowCount = o.Names != null ? o.Rows.Count : o.Count;
             if (o.Names != null || u == "INSERT" || u == "UPDATE" || u == "DELETE" || u == "MERGE") c.Outs.Add(o);
         }
@@ -532,6 +533,25 @@ namespace SqlServerStandIn
 
         /// <summary>Whether the operand at i is text; ISNULL is text when one of its arguments is.</summary>
         /// <summary>SELECT name = expr in the select list: expr AS name.</summary>
+        /// <summary>SQLite declares no type for an expression, so a date-like value would go out as a datetime: a select-list item
+        /// that CONVERTs or CASTs to a char type (CONVERT(varchar(19), dt, 120)) goes out as text, as SQL Server sends it.</summary>
+        static void CharItems(List<Tok> t, Output o)
+        {
+            int from = t.Count > 1 && t[1].U == "DISTINCT" ? 2 : 1;
+            if (from < t.Count && t[from].U == "TOP") from = t[from + 1].Is("(") ? Close(t, from + 1) + 1 : from + 2;
+            var ends = new[] { "FROM", "WHERE", "GROUP", "ORDER", "UNION" }.Select(w => TopLevel(t, w)).Where(k => k > 0).ToList();
+            var items = Split(t, from, ends.Count > 0 ? ends.Min() : t.Count);
+            if (items.Count != o.Names.Count) return;
+            for (int k = 0; k < items.Count; k++)
+            {
+                var x = items[k];
+                if (x.Count < 4 || !x[1].Is("(") || (x[0].U != "CONVERT" && x[0].U != "CAST")) continue;
+                var a = Args(x, 0)[0];
+                var type = x[0].U == "CONVERT" ? a[0] : a[a.FindLastIndex(y => y.U == "AS") + 1];
+                if (type.U.Contains("CHAR") || type.U.Contains("TEXT")) o.Types[k] = "varchar";
+            }
+        }
+
         static List<Tok> Aliases(List<Tok> t)
         {
             var r = new List<Tok>();
