@@ -210,3 +210,6 @@ CREATE TABLE IF NOT EXISTS t_hq_m_dish_series_calc (ch_typeno char(2), ch_series
 CREATE TABLE IF NOT EXISTS t_hq_m_dish_type_calc (ch_typeno char(2), ch_type char(2), num_amount decimal(18,2), num_calc int);
 CREATE TABLE IF NOT EXISTS t_mhq_point (int_flowID integer PRIMARY KEY AUTOINCREMENT, vch_memberno nvarchar(20), ch_type char(1), ch_payno char(15),
   num_point decimal(18,2), vch_memo nvarchar(100), vch_operID nvarchar(10), dt_operdate datetime, vch_cardno nvarchar(20));
+-- Store regions (003 downloads selrofen_hq_branch_area, 门店区域) and each branch's region: boss report 3 ranked by region.
+CREATE TABLE IF NOT EXISTS selrofen_hq_branch_area (ch_areano char(2) PRIMARY KEY, vch_areaname nvarchar(50));
+ALTER TABLE selrofen_hq_branch_info ADD COLUMN ch_areano char(2);

@@ -114,3 +114,6 @@ UPDATE t_hq_m_member_type SET ch_area_flag = '4', ch_calc_type = '1', num_point_
 UPDATE t_hq_m_member_type SET ch_area_flag = '3', ch_calc_type = '1', num_point_mul = 2 WHERE ch_typeno = '02';
 INSERT INTO t_hq_m_member_calc (ch_typeno, num_amount, int_calc) VALUES ('01', 10, 1), ('02', 10, 2);
 INSERT INTO t_hq_m_dish_series_calc VALUES ('02', '01', 10, 2), ('02', '03', 10, 2);
+-- Store regions: two regions, both branches in 华北区.
+INSERT INTO selrofen_hq_branch_area VALUES ('01', '华北区'), ('02', '华东区');
+UPDATE selrofen_hq_branch_info SET ch_areano = '01';
