@@ -531,8 +531,6 @@ namespace SqlServerStandIn
             return limit == null ? sql : sql + " LIMIT " + limit;
         }
 
-        /// <summary>Whether the operand at i is text; ISNULL is text when one of its arguments is.</summary>
-        /// <summary>SELECT name = expr in the select list: expr AS name.</summary>
         /// <summary>SQLite declares no type for an expression, so a date-like value would go out as a datetime: a select-list item
         /// that CONVERTs or CASTs to a char type (CONVERT(varchar(19), dt, 120)) goes out as text, as SQL Server sends it.</summary>
         static void CharItems(List<Tok> t, Output o)
@@ -552,6 +550,7 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>SELECT name = expr in the select list: expr AS name.</summary>
         static List<Tok> Aliases(List<Tok> t)
         {
             var r = new List<Tok>();
@@ -580,6 +579,7 @@ namespace SqlServerStandIn
             return r;
         }
 
+        /// <summary>Whether the operand at i is text; ISNULL is text when one of its arguments is.</summary>
         static bool Stringy(List<Tok> t, int i, Ctx c) => i < t.Count && (t[i].Kind == K.Str || (t[i].Kind == K.Var && c.StrVars.Contains(t[i].Text))
             || (StrFuncs.Contains(t[i].U) && i + 1 < t.Count && t[i + 1].Is("(") && (t[i].U != "ISNULL" || Args(t, i).Any(a => Stringy(a, 0, c)))));
 
