@@ -35,6 +35,7 @@ static class Program
         SqlEnvironment.DbName = SqlEnvironment.GetSetting("DbName");
         SqlEnvironment.DbUser = SqlEnvironment.GetSetting("DbUser");
         SqlEnvironment.DbPass = SqlEnvironment.GetSetting("DbPwd");
+        SqlEnvironment.ProductName = SqlEnvironment.GetSetting("ProductName");
         if (!string.IsNullOrEmpty(SqlEnvironment.DbPass))
         {
             SqlEnvironment.DEDbPass = DesSecurity.DESDecrypt(SqlEnvironment.DbPass, "KEY_HERE");
