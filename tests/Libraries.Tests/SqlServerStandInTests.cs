@@ -35,5 +35,30 @@ namespace Libraries.Tests
                 }
             }
         }
+
+        [Fact]
+        public void DecimalsKeepTheirFractionsAndCharColumnsJoinAsText()
+        {
+            using (var c = new SqlConnection(SqlServerFixture.ConnectionString))
+            {
+                c.Open();
+                using (var r = new SqlCommand("SELECT ISNULL(num_price1, 0) FROM selrofen_bt_dish WHERE ch_dishno IN ('0000001', '0000003') ORDER BY ch_dishno", c).ExecuteReader())
+                {
+                    Assert.True(r.Read() && r.Read());
+                    Assert.Equal(12.50m, r.GetDecimal(0));
+                }
+                Assert.Equal(30.25m, new SqlCommand("DECLARE @amount decimal(18,2), @people int SET @amount = 121 SET @people = 4 SELECT @amount / @people", c).ExecuteScalar());
+                Assert.Equal("满100.00减20.00", new SqlCommand("SELECT '满' + CONVERT(varchar(10), a.num_amt) + '减' + CONVERT(varchar(10), a.num_ticket) FROM t_m_member_ticket a", c).ExecuteScalar());
+                var special = new SqlCommand("MT_Get_Special_Inf", c) { CommandType = System.Data.CommandType.StoredProcedure };
+                special.Parameters.AddWithValue("@iMTNo", "");
+                special.Parameters.Add("@iResult", System.Data.SqlDbType.Int).Direction = System.Data.ParameterDirection.Output;
+                special.Parameters.Add("@strResult", System.Data.SqlDbType.VarChar, 200).Direction = System.Data.ParameterDirection.Output;
+                using (var r = special.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal("YNNNNNY", r["WeekFlag"]);
+                }
+            }
+        }
     }
 }

@@ -165,7 +165,7 @@ namespace ScanOrder.Tests
         }
 
         [Fact]
-        public void DownloadedOrderIsCancelledThroughTheBus()
+        public void DownloadedOrderIsListedForItsTableThenCancelledThroughTheBus()
         {
             var shop = Shop.Value;
             string orderno = "C" + DateTime.Now.Ticks;
@@ -175,6 +175,8 @@ namespace ScanOrder.Tests
                 details = new[] { new { shopid = shop.Shopid, itemno = "0000001", item_name = "宫保鸡丁", ordernum = 1m, saleprice = 38m, operdate = DateTime.Now } }
             }));
             Assert.Equal(1, CommFunc.ScanBarCodeDownOrder());
+            var listed = Ask("Order", "BillnoOpentableReturn", new { tableNo = "A02" })["Data"]["lstData"].Single(l => (string)l["orderno"] == orderno);
+            Assert.Equal(38m, (decimal)listed["num_amt"]);
             var rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, orderno) });
             Assert.Equal(1, (int)rsp["Code"]);
             Assert.Equal("2", Scalar("select state from wxsf_order_dish where orderno = @0", orderno));

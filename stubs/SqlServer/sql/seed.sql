@@ -96,9 +96,8 @@ INSERT INTO t_m_curamount (vch_memberno, num_amount, num_real_amount, num_point,
 INSERT INTO t_m_deposit (vch_memberno, num_deposit, num_realamount, ch_deposit_mode, dt_operdate) VALUES ('S0001', 110, 100, '1', '2024-07-01 12:00:00');
 INSERT INTO t_m_pay (vch_memberno, num_pay, ch_payno, ch_memo, dt_operdate) VALUES ('S0001', 20.00, 'P00000000000004', 'B00000000000004', '2024-08-01 12:00:00');
 INSERT INTO t_m_point (vch_memberno, ch_type, num_point, dt_operdate) VALUES ('S0001', '1', 40, '2024-08-01 12:00:00');
--- KZ upload: a large cup of 0000003; a full-amount promotion of this branch (two tiers, drinks excluded) and one of branch 002 only;
+-- KZ upload: a full-amount promotion of this branch (two tiers, drinks excluded) and one of branch 002 only;
 -- an approved dish promotion sheet of this branch (two dishes) and one not yet approved.
-INSERT INTO selrofen_bt_dish_spec (ch_dishno, vch_spec, num_price1) VALUES ('0000003', '大杯', 15.00);
 INSERT INTO selrofen_bt_promotion VALUES ('P001', '满100减10', '2026-01-01 00:00:00', '2099-12-31 23:59:59'), ('P002', '二店满50减5', '2026-01-01 00:00:00', '2099-12-31 23:59:59');
 INSERT INTO selrofen_bt_promotion_branch VALUES ('P001', '001'), ('P002', '002');
 INSERT INTO selrofen_bt_promotion_pro VALUES ('P001', 100, 10), ('P001', 200, 25), ('P002', 50, 5);

@@ -12,6 +12,8 @@ namespace SqlServerStandIn
     {
         public string File;
         public readonly Dictionary<string, Proc> Procs = new Dictionary<string, Proc>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Each column name's declared type, as the first table that has it declares it.</summary>
+        public readonly Dictionary<string, string> Columns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         static long tranIds;
 
         public static string SqlDir
@@ -53,6 +55,9 @@ namespace SqlServerStandIn
                         try { cmd.ExecuteNonQuery(); }
                         catch (SqliteException e) { throw new SqlError("sql/" + script + ": " + e.Message.Replace("\r", "").Replace("\n", " ")); }
                 }
+                using (var cmd = new SqliteCommand("SELECT p.name, p.type FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table'", c))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) if (!d.Columns.ContainsKey(r.GetString(0))) d.Columns[r.GetString(0)] = r.GetString(1);
             }
             var procs = Path.Combine(SqlDir, "procs");
             if (Directory.Exists(procs))

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
@@ -12,6 +13,7 @@ namespace SqlServerStandIn
     {
         public readonly Dictionary<string, object> Vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         public readonly HashSet<string> StrVars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        public readonly HashSet<string> RealVars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         public List<Output> Outs;
         public int? Return;
         public long RowCount;
@@ -76,7 +78,7 @@ namespace SqlServerStandIn
         Ctx Invoke(Proc proc, List<string> names, List<object> values, List<Output> outs)
         {
             var c = new Ctx { Outs = outs };
-            foreach (var p in proc.Params) Set(c, p.Name, p.Default == null ? null : Scalar(p.Default, c), IsStr(p.Type));
+            foreach (var p in proc.Params) Set(c, p.Name, p.Default == null ? null : Scalar(p.Default, c), IsStr(p.Type), IsReal(p.Type));
             for (int i = 0; i < names.Count; i++)
             {
                 if (!proc.Params.Any(p => p.Name.Equals(names[i], StringComparison.OrdinalIgnoreCase)))
@@ -89,7 +91,13 @@ namespace SqlServerStandIn
 
         static string At(string n) => n.StartsWith("@") ? n : "@" + n;
         static bool IsStr(string type) => type.Contains("char") || type.Contains("text");
-        static void Set(Ctx c, string name, object v, bool str) { c.Vars[At(name)] = v; if (str) c.StrVars.Add(At(name)); }
+        static bool IsReal(string type) => type.StartsWith("decimal") || type.StartsWith("numeric") || type.Contains("money") || type.StartsWith("float") || type == "real";
+        static void Set(Ctx c, string name, object v, bool str, bool real = false)
+        {
+            c.Vars[At(name)] = v;
+            if (str) c.StrVars.Add(At(name));
+            if (real) c.RealVars.Add(At(name));
+        }
 
         void Run(List<Tok> t, Ctx c)
         {
@@ -228,7 +236,7 @@ namespace SqlServerStandIn
                             while (i < e && (depth > 0 || !t[i].Is(","))) { if (t[i].Is("(")) depth++; else if (t[i].Is(")")) depth--; i++; }
                             v = Scalar(Range(t, st, i), c);
                         }
-                        Set(c, name, v, IsStr(type));
+                        Set(c, name, v, IsStr(type), IsReal(type));
                         if (i < e && t[i].Is(",")) i++;
                     }
                     i = e;
@@ -413,7 +421,8 @@ namespace SqlServerStandIn
             using (var cmd = new SqliteCommand(sql, s.Db))
             {
                 foreach (var v in c.Vars)
-                    if (sql.IndexOf(v.Key, StringComparison.OrdinalIgnoreCase) >= 0) cmd.Parameters.Add(new SqliteParameter(v.Key, Bind(v.Value)));
+                    if (sql.IndexOf(v.Key, StringComparison.OrdinalIgnoreCase) >= 0)   // a decimal variable divides as a decimal
+                        cmd.Parameters.Add(new SqliteParameter(v.Key, Bind(v.Value is long l && c.RealVars.Contains(v.Key) ? (double)l : v.Value)));
                 try
                 {
                     using (var r = cmd.ExecuteReader())
@@ -609,12 +618,12 @@ namespace SqlServerStandIn
                         return "(SELECT id FROM sysobjects WHERE name = " + n + " COLLATE NOCASE UNION ALL SELECT rowid FROM sqlite_temp_master WHERE name = " + n + " LIMIT 1)";
                     }
                 case "OBJECTPROPERTY": return "CASE WHEN (" + A(0) + ") IN (SELECT id FROM sysobjects WHERE xtype = 'U') THEN 1 ELSE 0 END";
-                case "CONVERT": return Conv(a[0], A(1), a.Count > 2 ? A(2) : null);
+                case "CONVERT": return Conv(a[0], A(1), a.Count > 2 ? A(2) : null, Scale(a[1]));
                 case "CAST":
                     {
                         var inner = a[0];
                         int asAt = inner.FindLastIndex(x => x.U == "AS");
-                        return Conv(Range(inner, asAt + 1, inner.Count), Rewrite(Range(inner, 0, asAt), c), null);
+                        return Conv(Range(inner, asAt + 1, inner.Count), Rewrite(Range(inner, 0, asAt), c), null, Scale(Range(inner, 0, asAt)));
                     }
                 case "DATEADD":
                     {
@@ -665,13 +674,22 @@ namespace SqlServerStandIn
             return null;
         }
 
-        static string Conv(List<Tok> type, string e, string style)
+        /// <summary>The scale of the decimal(p,s) column that expr names alone ([alias.]column), else null.</summary>
+        string Scale(List<Tok> e)
+        {
+            if (e.Count != 1 && !(e.Count == 3 && e[1].Is("."))) return null;
+            var m = db.Columns.TryGetValue(e.Last().Text, out var decl) ? Regex.Match(decl, @"^(?:decimal|numeric)\s*\(\s*\d+\s*,\s*(\d+)", RegexOptions.IgnoreCase) : null;
+            return m != null && m.Success ? m.Groups[1].Value : null;
+        }
+
+        /// <summary>CONVERT/CAST to a type; a decimal column to text keeps its scale's digits, as SQL Server writes it (100.00).</summary>
+        static string Conv(List<Tok> type, string e, string style, string scale)
         {
             var n = type[0].U;
             var len = type.Count > 2 && type[1].Is("(") ? type[2].Text : null;
             if (n.Contains("CHAR") || n.Contains("TEXT"))
             {
-                if (style == null) return "CAST(" + e + " AS TEXT)";
+                if (style == null) return scale == null ? "CAST(" + e + " AS TEXT)" : "CASE WHEN " + e + " IS NULL THEN NULL ELSE printf('%." + scale + "f', " + e + ") END";
                 var fmt = style == "120" || style == "20" ? "%Y-%m-%d %H:%M:%S" : style == "121" || style == "21" ? "%Y-%m-%d %H:%M:%f" : style == "23" ? "%Y-%m-%d"
                     : style == "112" ? "%Y%m%d" : style == "108" || style == "8" ? "%H:%M:%S" : style == "111" ? "%Y/%m/%d" : style == "102" ? "%Y.%m.%d" : style == "114" ? "%H:%M:%f" : "%Y-%m-%d %H:%M:%S";
                 var r = "strftime('" + fmt + "', " + e + ")";

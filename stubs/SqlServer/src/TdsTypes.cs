@@ -127,13 +127,13 @@ namespace SqlServerStandIn
             return k;
         }
 
-        /// <summary>The TDS type for a result column from its declared SQLite type, else from its values.</summary>
+        /// <summary>The TDS type for a result column from its declared SQLite type, else from its values (a decimal once any is not whole).</summary>
         public static TdsType ForColumn(string decl, IEnumerable<object> values)
         {
             decl = (decl ?? "").ToLowerInvariant();
             if (decl.Length == 0)
             {
-                var v = values.FirstOrDefault(x => x != null && !(x is DBNull));
+                var v = values.FirstOrDefault(x => x is double || x is float || x is decimal) ?? values.FirstOrDefault(x => x != null && !(x is DBNull));
                 decl = v is long || v is int ? (values.All(x => !(x is long l) || (l >= int.MinValue && l <= int.MaxValue)) ? "int" : "bigint")
                     : v is double || v is float || v is decimal ? "decimal(38," + Math.Max(2, values.OfType<IConvertible>().Select(x => Digits(x)).DefaultIfEmpty(2).Max()) + ")"
                     : v is byte[] ? "varbinary" : v is DateTime ? "datetime" : v is bool ? "bit"
