@@ -1,7 +1,7 @@
--- Stand-in for the POS's SQL Server: MT_Get_Dish_Info, the dishes on sale (code, series, name, spell code, unit, price, flags) for the handheld terminal.
+-- Stand-in for the POS's SQL Server: MT_Get_Dish_Info, the dishes on sale (5-character code, series, name, spell code, unit, price, flags) for the handheld terminal.
 CREATE PROCEDURE MT_Get_Dish_Info @sBase varchar(1), @iMTNo varchar(10), @iResult int OUTPUT, @strResult varchar(200) OUTPUT
 AS
-SELECT d.ch_dishno AS cCode, d.ch_seriesno AS cSortCode, d.vch_dishname AS cName, d.vch_spell AS cCodeIndex, u.vch_unitname AS cUnit, d.num_price1 AS fPrice,
+SELECT RIGHT(d.ch_dishno, 5) AS cCode, d.ch_seriesno AS cSortCode, d.vch_dishname AS cName, d.vch_spell AS cCodeIndex, u.vch_unitname AS cUnit, d.num_price1 AS fPrice,
   CASE WHEN d.ch_suitflag = 'Y' THEN 1 ELSE 0 END AS bGroupFlag, CASE WHEN d.ch_curflag = 'Y' THEN 1 ELSE 0 END AS bNowPriceFlag, 0 AS bRecommendFlag,
   CASE WHEN EXISTS (SELECT 1 FROM selrofen_bt_dish_spec s WHERE s.ch_dishno = d.ch_dishno) THEN 1 ELSE 0 END AS bSpecFlag,
   CASE WHEN d.ch_editnumflag = 'Y' THEN 1 ELSE 0 END AS bDbUnit

@@ -1,7 +1,9 @@
--- Stand-in for the POS's SQL Server: pr_mobile_dishwarn_add, sets a dish's sold-out count for a period (the latest row per dish and spec counts).
+-- Stand-in for the POS's SQL Server: pr_mobile_dishwarn_add, sets a dish's sold-out count for a period (the latest row per dish and spec counts);
+-- the dish by its number or the terminal's 5-character code.
 CREATE PROCEDURE pr_mobile_dishwarn_add @ch_dishno varchar(7), @vch_spec varchar(50), @num_warn decimal(18,2), @num_warn_inform decimal(18,2),
   @dt_operdate datetime, @dt_end datetime, @vch_operID varchar(10)
 AS
+SELECT @ch_dishno = ch_dishno FROM selrofen_bt_dish WHERE RIGHT(ch_dishno, 5) = RIGHT(@ch_dishno, 5)
 IF NOT EXISTS (SELECT 1 FROM selrofen_bt_dish WHERE ch_dishno = @ch_dishno)
 BEGIN
   SELECT 'N' AS retcode, '菜品[' + @ch_dishno + ']不存在' AS msg
