@@ -66,12 +66,26 @@ namespace JalviNo.Dinner.KZSocketMiddleware
     /// <summary>The branch (pr_wct_get_branch_info).</summary>
     public class BranchInfo
     {
+        public string branch_no { get; set; }
+        public string branch_name { get; set; }
+        public string company { get; set; }
+        public string address { get; set; }
+        public string tel { get; set; }
         public string shopid { get; set; }
     }
 
     /// <summary>A special price row (pr_wct_get_item_specia_price).</summary>
     public class ItemSpecialPrice
     {
+        public string item_no { get; set; }
+        public string item_spec { get; set; }
+        public decimal special_price { get; set; }
+        public decimal special_m_price { get; set; }
+        public System.DateTime begin_date { get; set; }
+        public System.DateTime end_date { get; set; }
+        public string begin_time { get; set; }
+        public string end_time { get; set; }
+        public string weeks { get; set; }
         public string ShopId { get; set; }
         public string BranchNo { get; set; }
     }
@@ -93,6 +107,10 @@ namespace JalviNo.Dinner.KZSocketMiddleware
     /// <summary>A promotion row (pr_wct_get_promotion_upload).</summary>
     public class Promotion
     {
+        public string promotion_no { get; set; }
+        public string promotion_name { get; set; }
+        public System.DateTime begin_date { get; set; }
+        public System.DateTime end_date { get; set; }
         public string ShopId { get; set; }
         public string BranchNo { get; set; }
     }
@@ -100,6 +118,8 @@ namespace JalviNo.Dinner.KZSocketMiddleware
     /// <summary>A promotion type row (pr_wct_get_promotion_omtype).</summary>
     public class PromotionOmType
     {
+        public string promotion_no { get; set; }
+        public string type_no { get; set; }
         public string ShopId { get; set; }
         public string BranchNo { get; set; }
     }
@@ -107,6 +127,9 @@ namespace JalviNo.Dinner.KZSocketMiddleware
     /// <summary>A promotion product row (pr_wct_get_promotion_pro).</summary>
     public class PromotionPro
     {
+        public string promotion_no { get; set; }
+        public decimal amount { get; set; }
+        public decimal favour { get; set; }
         public string ShopId { get; set; }
         public string BranchNo { get; set; }
     }
@@ -114,6 +137,10 @@ namespace JalviNo.Dinner.KZSocketMiddleware
     /// <summary>A dish promotion head row (pr_wct_get_Item_promotion_master).</summary>
     public class ItemPromotionMaster
     {
+        public string sheet_no { get; set; }
+        public string memo { get; set; }
+        public System.DateTime begin_date { get; set; }
+        public System.DateTime end_date { get; set; }
         public string ShopId { get; set; }
         public string BranchNo { get; set; }
     }
@@ -121,6 +148,10 @@ namespace JalviNo.Dinner.KZSocketMiddleware
     /// <summary>A dish promotion detail row (pr_wct_get_Item_promotion_detail).</summary>
     public class ItemPromotionDetail
     {
+        public string sheet_no { get; set; }
+        public string item_no { get; set; }
+        public string item_spec { get; set; }
+        public decimal price { get; set; }
         public string ShopId { get; set; }
         public string BranchNo { get; set; }
     }

@@ -20,7 +20,7 @@ namespace JalviNo.Dinner.WCT3.KZClientMiddleWare
         public string ProductCode { get; set; }
         public string ConnectionString { get; set; }
         public string InitialCatalog { get; set; }
-        public string ShopId { get; set; }
+        public string ShopId { get { return KzShopCode; } }
         public string RealBranchNo { get; set; }
         public string APIUrl { get; set; }
         public string KZAPIUrl { get; set; }

@@ -124,11 +124,14 @@ namespace KZClient.Tests
         public void UploadServiceAnswersTheItemsAndThisBranchsPromotions()
         {
             const string Upload = "JalviNo.Dinner.KZSocketMiddleware.Interface.IUploadDataService";
+            JalviNo.Dinner.KZClient.Bootup.SetkzShopCode("KZ800");
             var items = SocketServer.Call(Shop, Upload, "GetItemInfo_ALl");
             Assert.Contains(items, i => (string)i["item_no"] == "0000003" && (string)i["item_spec"] == "大杯" && (decimal)i["item_price"] == 15m);
             Assert.Equal("0", (string)SocketServer.Call(Shop, Upload, "GetItemSuit").Single()["isFixed"]);
             Assert.Single(SocketServer.Call(Shop, Upload, "GetPromotion"));
-            Assert.Equal(2, SocketServer.Call(Shop, Upload, "GetPromotionPro").Count());
+            var tiers = SocketServer.Call(Shop, Upload, "GetPromotionPro");
+            Assert.Equal(2, tiers.Count());
+            Assert.Contains(tiers, t => (string)t["promotion_no"] == "P001" && (decimal)t["amount"] == 200m && (decimal)t["favour"] == 25m && (string)t["ShopId"] == "KZ800");
             Assert.Equal(2, SocketServer.Call(Shop, Upload, "GetItemPromotionDetail").Count());
         }
 
