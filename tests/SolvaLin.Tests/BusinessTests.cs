@@ -24,6 +24,10 @@ namespace SolvaLin.Tests
             CloudServer.Settings["SolvaLinRights"] = "memberBusiness,rechargeMoney";
             CloudServer.Settings["SolvaLinCards"] = "C88:13800000088:张三:50:10,C89:13800000089:李四:0:0";
             CloudServer.Settings["kzParam.payPrintPage"] = "1";
+            CloudServer.Settings["SolvaLinShopName"] = "一号店";
+            CloudServer.Settings["SolvaLinMallOrders"] = "E1:M1";
+            CloudServer.Settings["SolvaLinStoredGoods"] = "C89:G1:2";
+            CloudServer.Settings["SolvaLinGoods"] = "G1:绿茶:T1:B1:12.5";
             CloudServer.Start(0);
             Url = CloudServer.BaseUrl + "solvalin/";
         }
@@ -46,6 +50,7 @@ namespace SolvaLin.Tests
             var ret = Register().Login(new ShopUserLogin { keyt = "K1", loginId = "0001", loginPwd = "123" });
             Assert.Equal("200", ret.resultCode);
             Assert.Equal("0001", GlobalResource.OperId);
+            Assert.Equal("一号店", GlobalResource.ShopName);
             Assert.Equal("1", GlobalResource.memberBusiness);
             Assert.Null(GlobalResource.quickClear);
             Assert.Equal("1", GlobalResource.POSPRINTER);
@@ -101,6 +106,29 @@ namespace SolvaLin.Tests
             Assert.Equal("404", bs.GetStorageCardList("S9").resultCode);
             new PaymentMethod().StartPay(new Order { fOrderNum = "S10", payFee = 5 });
             Assert.Equal("300", bs.GetStorageCardList("S10").resultCode);
+        }
+
+        [Fact]
+        public void MallOrderIsPickedUpOnceUntilRevoked()
+        {
+            var bs = Register();
+            var code = new Model.Professional.QuerySelfDeliveryOrderInfoByExtractingCodeRetDetail { extractingCode = "E1" };
+            Assert.Equal("M1", bs.QuerySelfDeliveryOrderInfoByExtractingCode(code).basePlatformResponseData.baseMapResponse.fOrderNumber);
+            Assert.Equal("200", bs.DelSelfDeliveryOrderInfo(code).resultCode);
+            Assert.Equal("300", bs.DelSelfDeliveryOrderInfo(code).resultCode);
+            Assert.Equal("200", bs.MallSelfDeliveryOrderRevokeServlet(new Model.Professional.MallSelfDeliveryOrderRevokeSend { kzPaySeq = "M1" }).resultCode);
+            Assert.Equal("200", bs.DelSelfDeliveryOrderInfo(code).resultCode);
+        }
+
+        [Fact]
+        public void StoredGoodsArePickedOffTheCardOnce()
+        {
+            var bs = Register();
+            var goods = bs.GetPickUpstorageCardInfo("C89").basePlatformResponseData.baseMapResponse.PickUpcardList;
+            Assert.Equal("绿茶", goods.Single().fGoodsName);
+            Assert.Equal("200", bs.PickUpGoods(goods, "t").resultCode);
+            Assert.Empty(bs.GetPickUpstorageCardInfo("C89").basePlatformResponseData.baseMapResponse.PickUpcardList);
+            Assert.Equal("300", bs.PickUpGoods(goods, "t").resultCode);
         }
 
         [Fact]

@@ -1,7 +1,8 @@
 // Stand-in for the member, card and payment cloud that SolvaLin's JavaService calls: POST {ServerUrl}{call} with the
 // request model as JSON, answered {resultCode, logicCode, resultMsg, basePlatformResponseData.baseMapResponse}.
 // A key sent must be registered (setting SolvaLinKeys, comma list; otherwise 401). It keeps:
-//  - operators: setting SolvaLinUsers (id:password list), with the rights in SolvaLinRights;
+//  - operators: setting SolvaLinUsers (id:password list), with the rights in SolvaLinRights; the shop's name, setting
+//    SolvaLinShopName, which the sign-in and the shift's cash check answer;
 //  - cards: setting SolvaLinCards (cardCode:phone:name:balance:points list) and the members AddMember registers or
 //    the cards a bind gives; queries answer the stored card (404 when none), a counter top-up (RechargeComfirm)
 //    raises its balance, password, phone, freeze/loss, change and return calls change it;
@@ -10,13 +11,19 @@
 //    (num:name:english name) and SolvaLinTickets (id:name:fee:kind, kind 1 discount, 2 cash, 4 project), read by the goods,
 //    brand and voucher pickers (QueryPOSConsumetionDetail, QueryKzSalesDetails initGoodsInfo);
 //  - payments: every pay call is kept under its order number and answers unpaid (300); settling, querying, reprinting,
-//    the sub-payments of, storing or picking up the goods of, returning or cancelling a payment answers 404 when it is
+//    the sub-payments of, storing the goods of, returning or cancelling a payment answers 404 when it is
 //    unknown and is refused (300) while it is unpaid (its sub-payments: none);
+//  - mall pick-up orders, which customers place on the cloud: setting SolvaLinMallOrders (extracting code:order number
+//    list); the query by extracting code answers the order and its state fState (0 to pick up, 1 picked up), the
+//    pick-up (DelSelfDeliveryOrderInfo) sets 1 and is refused once picked up, the revoke (by the order number) sets 0;
+//  - goods stored on a card, which a paid order's storage would give: setting SolvaLinStoredGoods (card code:goods
+//    num:count list, the name from SolvaLinGoods); the card lookup lists the goods left (PickUpcardList), PickUpGoods
+//    takes the count (fCount) of each line sent off its card and is refused when a line has fewer left;
 //  - the WeChat user who last scanned a register's code: POST solvalin/wechatScan/{shopId}/{terminalNo} with
 //    {fOpenId, fNickname, fHeadimgurl} (the WeChat side), which GetWeChatInfo answers (404 while nobody has scanned);
 //  - SMS codes that SendValidate "sends" (printed), which MemberBusinessPswCheck checks; ChangeLoginPsw carries no old
 //    password, so it is taken once for a member whose phone passed that check.
-// What it holds no store for (mall pick-up orders, packages, markets, storage goods) answers 404 or an empty list.
+// What it holds no store for (packages, markets) answers 404 or an empty list.
 // Settings "kzParam.{field}" stay: kzParam answers the shop's parameters set on the cloud (payPrintPage, printer
 // name and phone, card reader port ...), which no call sends and nothing else gives.
 // QueryUnionTokenServlet issues a POS-Tong token that PosTongactive then accepts.
@@ -42,15 +49,17 @@ namespace CloudStandIn
         static readonly HashSet<string> Verified = new HashSet<string>();
         static readonly HashSet<string> Tokens = new HashSet<string>();
         static readonly Dictionary<string, JObject> Scans = new Dictionary<string, JObject>();
+        static readonly Dictionary<string, JObject> MallOrders = new Dictionary<string, JObject>();
+        static readonly List<JObject> StoredGoods = new List<JObject>();
         static readonly Random Rnd = new Random();
         static bool _seeded;
 
         static readonly string[] PayCalls = { "PosPayment", "WeChatPay", "RechargePay", "ProjectRechargePay", "SettleCard", "OtherComplete", "orderCreate",
             "GiftCardComfirm", "MultiplCardComfirm", "ConfirmProject", "PushProject", "autoUseTicketServlet", "comfirmAutoUseTicketServlet" };
         static readonly string[] PayQueries = { "CompletePayment", "QueryOrderState", "WeChatOrderQuery", "QueryShopPay", "queryUnfinishPosOrder", "queryOrderPay",
-            "loadRepealPayList", "loadRepealGoods", "GetStorageCardList", "ConfirmStorageGoodsCard", "PickUpGoods", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
+            "loadRepealPayList", "loadRepealGoods", "GetStorageCardList", "ConfirmStorageGoodsCard", "PrintDeskNo", "receipiPrint", "packageBuyNum", "validRecharge" };
         static readonly string[] Reversals = { "CancelPayment", "ReturnGood", "ReturnGoodDetail", "ReverseShopPay", "WeChatOrderReverse", "comfirmRepealPay",
-            "CancelStoreCardRechargeForHedging", "RetreatMultipleCard", "MallSelfDeliveryOrderRevokeServlet", "CancelCuopon", "ReturnPickUpGoods", "ReturnStorageCard", "delRefundOrder" };
+            "CancelStoreCardRechargeForHedging", "RetreatMultipleCard", "CancelCuopon", "ReturnPickUpGoods", "ReturnStorageCard", "delRefundOrder" };
         static readonly string[] PayKeys = { "kzPaySeq", "paySeq", "payKey", "partnerOrderNum", "fOrderNum", "orderNum", "fThirdOrderNum", "payExtSeq" };
 
         /// <summary>Card queries: the request field holding the card (code, dark code, member code or phone) and where the card goes in the answer.</summary>
@@ -60,7 +69,7 @@ namespace CloudStandIn
             { "ReadStoreCard", new[] { "cardCode", "" } }, { "MemberBusinessGetCardInfo", new[] { "darkCode", "cardInfoBean" } },
             { "MemberBusinessReadCard", new[] { "code", "" } }, { "QueryCardInfo", new[] { "code", "" } },
             { "QueryCusInfoByPhone", new[] { "fPhone", "" } },
-            { "ReadStorageCardInfo", new[] { "darkCode", "" } }, { "GetPickUpstorageCardInfo", new[] { "cusCardCode", "" } },
+            { "ReadStorageCardInfo", new[] { "darkCode", "" } },
             { "GetGiftCardInfo", new[] { "darkCode", "" } }, { "GetMultipleCardInfo", new[] { "darkCode", "" } },
             { "GetMultipleCardPlanList", new[] { "darkCode", "" } }, { "ReadRetreatMultipleCard", new[] { "darkCode", "" } },
             { "QueryStoreCardInfoForHedging", new[] { "darkCode", "" } },
@@ -78,13 +87,21 @@ namespace CloudStandIn
 
         static string[] Setting(string name) => (CloudServer.Settings.TryGetValue(name, out var v) ? v : "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
-        /// <summary>The cards that setting SolvaLinCards gives, taken in once.</summary>
+        /// <summary>The cards, mall orders and stored goods that settings SolvaLinCards, SolvaLinMallOrders and SolvaLinStoredGoods give, taken in once.</summary>
         static void Seed()
         {
             if (_seeded) return;
             _seeded = true;
             foreach (var c in Setting("SolvaLinCards").Select(s => s.Split(':')))
                 NewCard(c[0], c.ElementAtOrDefault(1), c.ElementAtOrDefault(2), decimal.Parse(c.ElementAtOrDefault(3) ?? "0"), decimal.Parse(c.ElementAtOrDefault(4) ?? "0"));
+            foreach (var o in Setting("SolvaLinMallOrders").Select(s => s.Split(':')))
+                MallOrders[o[0]] = new JObject { ["extractingCode"] = o[0], ["fOrderNumber"] = o[1], ["fState"] = "0" };
+            foreach (var g in Setting("SolvaLinStoredGoods").Select(s => s.Split(':')))
+                StoredGoods.Add(new JObject
+                {
+                    ["card"] = g[0], ["fOrderSubNum"] = "SG" + (StoredGoods.Count + 1), ["fGoodsNum"] = g[1], ["fStorageCount"] = int.Parse(g[2]),
+                    ["fGoodsName"] = Setting("SolvaLinGoods").Select(x => x.Split(':')).FirstOrDefault(x => x[0] == g[1])?.ElementAtOrDefault(1)
+                });
         }
 
         static JObject NewCard(string code, string phone, string name, decimal balance, decimal points, string cusCode = null)
@@ -112,6 +129,15 @@ namespace CloudStandIn
             ["fMoney"] = ((long)((decimal)c["balance"] * 100)).ToString(), ["fCost"] = "0", ["fcardFaceValue"] = "0", ["showMoney"] = ((decimal)c["balance"]).ToString("0.00"), ["balance"] = c["balance"],
             ["integral"] = c["points"].ToString(), ["totalIntegral"] = c["points"].ToString(), ["state"] = c["state"], ["fState"] = c["state"], ["cardType"] = "1", ["fcardType"] = "1", ["fCardType"] = "1"
         };
+
+        /// <summary>A card with the goods stored on it that are left to pick up (PickUpcardList), each offered whole (fCount).</summary>
+        static JObject WithStoredGoods(JObject card)
+        {
+            var view = View(card);
+            view["PickUpcardList"] = new JArray(StoredGoods.Where(s => (string)s["card"] == (string)card["cardCode"] && (int)s["fStorageCount"] > 0)
+                .Select(s => new JObject(s) { ["fCount"] = s["fStorageCount"], ["fCusCode"] = card["cusCode"] }));
+            return view;
+        }
 
         static string Key(JObject req) => PayKeys.Select(k => (string)req[k]).FirstOrDefault(v => !string.IsNullOrEmpty(v));
 
@@ -178,7 +204,7 @@ namespace CloudStandIn
                     var user = Setting("SolvaLinUsers").First(u => u == req["loginId"] + ":" + req["loginPwd"]).Split(':')[0];
                     return Reply("200", "成功", new JObject
                     {
-                        ["operId"] = user, ["operName"] = user,
+                        ["operId"] = user, ["operName"] = user, ["shopName"] = Setting("SolvaLinShopName").FirstOrDefault(),
                         ["userQXMap"] = new JObject(Setting("SolvaLinRights").Select(x => new JProperty(x, "1")))
                     });
                 case "UnLogin":
@@ -204,6 +230,29 @@ namespace CloudStandIn
                     return Reply("200", "成功", new JArray(Setting("SolvaLinProjects").Select(p => p.Split(':'))
                         .Where(p => string.IsNullOrEmpty(filter) || p[0] == filter || p.ElementAtOrDefault(1) == filter)
                         .Select(p => new JObject { ["fId"] = p[0], ["fProjectName"] = p.ElementAtOrDefault(1), ["fName"] = p.ElementAtOrDefault(1), ["fPrice"] = p.ElementAtOrDefault(2), ["showFPrice"] = p.ElementAtOrDefault(2), ["fTotalNum"] = "0" })));
+                case "QuerySelfDeliveryOrderInfoByExtractingCode":
+                case "DelSelfDeliveryOrderInfo":
+                    if (!MallOrders.TryGetValue((string)req["extractingCode"] ?? "", out var order)) return Reply("404", "提货码不存在", null);
+                    if (call == "DelSelfDeliveryOrderInfo")
+                    {
+                        if ((string)order["fState"] == "1") return Reply("300", "该订单已提货", null);
+                        order["fState"] = "1";
+                    }
+                    return Reply("200", "成功", order);
+                case "MallSelfDeliveryOrderRevokeServlet":
+                    order = MallOrders.Values.FirstOrDefault(o => (string)o["fOrderNumber"] == (string)req["kzPaySeq"]);
+                    if (order == null) return Reply("404", "订单不存在", null);
+                    if ((string)order["fState"] != "1") return Reply("300", "该订单未提货，不能撤销", null);
+                    order["fState"] = "0";
+                    return Reply("200", "成功", new JObject { ["orderNum"] = order["fOrderNumber"] });
+                case "GetPickUpstorageCardInfo":
+                    if ((card = Find((string)req["cusCardCode"])) == null) return Reply("404", "会员卡不存在", null);
+                    return Reply("200", "成功", WithStoredGoods(card));
+                case "PickUpGoods":
+                    var picks = (req["cardList"] as JArray ?? new JArray()).Select(p => new { Line = StoredGoods.FirstOrDefault(s => (string)s["fOrderSubNum"] == (string)p["fOrderSubNum"]), Count = (int?)p["fCount"] ?? 0 }).ToList();
+                    if (picks.Count == 0 || picks.Any(p => p.Line == null || p.Count <= 0 || p.Count > (int)p.Line["fStorageCount"])) return Reply("300", "寄存商品不足，不能取货", null);
+                    foreach (var p in picks) p.Line["fStorageCount"] = (int)p.Line["fStorageCount"] - p.Count;
+                    return Reply("200", "成功", WithStoredGoods(Find((string)picks[0].Line["card"])));
                 case "IsTelExist":
                     return Reply("200", "成功", new JObject { ["rows"] = Find((string)req["phone"]) != null ? "1" : "0" });
                 case "AddMember":
@@ -311,7 +360,7 @@ namespace CloudStandIn
             var none = new List<JObject>();
             return Reply("200", "成功", new JObject
             {
-                ["operName"] = req["operId"], ["startTime"] = shift.Count > 0 ? (string)shift[0]["time"] : "", ["endTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                ["operName"] = req["operId"], ["shopName"] = Setting("SolvaLinShopName").FirstOrDefault(), ["startTime"] = shift.Count > 0 ? (string)shift[0]["time"] : "", ["endTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                 ["rechargeMoneyCount"] = recharges.Count.ToString(), ["consumeGiftCount"] = "0", ["consumeSuperCardCount"] = "0", ["consumeGoodsCount"] = "0", ["itemRechargeCount"] = "0", ["itemConsumeCount"] = "0",
                 ["rechargeMoneyResult"] = Section(recharges), ["consumeGoodsResult"] = Section(none), ["consumeGiftResult"] = Section(none), ["consumeSuperCardResult"] = Section(none),
                 ["itemRechargeResult"] = Section(none), ["itemConsumeResult"] = Section(none), ["costResult"] = new JObject { ["paymodeList"] = new JArray() },
