@@ -53,7 +53,7 @@ namespace SolvaLin
                 var ret = Bs.QuerySelfDeliveryOrderInfoByExtractingCode(new QuerySelfDeliveryOrderInfoByExtractingCodeRetDetail { extractingCode = Input.Text.Trim() });
                 if (ret.resultCode == "200")
                 {
-                    Next(new PickShangchengDetail(ret));
+                    Next(new PickShangchengDetail(ret, Input.Text.Trim()));
                 }
                 else
                 {
@@ -67,9 +67,20 @@ namespace SolvaLin
     {
         public delegate void UnPickupGoodsConfirmDelegate(QuerySelfDeliveryOrderInfoByExtractingCodeRet retDetail, StorageCardRet _posReturn);
         public static event UnPickupGoodsConfirmDelegate UnPickupGoodsConfirmEvent;
-        public PickShangchengDetail(QuerySelfDeliveryOrderInfoByExtractingCodeRet ret) : base("订单：" + ret.basePlatformResponseData.baseMapResponse.fOrderNumber, false)
+        public PickShangchengDetail(QuerySelfDeliveryOrderInfoByExtractingCodeRet ret, string extractingCode) : base("订单：" + ret.basePlatformResponseData.baseMapResponse.fOrderNumber, false)
         {
-            AddButton("确认提货", () => UnPickupGoodsConfirmEvent?.Invoke(ret, new StorageCardRet()));
+            AddButton("确认提货", () =>
+            {
+                var picked = Bs.DelSelfDeliveryOrderInfo(new QuerySelfDeliveryOrderInfoByExtractingCodeRetDetail { extractingCode = extractingCode });
+                if (picked.resultCode == "200")
+                {
+                    UnPickupGoodsConfirmEvent?.Invoke(picked, new StorageCardRet());
+                }
+                else
+                {
+                    MessageBox.Show(picked.resultMsg);
+                }
+            });
         }
     }
 
