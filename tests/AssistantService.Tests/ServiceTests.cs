@@ -55,6 +55,15 @@ public class ServiceTests
     }
 
     [Fact]
+    public void GetPayAmount_sends_the_amount_due_in_cents_in_a_four_byte_frame()
+    {
+        Scalar("insert into selrofen_u_tmp_table (ch_billno, ch_tableno, num_cost) values ('G0001', 'C02', 83.65)");
+        var r = new CheckoutService().GetPayAmount(new CheckOutAmountModel { TableNo = "C02", DiscountsType = "", OperId = "0001" });
+        Assert.Equal(4, r.Datas[1].Length);
+        Assert.Equal(8365, BitConverter.ToInt32(r.Datas[1].Data, 0));
+    }
+
+    [Fact]
     public void Discount_of_the_whole_bill_sets_the_table_cost()
     {
         Scalar("update selrofen_bt_table set ch_billno = 'D0001' where ch_tableno = 'B01'");

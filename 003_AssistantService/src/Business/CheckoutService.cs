@@ -128,7 +128,8 @@ namespace Assistant.Service.Business
                             var list = new List<DataModel>();
                             // The amount is sent in cents as a 4-byte int, in the machine's byte
                             // order. For example, 12.34 becomes 1234.
-                            list.Add(new DataModel{ Index = 0x01, Data = BitConverter.GetBytes((amount * 100).TryConvert<int>()), Length = list.Count });
+                            var bytes = BitConverter.GetBytes((amount * 100).TryConvert<int>());
+                            list.Add(new DataModel{ Index = 0x01, Data = bytes, Length = bytes.Length });
                             return new ReturnModel { Code = 0, Datas = GetSuccessResponse(list) };
                         }
                     }
