@@ -849,10 +849,10 @@ WHERE ch_tableno = @tableno;
             string ret = string.Empty;
             switch (payType.ToLower())
             {
-                case "sisswxpaycore":
+                case "evmetorwxpaycore":
                     ret =  EvmetorWxpayCore.DllChecker.RsaEncryptStr(str, publicKey);
                     break;
-                case "sissalipay2core":
+                case "evmetoralipay2core":
                     ret = EvmetorAlipay2Core.DllChecker.RsaEncryptStr(str, publicKey);
                     break;
             }
