@@ -390,7 +390,7 @@ namespace SolvaLin.KzFunctions
             if (qret.resultCode == "200")
             {
                 index = 1;
-                count = Convert.ToDouble(qret.basePlatformResponseData.baseMapResponse.totalNum / 10);
+                count = Convert.ToDouble(qret.basePlatformResponseData.baseMapResponse.totalNum) / 10;
                 int pagecount=0;
                 // Uses the same fraction-to-page rule as the last-page handler. Here it only feeds
                 // the "共N页" label and does not move the current page.
