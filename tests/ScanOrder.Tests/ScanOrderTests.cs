@@ -164,23 +164,44 @@ namespace ScanOrder.Tests
             Assert.Equal("IssO2O初始化未成功，请重新打开助手！", (string)rsp["Message"]);
         }
 
-        [Fact]
-        public void DownloadedOrderIsListedForItsTableThenCancelledThroughTheBus()
+        /// <summary>Puts an order on the cloud stand-in for the shop, with one 宫保鸡丁 at 38.</summary>
+        static string Post(ScanOrderApi.Shop shop, string prefix)
         {
-            var shop = Shop.Value;
-            string orderno = "C" + DateTime.Now.Ticks;
+            string orderno = prefix + DateTime.Now.Ticks;
             new WebClient { Encoding = System.Text.Encoding.UTF8 }.UploadString(CloudServer.BaseUrl + "OperAtion/Order", JsonConvert.SerializeObject(new
             {
                 master = new { shopid = shop.Shopid, branchno = "001", orderno, tableno = "A02", total_cost = 40m, personnum = 2, state = "0", operdate = DateTime.Now },
                 details = new[] { new { shopid = shop.Shopid, itemno = "0000001", item_name = "宫保鸡丁", ordernum = 1m, saleprice = 38m, operdate = DateTime.Now } }
             }));
-            Assert.Equal(1, CommFunc.ScanBarCodeDownOrder());
+            return orderno;
+        }
+
+        /// <summary>A downloaded order is listed for its table and cancelled; one that Order.Write put on a bill (its header written
+        /// as OrderDish.Write does behind the dongle check) reads used, and its cancel is refused.</summary>
+        [Fact]
+        public void DownloadedOrderIsListedForItsTableThenCancelledThroughTheBusUnlessABillHoldsIt()
+        {
+            var shop = Shop.Value;
+            string orderno = Post(shop, "C"), held = Post(shop, "H");
+            Assert.Equal(2, CommFunc.ScanBarCodeDownOrder());
             var listed = Ask("Order", "BillnoOpentableReturn", new { tableNo = "A02" })["Data"]["lstData"].Single(l => (string)l["orderno"] == orderno);
             Assert.Equal(38m, (decimal)listed["num_amt"]);
             var rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, orderno) });
             Assert.Equal(1, (int)rsp["Code"]);
             Assert.Equal("2", Scalar("select state from wxsf_order_dish where orderno = @0", orderno));
             Assert.Equal("2", (string)Ask("Order", "Query", new { orderno })["Data"]["order_status"]);
+
+            var now = DateTime.Now;
+            Proc("pr_wxsf_order_dish_write_mid_soh", new { shopid = shop.Shopid, branchno = "001", openid = "o1", orderno = held, total_cost = 38m, memo = "",
+                operdate = now, tableorderno = "", tableno = "A02", state = "0", deliverdate = now, payflag = "0", paymode = "", wxpayno = "", upflag = "0",
+                old_orderno = "", online_payno = "" });
+            var write = Ask("Order", "Write", new { lstData = new[] { new { shopid = shop.Shopid, orderno = held, itemno = "0000001", item_name = "宫保鸡丁",
+                ordernum = 1m, saleprice = 38m, saleprice_org = 38m, suitflag = "N", operdate = now.ToString("yyyy-MM-dd HH:mm:ss") } } });
+            Assert.Equal("落单成功", (string)write["Data"]["return_message"]);
+            Assert.DoesNotContain(Ask("Order", "BillnoOpentableReturn", new { tableNo = "A02" })["Data"]["lstData"], l => (string)l["orderno"] == held);
+            rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, held) });
+            Assert.Equal("此单已被使用", (string)rsp["Message"]);
+            Assert.Equal("1", (string)Ask("Order", "Query", new { orderno = held })["Data"]["order_status"]);
         }
 
         /// <summary>Runs a POS procedure as 002's order writes do, with the properties of <paramref name="args"/> as its parameters.</summary>

@@ -1,4 +1,5 @@
--- Stand-in for the POS's SQL Server: pr_wxsf_order_dish_proc_mid_soh, takes a sent order onto its table's open bill, opening the table when it has none.
+-- Stand-in for the POS's SQL Server: pr_wxsf_order_dish_proc_mid_soh, takes a sent order onto its table's open bill, opening the table when it has none;
+-- a downloaded order of that number then reads used (state 1).
 CREATE PROCEDURE pr_wxsf_order_dish_proc_mid_soh @orderno varchar(30), @old_orderno varchar(30) = ''
 AS
 DECLARE @tableno varchar(10)
@@ -42,5 +43,6 @@ INSERT INTO selrofen_u_tmp_orderdish (ch_billno, ch_tableno, ch_dishno, vch_spec
 UPDATE selrofen_u_tmp_table SET num_cost = (SELECT SUM((num_num - num_back) * num_price + num_price_add) FROM selrofen_u_tmp_orderdish
   WHERE ch_billno = @billno) WHERE ch_billno = @billno
 UPDATE wxsf_order_dish_mid SET ch_billno = @billno WHERE orderno = @orderno
+UPDATE wxsf_order_dish SET state = '1' WHERE orderno = @orderno
 SELECT 'Y' AS result, '落单成功' AS return_message, @opened AS is_opentable
 RETURN 0
