@@ -99,6 +99,7 @@ namespace JalviNo.Dinner.WCT3.DadaClient
             }
             try
             {
+                decimal lng = decimal.Parse(txtLng.Text), lat = decimal.Parse(txtLat.Text);
                 string sourceId = Call("merchantApi/merchant/add", "", new
                 {
                     mobile = txtMobile.Text.Trim(),
@@ -115,8 +116,8 @@ namespace JalviNo.Dinner.WCT3.DadaClient
                     city_name = city.cityName,
                     area_name = txtArea.Text.Trim(),
                     station_address = txtAddress.Text.Trim(),
-                    lng = decimal.Parse(txtLng.Text),
-                    lat = decimal.Parse(txtLat.Text),
+                    lng,
+                    lat,
                     contact_name = txtContact.Text.Trim(),
                     phone = txtMobile.Text.Trim(),
                     origin_shop_id = txtMobile.Text.Trim()

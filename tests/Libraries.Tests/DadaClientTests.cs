@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using CloudStandIn;
 using JalviNo.Dinner.WCT3.DadaClient;
@@ -24,9 +25,18 @@ namespace Libraries.Tests
             {
                 var f = (Form)s;
                 ((ComboBox)f.Controls["cboCity"]).SelectedIndex = 0;
-                foreach (var kv in new[] { "txtShopName=测试门店", "txtArea=黄浦区", "txtAddress=河南中路1号", "txtContact=李四", "txtLng=121.4880", "txtLat=31.2330" })
+                foreach (var kv in new[] { "txtShopName=测试门店", "txtArea=黄浦区", "txtAddress=河南中路1号", "txtContact=李四", "txtLng=abc", "txtLat=31.2330" })
                     f.Controls[kv.Split('=')[0]].Text = kv.Split('=')[1];
-                ((Button)f.Controls["btnReg"]).PerformClick();
+                // The mistyped longitude's message box is answered with OK; the corrected one registers the same mobile.
+                using (var ok = new Timer { Interval = 200 })
+                {
+                    ok.Tick += (o, a) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != f).ToList()) m.Close(); };
+                    ok.Start();
+                    ((Button)f.Controls["btnReg"]).PerformClick();
+                    f.Controls["txtLng"].Text = "121.4880";
+                    ((Button)f.Controls["btnReg"]).PerformClick();
+                }
+                f.Close();
             };
             Assert.Equal("13800000001", (string)JObject.Parse(boot.RegShop())["shop_no"]);
 
