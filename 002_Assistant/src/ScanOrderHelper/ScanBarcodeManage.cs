@@ -15,9 +15,10 @@ namespace Assistant.ScanOrderHelper
             {
                 ServerURL = "http://ordering.example";
             }
-            if (SqlEnvironment.GetSetting("ScanOrderServerURL") != "")
+            string url = SqlEnvironment.GetSetting("ScanOrderServerURL");
+            if (url != "")
             {
-                ServerURL = SqlEnvironment.GetSetting("ScanOrderServerURL");
+                ServerURL = url;
             }
         }
         /// <summary>
