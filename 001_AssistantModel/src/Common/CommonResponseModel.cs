@@ -23,6 +23,6 @@ namespace Assistant.Model.Common
         /// <summary>
         /// 接口返回数据
         /// </summary>
-        private object Datas { get; set; }
+        public object Datas { get; set; }
     }
 }
