@@ -957,10 +957,14 @@ values
                                 card ?? "");
                             if (lstRet != null && lstRet.Count > 0)
                             {
-                                // A first-row retcode of "N", in any case, aborts the shop
-                                // transaction and reports the procedure's msg.
+                                // A first-row retcode of "N", in any case, aborts both
+                                // transactions and reports the procedure's msg.
                                 if (!string.IsNullOrEmpty(lstRet[0].retcode) && lstRet[0].retcode.ToUpper() == "N")
                                 {
+                                    if (dbHQ != null)
+                                    {
+                                        dbHQ.AbortTransaction();
+                                    }
                                     dbFD.AbortTransaction();
 
                                     rsp.Code = Codes.FAILED;
@@ -975,8 +979,12 @@ values
                             }
                             else
                             {
-                                // An empty result also aborts the shop transaction. It is reported
+                                // An empty result also aborts both transactions. It is reported
                                 // as "no settlement data".
+                                if (dbHQ != null)
+                                {
+                                    dbHQ.AbortTransaction();
+                                }
                                 dbFD.AbortTransaction();
 
                                 rsp.Code = Codes.FAILED;
