@@ -233,7 +233,10 @@ select count(1) from syscolumns where id = object_id('pr_wxsf_order_detail_write
             Kernel.IssO2O.of_cyorderstr(flag, det.itemno, SIString.TryDateTime(det.operdate, DateTime.Now).ToString("yyyyMMddHHmmss"), db_name, s_checkinfo, v_bufflen);
             string vch_chktext = s_checkinfo.ToString();
             GLog.WriteLog("ToOrderDetail vch_chktext 加密完成："+vch_chktext);
-            db.AddInParameter(cmd2, "@vch_chktext", DbType.String, vch_chktext);
+            if (procNewParam.Contains("@vch_chktext"))
+            {
+                db.AddInParameter(cmd2, "@vch_chktext", DbType.String, vch_chktext);
+            }
             string vch_dish_memo;
             if (procNewParam.Contains("@vch_dish_memo"))
             {
