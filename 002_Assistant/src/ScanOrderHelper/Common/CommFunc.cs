@@ -10,6 +10,7 @@ using System.Net;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
 using EVMETOR.Core.Data;
 
 namespace Assistant.ScanOrderHelper.Common
@@ -48,10 +49,17 @@ namespace Assistant.ScanOrderHelper.Common
             {
                 str3l = reader.ReadToEnd();
             }
-            // Every backslash is removed, not only escaping ones. A leading and trailing quote are
-            // then trimmed. A quoted, escaped reply such as "{\"a\":1}" reaches the caller as
-            // {"a":1}.
-            str3l = str3l.Replace("\\", "");
+            // JSON text held in string values is expanded in place, so a quoted, escaped reply
+            // such as "{\"a\":1}" reaches the caller as {"a":1}. A reply that is not JSON loses
+            // every backslash. A leading and trailing quote are then trimmed.
+            try
+            {
+                str3l = ExpandJsonStrings(ParseJson(str3l)).ToString(Newtonsoft.Json.Formatting.None);
+            }
+            catch (Newtonsoft.Json.JsonException)
+            {
+                str3l = str3l.Replace("\\", "");
+            }
             if (str3l.StartsWith("\""))
             {
                 str3l = str3l.Substring(1);
@@ -61,6 +69,50 @@ namespace Assistant.ScanOrderHelper.Common
                 str3l = str3l.Substring(0, str3l.Length - 1);
             }
             return str3l;
+        }
+
+        private static JToken ParseJson(string text)
+        {
+            using (Newtonsoft.Json.JsonTextReader reader = new Newtonsoft.Json.JsonTextReader(new StringReader(text)))
+            {
+                reader.DateParseHandling = Newtonsoft.Json.DateParseHandling.None;
+                reader.FloatParseHandling = Newtonsoft.Json.FloatParseHandling.Decimal;
+                return JToken.ReadFrom(reader);
+            }
+        }
+
+        private static JToken ExpandJsonStrings(JToken token)
+        {
+            if (token.Type == JTokenType.String)
+            {
+                string s = ((string)token).Trim();
+                if (!s.StartsWith("{") && !s.StartsWith("["))
+                {
+                    return token;
+                }
+                try
+                {
+                    return ExpandJsonStrings(ParseJson(s));
+                }
+                catch (Newtonsoft.Json.JsonException)
+                {
+                    return token;
+                }
+            }
+            JContainer container = token as JContainer;
+            if (container == null)
+            {
+                return token;
+            }
+            foreach (JValue v in container.Descendants().OfType<JValue>().Where(x => x.Type == JTokenType.String).ToList())
+            {
+                JToken expanded = ExpandJsonStrings(v);
+                if (expanded != v)
+                {
+                    v.Replace(expanded);
+                }
+            }
+            return token;
         }
 
         public static object JsonToObject(string jsonString, object obj)
@@ -89,7 +141,7 @@ namespace Assistant.ScanOrderHelper.Common
                 string pattern = "\\\\/Date\\(\\d+\\)\\\\/";
                 Regex regex = new Regex(pattern);
                 json = regex.Replace(json, matchEvaluator);
-                json = json.Replace("\\", "");
+                json = json.Replace("\\/", "/");
                 return json;
             }
         }
@@ -225,7 +277,7 @@ namespace Assistant.ScanOrderHelper.Common
                     {
                         break;
                     }
-                    // The token ends at the next "/". That assumes the backslash-free form
+                    // The token ends at the next "/". That assumes the unescaped /Date(...)/ form
                     // InovkeQuery returns; with "\/Date(5)\/" the number would keep ")\" and fail
                     // to parse.
                     int j = str.IndexOf(@"/", i + 1);
@@ -403,6 +455,8 @@ namespace Assistant.ScanOrderHelper.Common
                     LoggerSM.WriteScanOrderLog("单号：" + message.TrimEnd(',') + "不存在明细数据，本次不下载，下次继续下载！");
                 }
 
+                detaillist.Data.RemoveAll(x => !masterlist.Data.Exists(y => y.orderno == x.orderno));
+
                 // The header list can become empty after the removals above, which this check
                 // catches.
                 if (masterlist.Data.Count == 0 || detaillist.Data.Count == 0)
@@ -433,7 +487,7 @@ namespace Assistant.ScanOrderHelper.Common
                 d = InovkeQuery(argument, url, "post");
                 LoggerSM.WriteScanOrderLog("返回结果：" + d);
 
-                // The detail list is posted unfiltered, so every detail line fetched is confirmed.
+                // The detail list holds only lines of the headers kept above, so only those lines are confirmed.
                 postBody = ObjectToJsonString(detaillist.Data);
                 argument = "operstion=confirmdetailorder," + postBody;
                 LoggerSM.WriteScanOrderLog("调用地址：" + url);
