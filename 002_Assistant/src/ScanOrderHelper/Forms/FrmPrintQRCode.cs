@@ -242,21 +242,22 @@ namespace Assistant.ScanOrderHelper.Forms
             // A single control instance supplies the title text and the image and label sizes for
             // every table; only its name and image change per table.
             UC_BarCode ucBar = new UC_BarCode();
+            Image defaultImage = ucBar.Image;
             string title = ucBar.lbTitle.Text.Trim();
             string tabletext = ucBar.lbTableName.Text.Trim();
 
             // Labels per page: the column count times the rows that fit in the paper height. With
-            // 3 columns, a 1169-high page and a 300-high label, 3 * 1169 / 310 = 11 in integer
+            // 3 columns, a 1169-high page and a 300-high label, 3 * (1169 / 310) = 9 in integer
             // arithmetic.
-            _CurrentTableIndex = col * _ReallyHeight / (ucBar.Height + 10);
+            _CurrentTableIndex = col * Math.Max(1, _ReallyHeight / (ucBar.Height + 10));
 
             SizeF titleSize;
             SizeF tableSize;
             foreach (var item in _ListPrintTables)
             {
-                // Once this page's quota is exceeded, move to the next page and record where the
+                // Once this page's quota is reached, move to the next page and record where the
                 // next PrintPage call resumes. Stopping here is what splits the list across pages.
-                if (_CurrentTableIndex * _CurrentPage < total)
+                if (_CurrentTableIndex * _CurrentPage <= total)
                 {
                     _CurrentPage++;
                     _LastIndex = total;
@@ -273,7 +274,7 @@ namespace Assistant.ScanOrderHelper.Forms
                     // Reaching the last table sets _LastIndex so HasMorePages turns false below.
                     if (total == _ListPrintTables.Count - 1)
                     {
-                        _LastIndex = _ListPrintTables.Count - 1;
+                        _LastIndex = _ListPrintTables.Count;
                     }
                     ucBar.TableName = item.Tablename;
                     tabletext = item.Tablename;
@@ -285,13 +286,17 @@ namespace Assistant.ScanOrderHelper.Forms
                         MemoryStream ms = CommFunc.ByteToStream(CommFunc.SetImageToByteArray(file.FullName));
                         ucBar.Image = Image.FromStream(ms);
                     }
+                    else
+                    {
+                        ucBar.Image = defaultImage;
+                    }
 
                     if (page < col)
                     {
                         // Centres the text over the picture: x + picture width / 2 - text width /
                         // 2.
                         e.Graphics.DrawString(title, new Font(new FontFamily("微软雅黑"), 11), Brushes.Black, _ImageX + ucBar.picBox.Width / 2 - titleSize.Width / 2, _ImageY);
-                        e.Graphics.DrawImage(ucBar.Image, _ImageX, _ImageY + ucBar.lbTitle.Height, ucBar.picBox.Width, ucBar.picBox.Height);
+                        if (ucBar.Image != null) e.Graphics.DrawImage(ucBar.Image, _ImageX, _ImageY + ucBar.lbTitle.Height, ucBar.picBox.Width, ucBar.picBox.Height);
                         e.Graphics.DrawString(tabletext, new Font(new FontFamily("微软雅黑"), 11), Brushes.Black, _ImageX + ucBar.picBox.Width / 2 - tableSize.Width / 2, _ImageY + ucBar.lbTitle.Height + ucBar.picBox.Height);
                         _ImageX = _ImageX + split * 4 + ucBar.Width;
                         page = page + 1;
@@ -303,7 +308,7 @@ namespace Assistant.ScanOrderHelper.Forms
                         _ImageY = _ImageY + ucBar.Height + 10;
                         _ImageX = 20;
                         e.Graphics.DrawString(title, new Font(new FontFamily("微软雅黑"), 11), Brushes.Black, _ImageX + ucBar.picBox.Width / 2 - titleSize.Width / 2, _ImageY);
-                        e.Graphics.DrawImage(ucBar.Image, _ImageX, _ImageY + ucBar.lbTitle.Height, ucBar.picBox.Width, ucBar.picBox.Height);
+                        if (ucBar.Image != null) e.Graphics.DrawImage(ucBar.Image, _ImageX, _ImageY + ucBar.lbTitle.Height, ucBar.picBox.Width, ucBar.picBox.Height);
                         e.Graphics.DrawString(tabletext, new Font(new FontFamily("微软雅黑"), 11), Brushes.Black, _ImageX + ucBar.picBox.Width / 2 - tableSize.Width / 2, _ImageY + ucBar.lbTitle.Height + ucBar.picBox.Height);
                         _ImageX = _ImageX + split * 4 + ucBar.Width;
                         page = page + 1;
@@ -312,8 +317,8 @@ namespace Assistant.ScanOrderHelper.Forms
                 }
             }
             // PrintPage runs again for as long as HasMorePages is true, so _LastIndex must reach
-            // Count - 1 for printing to end.
-            if (_LastIndex >= _ListPrintTables.Count - 1)
+            // Count for printing to end.
+            if (_LastIndex >= _ListPrintTables.Count)
             {
                 e.HasMorePages = false;
             }
