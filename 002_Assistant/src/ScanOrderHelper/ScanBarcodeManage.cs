@@ -1,3 +1,4 @@
+using System;
 using Assistant.Kernel;
 
 namespace Assistant.ScanOrderHelper
@@ -48,7 +49,12 @@ namespace Assistant.ScanOrderHelper
         /// <returns></returns>
         public string GetRegURL(string tel, string username, string pwd, string dogno, string branchno, string branchname)
         {
-            return ServerURL + string.Format("/OperAtion/L?operation=reg&phoneno={0}&username={1}&password={2}&dogno={3}&branchno={4}&branchname={5}", tel, username, pwd, dogno, branchno, branchname);
+            return ServerURL + string.Format("/OperAtion/L?operation=reg&phoneno={0}&username={1}&password={2}&dogno={3}&branchno={4}&branchname={5}", Enc(tel), Enc(username), Enc(pwd), Enc(dogno), Enc(branchno), Enc(branchname));
+        }
+
+        private static string Enc(string s)
+        {
+            return s == null ? string.Empty : Uri.EscapeDataString(s);
         }
 
         /// <summary>
@@ -74,7 +80,7 @@ namespace Assistant.ScanOrderHelper
         /// <returns></returns>
         public string GetActiveURL(string shopid, string branchno, string actucode, string PhoneNo, string Pwd)
         {
-            return ServerURL + string.Format("/OperAtion/L?operation=active&lshopid={0}&branchno={1}&security={2}&phoneno={3}&pwd={4}", shopid, branchno, actucode, PhoneNo, Pwd);
+            return ServerURL + string.Format("/OperAtion/L?operation=active&lshopid={0}&branchno={1}&security={2}&phoneno={3}&pwd={4}", Enc(shopid), Enc(branchno), Enc(actucode), Enc(PhoneNo), Enc(Pwd));
         }
 
         public string ClearActiveCode(string shopid) {
