@@ -28,7 +28,8 @@ namespace Assistant.Service.Business
                                            b.ch_favourable,
                                            b.int_discount,
                                            b.ch_projectno,
-                                           ch_pricekind
+                                           ch_pricekind, a.vch_memberno,
+                                           CASE WHEN @memberNo IN (a.vch_memberno, a.vch_member, a.vch_cardno, a.vch_cardnumber, a.vch_tel, a.vch_handtel) THEN 0 ELSE 1 END AS int_exact
                                     FROM t_m_member a,
                                          t_m_member_type b
                                     WHERE a.ch_typeno = b.ch_typeno
@@ -40,6 +41,7 @@ namespace Assistant.Service.Business
                                                   OR a.vch_tel LIKE '%' + @memberNo + '%'
                                                   OR a.vch_handtel LIKE '%' + @memberNo + '%'
                                               )
+                                          AND @memberNo <> ''
                                     UNION
                                     SELECT a.vch_member,
                                            a.ch_typeno,
@@ -47,7 +49,8 @@ namespace Assistant.Service.Business
                                            b.ch_favourable,
                                            b.int_discount,
                                            b.ch_projectno,
-                                           ch_pricekind
+                                           ch_pricekind, a.vch_memberno,
+                                           CASE WHEN @memberNo IN (a.vch_memberno, a.vch_member, a.vch_cardno, a.vch_cardnumber, a.vch_tel, a.vch_handtel) THEN 0 ELSE 1 END AS int_exact
                                     FROM t_hq_m_member a,
                                          t_hq_m_member_type b
                                     WHERE a.ch_typeno = b.ch_typeno
@@ -58,10 +61,14 @@ namespace Assistant.Service.Business
                                                      OR a.vch_cardno LIKE '%' + @memberNo + '%'
                                                   OR a.vch_tel LIKE '%' + @memberNo + '%'
                                                   OR a.vch_handtel LIKE '%' + @memberNo + '%'
-                                              );";
+                                              )
+                                          AND @memberNo <> ''
+                                    ORDER BY int_exact;";
                 var datatable = _dbHelper.ExecuteQueryAsDataTable(sql, System.Data.CommandType.Text,
                     new DbParameter[] { new SqlParameter("@memberNo", (object)member.MemberNo ?? string.Empty) });
-                if (datatable == null || datatable.Rows.Count == 0)
+                // A number that matches no member exactly but part of several members finds no one.
+                if (datatable == null || datatable.Rows.Count == 0
+                    || datatable.Rows[0]["int_exact"].ToString() != "0" && datatable.DefaultView.ToTable(true, "vch_memberno").Rows.Count > 1)
                 {
                     errString = "找不到对应的会员信息";
                     resp =  new ReturnModel() { Code = 0, Datas = GetErrorResponse(errString) };
