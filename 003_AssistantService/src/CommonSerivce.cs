@@ -28,11 +28,12 @@ namespace Assistant.Service
         /// <returns></returns>
         public static string DetermineBusyType(DateTime? date = null)
         {
-            // Each row's period starts at its dt_begin and ends at the next row's dt_begin, in the
-            // order the query returns. The last row wraps round to the first row's start.
+            // Each row's period starts at its dt_begin and ends at the next row's dt_begin, in
+            // start-time order. The last row wraps round to the first row's start.
             IList<selrofen_bt_bustype> list = _dbHelper.ExecuteQueryAsList<selrofen_bt_bustype>("select * from selrofen_bt_bustype", CommandType.Text);
             //如果没有设置餐段 ，默认返回空
             if (list == null || list.Count == 0) { return ""; }
+            list = list.OrderBy(x => x.dt_begin.TryConvert<DateTime>().TimeOfDay).ToList();
             int i = 0;
             string postType = string.Empty;
             foreach (var item in list)
@@ -277,7 +278,7 @@ namespace Assistant.Service
                 foreach (PropertyInfo pi in props)
                 {
                     var k1 = pi.GetValue(model, null);
-                    paras.Add(new SqlParameter("@" + pi.Name, k1));
+                    paras.Add(new SqlParameter("@" + pi.Name, k1 ?? DBNull.Value));
                 }
                 // Keyed on order, branch and business type, so a repeated request for the same
                 // order inserts nothing more.
