@@ -162,7 +162,7 @@ and ch_update = 'N'";
                 // OBJECT_ID checks whether the per-branch list table exists before the query below
                 // refers to it.
                 object objTablename = _dataHelper.ExecuteQueryAsSingle("SELECT OBJECT_ID('t_hq_paymode_download')", System.Data.CommandType.Text);
-                if (objTablename == null)
+                if (objTablename == null || objTablename == DBNull.Value)
                 {
                     sql = @"SELECT *
                 FROM    selrofen_bt_paymode ";
