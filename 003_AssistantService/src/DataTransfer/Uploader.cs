@@ -67,9 +67,9 @@ namespace Assistant.Service.DataTransfer
                 // are processed and every other table is skipped. For example, month "3" uploads
                 // selrofen_st_month_sumup but skips selrofen_u_handover. When it is empty or "1", every
                 // table in the list is processed.
-                if (!(string.IsNullOrEmpty(month) || month == "1" || tableName != "selrofen_st_material_io_flow_upload" && tableName != "selrofen_st_material_price"
-                    && tableName != "selrofen_st_month_sumup"
-                    && tableName != "selrofen_st_month_sumup_detail"))
+                if (!(string.IsNullOrEmpty(month) || month == "1" || tableName == "selrofen_st_material_io_flow_upload" || tableName == "selrofen_st_material_price"
+                    || tableName == "selrofen_st_month_sumup"
+                    || tableName == "selrofen_st_month_sumup_detail"))
                     continue;
                 try
                 {
@@ -479,6 +479,7 @@ namespace Assistant.Service.DataTransfer
                     }
 
                     string sqlupdate = string.Empty;
+                    bool uploaded = false;
 
                     Dictionary<string, DbParameter[]> param = new Dictionary<string, DbParameter[]>();
                     if (dtTable.Rows.Count > 0)
@@ -490,8 +491,8 @@ namespace Assistant.Service.DataTransfer
                             Stopwatch sw = new Stopwatch();
                             Stopwatch sw1 = new Stopwatch();
                             Logger.Transfer($"开始批量上传[{item.TableName}]{item.DispalyName}  总数：{dtTable.Rows.Count}");
-                            // Advances only after a chunk is uploaded successfully, so a failed
-                            // chunk is sent again on the next pass of the loop.
+                            // Advances only after a chunk is uploaded successfully. A failed
+                            // chunk ends the loop and is sent again on a later run.
                             int finishRows = 0;
 
                             //本次上传成功的记录集
@@ -550,8 +551,8 @@ namespace Assistant.Service.DataTransfer
                                 if (transferResult)
                                 {
                                     sw1.Restart();
-                                    // Without ch_upflag there is nothing to mark, so the chunk
-                                    // just counts as done.
+                                    // Without ch_upflag the chunk is marked through ch_trans when
+                                    // the table has it, and then counts as done.
                                     if (_itemHelper.HasColumnExists(item.TableName, "ch_upflag"))
                                     {   //生成 语句
                                         /*
@@ -633,17 +634,47 @@ namespace Assistant.Service.DataTransfer
                                     }
                                     else
                                     {
+                                        if (_itemHelper.HasColumnExists(item.TableName, "ch_trans"))
+                                        {
+                                            foreach (var chunkRow in block)
+                                            {
+                                                string userWhere = string.Empty;
+                                                foreach (var key in dtTable.PrimaryKey)
+                                                {
+                                                    if (key.ColumnName == "ch_branchno")
+                                                        continue;
+                                                    if (key.DataType.ToDbType() == DbType.Decimal || key.DataType.ToDbType() == DbType.VarNumeric)
+                                                    {
+                                                        userWhere += $" and {key.ColumnName} = {chunkRow[key.ColumnName]}";
+                                                    }
+                                                    else
+                                                    {
+                                                        userWhere += $" and {key.ColumnName} = '{chunkRow[key.ColumnName].ToString().Replace("'", "''")}'";
+                                                    }
+                                                }
+                                                sqlupdate = $"update {item.TableName} set ch_trans = 'Y' where 1=1 ";
+                                                Logger.LogSql(item.TableName + " 更新本地上传标记 : " + sqlupdate + userWhere);
+                                                param.Add(sqlupdate + userWhere, null);
+                                            }
+                                            transferResult = _itemHelper.ExecuteNonQuery(param);
+                                        }
                                         finishRows += block.Count;
                                     }
+                                }
+                                else
+                                {
+                                    break;
                                 }
                                 sw.Stop();
                                 Logger.Transfer($"开始批量上传[{item.TableName}]{item.DispalyName}  上传数：{block.Count}  耗时:{sw.ElapsedMilliseconds * 1.00m / 1000}");
                             }
+                            uploaded = finishRows >= dtTable.Rows.Count;
                         }
                         else
                         {
                             item.Data = dtTable;
                             var transferResult = _transferService.Upload(item);
+                            uploaded = transferResult;
                             if (transferResult)
                             {
                                 if (_itemHelper.HasColumnExists(item.TableName, "ch_upflag"))
@@ -741,7 +772,8 @@ namespace Assistant.Service.DataTransfer
                             }
                         }
                         //单表更新后进行特殊处理
-                        UpdateLocalTranFlag(item);
+                        if (uploaded)
+                            UpdateLocalTranFlag(item);
                     }
                     // Stopped only after the rows are marked, so the logged time covers query,
                     // upload and marking.
@@ -772,8 +804,7 @@ namespace Assistant.Service.DataTransfer
             if (item.Data.TableName == "selrofen_bt_dish_special")
             {
                 // Only the special-price log is handled here. Its inserts, updates and deletes are
-                // marked together after every upload attempt, whether or not the upload returned
-                // success.
+                // marked together once the upload has succeeded.
                 string sqlupdate = "update t_hq_table_update_log set ch_trans='Y' where ch_branchno = '" + SqlEnvironment.BranchNo + "' and vch_tablename='selrofen_bt_dish_special' and (ch_type = 'I' or ch_type = 'U' or ch_type = 'D') and ch_trans = 'N'";
                 int min = 0, max = 0;
                 // With no range recorded, the bounds stay 0..0 and no log row is marked.
