@@ -27,6 +27,7 @@ namespace Assistant.Service
                         regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@regSon);
                         break;
                     case "HKEY_CLASS_ROOT":
+                    case "HKEY_CLASSES_ROOT":
                         regkey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@regSon);
                         break;
                     case "HKEY_CURRENT_USER":
