@@ -128,6 +128,11 @@ namespace Assistant.Garlario.Branch
                     }
                     return result;
                 }
+                catch (TargetInvocationException tEx)
+                {
+                    if (tEx.InnerException is ClientBusinessException) { return string.Format("[MSG:]{0}", tEx.InnerException.Message); }
+                    return string.Format("[ERR:]{0}", tEx.Message);
+                }
                 catch (ClientBusinessException bEx)
                 {
                     return string.Format("[MSG:]{0}", bEx.Message);
