@@ -110,7 +110,10 @@ namespace Assistant.Garlario.Branch
         {
             if (socketMgr == null) return;
             SocketStatus = false;
+            socketMgr.OnlineStateChanged -= SocketMgr_OnlineStateChanged;
+            socketMgr.ClientBanned -= SocketMgr_ClientBanned;
             socketMgr.Dispose();
+            socketMgr = null;
         }
 
         /// <summary>
