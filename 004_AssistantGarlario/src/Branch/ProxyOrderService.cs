@@ -274,7 +274,7 @@ WHERE vch_parameter = 'sisspay_id'");
                 OrderService service = new OrderService();
                 Assistant.Model.Request<Assistant.Model.CommBusinessModel.OrderDishWriteRequest> data = new Assistant.Model.Request<Assistant.Model.CommBusinessModel.OrderDishWriteRequest>()
                 {
-                    BranchNo = SqlEnvironment.ConnectionString,
+                    BranchNo = SqlEnvironment.BranchNo,
                     DeviceId = "xcx",
                     ShopID = order.shopid
                 };
