@@ -32,7 +32,7 @@ namespace Assistant.Garlario.Branch
             var method = serviceObject.GetType().GetMethod(context.Message.Method);
             param0 = context.Message.Arguments.Select<InvokeArgument, object>(x => JsonConvert.DeserializeObject(x.ArgumentData, x.GetArgumentType(type.Name),
                                new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })).ToArray();
-            rData = method.Invoke(serviceObject, param0.ToArray());
+            rData = method.Invoke(serviceObject, param0);
             var rDataJson=Newtonsoft.Json.JsonConvert.SerializeObject(rData ??"1");
             LoggerXCX.Info(rDataJson);
             var p = method.GetParameters();
@@ -41,7 +41,7 @@ namespace Assistant.Garlario.Branch
                 ParameterInfo parameterInfo = p[i];
                 if (parameterInfo.ParameterType.IsByRef)
                 {
-                    response.Args.Add(JsonConvert.SerializeObject(param0.ToArray()[i]));
+                    response.Args.Add(JsonConvert.SerializeObject(param0[i]));
                 }
             }
             if (rData != null)
