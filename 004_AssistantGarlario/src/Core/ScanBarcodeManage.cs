@@ -32,8 +32,13 @@ namespace Assistant.Garlario.Core
 
         public string GetRegURL(string tel, string username, string pwd, string dogno,string branchno,string branchname)
         {
-            string url = ServerURL + string.Format("/OperAtion/L?operation=reg&phoneno={0}&username={1}&password={2}&dogno={3}&branchno={4}&branchname={5}", tel, username, pwd, dogno,branchno,branchname);
+            string url = ServerURL + string.Format("/OperAtion/L?operation=reg&phoneno={0}&username={1}&password={2}&dogno={3}&branchno={4}&branchname={5}", Enc(tel), Enc(username), Enc(pwd), Enc(dogno), Enc(branchno), Enc(branchname));
             return url;
+        }
+
+        private static string Enc(string value)
+        {
+            return value == null ? string.Empty : Uri.EscapeDataString(value);
         }
 
         public string GetQueryUserURL(string tel, string shopid)
@@ -44,7 +49,7 @@ namespace Assistant.Garlario.Core
 
         public string GetActiveURL(string shopid, string branchno, string actucode, string PhoneNo, string Pwd)
         {
-            string url = ServerURL + string.Format("/OperAtion/L?operation=active&lshopid={0}&branchno={1}&security={2}&phoneno={3}&pwd={4}", shopid, branchno, actucode, PhoneNo, Pwd);
+            string url = ServerURL + string.Format("/OperAtion/L?operation=active&lshopid={0}&branchno={1}&security={2}&phoneno={3}&pwd={4}", Enc(shopid), Enc(branchno), Enc(actucode), Enc(PhoneNo), Enc(Pwd));
             return url;
         }
 
@@ -96,7 +101,7 @@ namespace Assistant.Garlario.Core
         /// <returns></returns>
         public string GetEvmetorMemberURL(string phone, string pwd)
         {
-            string url = ServerURL_MircoScanPortal + string.Format("/api/Account/Login?Phone={0}&Pwd={1}", phone, pwd);
+            string url = ServerURL_MircoScanPortal + string.Format("/api/Account/Login?Phone={0}&Pwd={1}", Enc(phone), Enc(pwd));
             return url;
         }
         /// <summary>
