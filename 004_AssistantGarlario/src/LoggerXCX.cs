@@ -11,7 +11,7 @@ namespace Assistant.Garlario
     public static class LoggerXCX
     {
         /// <summary>
-        /// Serialises Info writes so concurrent callers do not interleave or collide when rolling
+        /// Serialises Info and Error writes so concurrent callers do not interleave or collide when rolling
         /// the daily file.
         /// </summary>
         private static object _lock_log;
@@ -30,11 +30,13 @@ namespace Assistant.Garlario
         }
 
         /// <summary>
-        /// Runs outside the lock and without a try block, so a failing write surfaces to the
-        /// caller.
+        /// Runs under the same lock as Info but without a try block, so a failing write surfaces
+        /// to the caller.
         /// </summary>
         public static void Error(string str)
         {
+            lock (_lock_log)
+            {
 
             var folder = string.Format(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "{0}", "Log\\XCXLog");
             var fileName = string.Format("{0}\\{1}ErrLog.log", folder, DateTime.Now.ToString("yyyyMMdd"));
@@ -68,6 +70,7 @@ namespace Assistant.Garlario
             writer.Write(logInfo + "\r\n");
             writer.Flush();
             writer.Close();
+            }
 
         }
 
