@@ -126,17 +126,17 @@ namespace Assistant.Garlario
             {
                 string hq_connetcionstr = CommDbCreater.GetHqConnection();//获取connetionstring  
                 SqlDbHelper hqSqlHelp = new SqlDbHelper(hq_connetcionstr);
-                // ISNULL turns a NULL value into "0", which is non-empty and passes the check
-                // below; only a missing row gives null here.
-                var obj = hqSqlHelp.ExecuteQueryAsSingle("SELECT ISNULL(PValue,'0') FROM sys_Assistant_paramter WHERE Pkey='XCX.User'", System.Data.CommandType.Text);
+                // ISNULL turns a NULL value into an empty string, which fails the check below
+                // just as a missing row does.
+                var obj = hqSqlHelp.ExecuteQueryAsSingle("SELECT ISNULL(PValue,'') FROM sys_Assistant_paramter WHERE Pkey='XCX.User'", System.Data.CommandType.Text);
                 if (obj != null && !string.IsNullOrEmpty(obj.ToString()))
                 {
                     return true;
                 }
                 else
                 {
-                    // Reached only when the XCX.User row is missing, so a state of "1" alone still
-                    // counts as registered.
+                    // Reached when the XCX.User row is missing or its value is empty, so a state of
+                    // "1" alone still counts as registered.
                     obj = hqSqlHelp.ExecuteQueryAsSingle("SELECT ISNULL(PValue,'0') FROM sys_Assistant_paramter WHERE Pkey='XCX.State'", System.Data.CommandType.Text);
                     if (obj != null && obj.ToString() == "1")
                     {
