@@ -109,10 +109,11 @@ namespace RSFaceSDK
         /** 释放SDK相关资源 */
         public void Unit()
         {  
-            // The return code overwrites initState, so after a successful uninit the instance
-            // still reports itself initialized.
-            initState = rsFaceCaptureUnInit(out rsHandle);
-            if (initState == 0) {
+            // After uninit initState is left nonzero, so the instance no longer reports itself
+            // initialized.
+            int unInitState = rsFaceCaptureUnInit(out rsHandle);
+            initState = (unInitState == 0) ? -1 : unInitState;
+            if (unInitState == 0) {
                 Console.WriteLine("RSFace Uninit Success!!!");
             }
         }
