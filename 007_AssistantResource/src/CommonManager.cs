@@ -151,8 +151,12 @@ namespace Assistant.Resource
         public static void ClearUpgradeData()
         {
             try { 
-            // Only the table rows are removed; the cached list still holds the old records.
+            // The table rows are removed and the cached list is emptied with them.
             _sqliteConn.Execute("DELETE FROM t_upgrade_info ");
+            if (_upgradeInfoList != null)
+            {
+                _upgradeInfoList.Clear();
+            }
             }
             catch (Exception) { 
             
