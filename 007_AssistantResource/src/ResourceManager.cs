@@ -119,7 +119,7 @@ namespace Assistant.Resource
                                     using (Stream fileReadStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(namespaceName + "." + upItem.UpType + "." + upItem.Path))
                                     {
                                         // A script missing from the resources is skipped without
-                                        // notice, and so is one whose XML does not parse.
+                                        // notice; one whose XML does not parse is logged and skipped.
                                         if (fileReadStream != null)
                                         {
                                             XmlDocument xd = new XmlDocument();
@@ -131,8 +131,9 @@ namespace Assistant.Resource
                                         }
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    Logger.Error("加载升级脚本异常：" + upItem.Path, ex);
                                 }
 
                             });
