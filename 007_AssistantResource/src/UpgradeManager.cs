@@ -31,14 +31,13 @@ namespace Assistant.Resource
             lock (_lock)
             {
                 _taskList.Enqueue(task);
-            }
 
-            // _workingState is read and set outside the lock, so two callers racing here can each
-            // start a worker.
-            if (!_workingState)
-            {
-                _workingState = true;
-                ThreadPool.QueueUserWorkItem(DoWork);
+                // _workingState is read and set inside the lock, so only one caller starts a worker.
+                if (!_workingState)
+                {
+                    _workingState = true;
+                    ThreadPool.QueueUserWorkItem(DoWork);
+                }
             }
         }
 
@@ -95,9 +94,9 @@ namespace Assistant.Resource
                             conn = UpgradeManager.GetHqConnection(conn);
                             if (conn == null) //读取总统数据库配置信息失败
                             {
-                                // This return leaves DoWork without resetting _workingState, so
-                                // later AddTask calls will not start a new worker.
-                                return;
+                                // This task is skipped; the loop moves on to the next queued task
+                                // and still resets _workingState when the queue is empty.
+                                continue;
                             }
                         }
 
@@ -311,8 +310,9 @@ namespace Assistant.Resource
                             conn.Dispose();
                         }
                     }
-                    catch
+                    catch (System.Exception upEx)
                     {
+                        Logger.Error("升级数据库失败!", upEx);
                     }
                 }
             } while (_taskList.Count > 0);
