@@ -365,9 +365,9 @@ namespace SolvaLin.Command{
             sParaTemp.Add("method", "alipay.trade.refund");
             sParaTemp.Add("app_id", GlobalResource.AlipayConfig["Appid"].ToString());
             sParaTemp.Add("charset", "utf-8");
-            // The refund call declares sign_type "RSA" and sends no alipay_public_key, while
-            // signing with the same PEM file as pay and query.
-            sParaTemp.Add("sign_type", "RSA");
+            // Like pay and query, the refund declares sign_type "RSA2" and signs with the same
+            // PEM file; it sends no alipay_public_key.
+            sParaTemp.Add("sign_type", "RSA2");
             sParaTemp.Add("timestamp", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             sParaTemp.Add("version", "1.0");
             sParaTemp.Add("biz_content", bizContent);
