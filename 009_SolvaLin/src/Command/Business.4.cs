@@ -75,12 +75,19 @@ namespace SolvaLin.Command
                 // The service response is flattened into a generic Result, and the payment
                 // sequence number kzPaySeq is exposed as result.
                 rest = new Model.Result();
+                if (result == null)
+                {
+                    rest.logicCode = "1";
+                    rest.resultMsg = "服务器不可用";
+                    rest.logicCode = "001";
+                    return rest;
+                }
                 rest.resultCode = result.resultCode;
                 rest.resultMsg = result.resultMsg;
-                // This reads the nested response unconditionally, so a response without
-                // basePlatformResponseData ends in the catch block and reports "server
-                // unavailable".
-                rest.result = result.basePlatformResponseData.baseMapResponse.kzPaySeq;
+                // The nested response is read only when present, so a response without
+                // basePlatformResponseData keeps its own code and message.
+                if (result.basePlatformResponseData != null && result.basePlatformResponseData.baseMapResponse != null)
+                    rest.result = result.basePlatformResponseData.baseMapResponse.kzPaySeq;
                 rest.logicCode = result.logicCode;
                 return rest;
             }
