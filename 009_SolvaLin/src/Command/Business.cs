@@ -863,10 +863,17 @@ namespace SolvaLin.Command
                 model.KzterminalNo = GlobalResource.UserConfig["TerminalNo"].ToString();//门店收款机编
                 ret = jService.comfirmRepealPay(model);
                 // A ticket is printed here only when the POSPRINTER setting is not "1" and the
-                // backend returned resultCode "200". If that setting entry is null, ToString
-                // throws.
-                if (GlobalResource.NewUserConfig["POSPRINTER"].ToString() != "1")
-                    if (ret.resultCode == "200") PrintTicket(ret.basePlatformResponseData.baseMapResponse);
+                // backend returned resultCode "200". A print failure (a missing setting, a printer
+                // error) is only logged, so the refund's own result is still returned.
+                try
+                {
+                    if (GlobalResource.NewUserConfig["POSPRINTER"].ToString() != "1")
+                        if (ret.resultCode == "200") PrintTicket(ret.basePlatformResponseData.baseMapResponse);
+                }
+                catch (Exception printEx) when (ret != null)
+                {
+                    _log.WriteInfoFile(printEx.Message + printEx.StackTrace);
+                }
                 return ret;
 
             }
