@@ -112,7 +112,7 @@ namespace SolvaLin.KzFunctions
         }
 
         /// <summary>
-        /// The first-page link reloads page 1 but leaves index as it was.
+        /// The first-page link reloads page 1 and resets index to 1.
         /// </summary>
         private void label3_Click(object sender, EventArgs e)
         {
@@ -124,6 +124,7 @@ namespace SolvaLin.KzFunctions
             Model.Professional.QueryPOSConsumetionDetailRet result = business.QueryPOSConsumetionDetail("", "", tbcode.Text.ToString().Replace(" ", ""), "", "", "", "", null, null, null, "", "", 1, "1", "");
             if (result.resultCode == "200")
             {
+                index = 1;
                 foreach (Model.Professional.BrandInfoBean item in result.basePlatformResponseData.baseMapResponse.goodsBrandArrayList)
                 {
                     int index = dataGoodsTrandPlan.Rows.Add();
