@@ -224,9 +224,10 @@ namespace SolvaLin.KzPay
                                     newChildElm.InnerText = node1.InnerText;
                                     // The new entry goes under the first target element named like
                                     // the source section; if the target lacks that section,
-                                    // indexing [0] throws.
+                                    // it is first created under the target root.
                                     var parentElm = xmlDestDoc.GetElementsByTagName(cNode.Name);
-                                    parentElm[0].AppendChild(newChildElm);
+                                    XmlNode parentNode = parentElm.Count > 0 ? parentElm[0] : xmlDestDoc.DocumentElement.AppendChild(xmlDestDoc.CreateElement(cNode.Name));
+                                    parentNode.AppendChild(newChildElm);
                                     // The target is saved after each added entry, so a failure
                                     // partway leaves the entries added so far on disk.
                                     xmlDestDoc.Save(pStringConfigPath2);
