@@ -80,7 +80,7 @@ namespace SolvaLin.Model.Professional
         public string fCardCode
         {
             get { return _fCardCode; }
-            set { _cardCode = value; }
+            set { _fCardCode = value; }
         }
 
         string _fState = string.Empty;
