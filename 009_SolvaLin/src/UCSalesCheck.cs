@@ -276,7 +276,10 @@ namespace SolvaLin
                 plMain.Controls.Add(lb1);
             }
             else
+            {
+                t1.Stop();
                 MessageBox.Show(checkRet.resultMsg);
+            }
 
             // Stopping here makes each Start a one-shot load. If this line is moved above the
             // fetch, a slow call could not overlap a second tick either way, but removing it would
@@ -512,8 +515,8 @@ namespace SolvaLin
             // A path without ":" is treated as cancelled. Any path the dialog returns after the
             // user picks a file contains a drive colon.
             if (filePath.IndexOf(":") < 0) return;
-            // This starts a new Excel process. If anything below throws, the SaveAs, Close and
-            // Quit calls at the end are never reached.
+            // This starts a new Excel process. The Close and Quit calls at the end run even if
+            // anything below throws.
             Excel.Application xlApp = new Excel.ApplicationClass();
             object missing = System.Reflection.Missing.Value;
             if (xlApp == null)
@@ -521,10 +524,13 @@ namespace SolvaLin
                 MessageBox.Show("无法创建Excel对象，可能您的机子未安装Excel");
                 return;
             }
+            Excel.Workbook workbook = null;
+            try
+            {
             Excel.Workbooks workbooks = xlApp.Workbooks;
             // A workbook made from the single-worksheet template gives exactly one sheet, which
             // Worksheets[1] picks by its 1-based index.
-            Excel.Workbook workbook = workbooks.Add(Excel.XlWBATemplate.xlWBATWorksheet);
+            workbook = workbooks.Add(Excel.XlWBATemplate.xlWBATWorksheet);
             Excel.Worksheet worksheet = (Excel.Worksheet)workbook.Worksheets[1];
             // iRow tracks the last row used so far. Each section is placed relative to it, because
             // the detail lists vary in length.
@@ -792,11 +798,17 @@ namespace SolvaLin
             // workbook. An existing file at the path makes Excel ask whether to replace it, and
             // refusing makes SaveAs throw.
             workbook.SaveAs(filePath, missing, missing, missing, missing, missing, missing, missing, missing, System.Reflection.Missing.Value);
-            workbook.Close(missing, missing, missing);
-            // Quit closes the interop session started above. The COM objects are not released
-            // explicitly here, so the Excel process can outlive this call until they are
-            // collected.
-            xlApp.Quit();
+            }
+            finally
+            {
+                if (workbook != null)
+                    workbook.Close(false, missing, missing);
+                // Quit closes the interop session started above. Only the application object is
+                // released explicitly here; the others wait until they are collected.
+                xlApp.Quit();
+                if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+            }
         }
 
         /// <summary>
