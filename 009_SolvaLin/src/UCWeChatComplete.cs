@@ -105,8 +105,9 @@ namespace SolvaLin
         {
 
             // tm1 is created only when flag is "1". A click or shortcut on any other instance
-            // reaches this line with tm1 still null.
-            tm1.Stop();
+            // reaches this line with tm1 still null, so it is stopped only when it exists.
+            if (tm1 != null)
+                tm1.Stop();
             t1 = 6;
             Business bus = new Business();
 
