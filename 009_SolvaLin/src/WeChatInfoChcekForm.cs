@@ -164,6 +164,10 @@ namespace SolvaLin
         /// <param name="e">e</param>
         private void WeChatInfoChcekForm_Load(object sender, EventArgs e)
         {
+            // 订阅后台执行事件
+            this.backgroundWorker1.DoWork +=
+                    new DoWorkEventHandler(this.backgroundWorker1_DoWork);
+
             // 订阅返回处理事件
             this.backgroundWorker1.RunWorkerCompleted +=
                     new RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
@@ -173,18 +177,42 @@ namespace SolvaLin
             this.btnRefresh_Click(null, null);
         }
 
+        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            // 生产时间戳
+            string timeStamp = DateTime.Now.ToString("yyyyMMddHHmmss");
+
+            // 获取微信账户信息
+            var business = new Business();
+            var weChatResult = business.GetWeChatInfo(timeStamp);
+
+            Image img = null;
+            if (weChatResult.resultCode == "200" && !string.IsNullOrEmpty(weChatResult.basePlatformResponseData.baseMapResponse.fHeadimgurl))
+            {
+                // 根据URL获取图片
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(weChatResult.basePlatformResponseData.baseMapResponse.fHeadimgurl);
+                WebResponse webResponse = httpWebRequest.GetResponse();
+                Stream stream = webResponse.GetResponseStream();
+                using (Image downloaded = Image.FromStream(stream))
+                {
+                    img = new Bitmap(downloaded);
+                }
+                webResponse.Close();
+            }
+
+            e.Result = new object[] { timeStamp, weChatResult, img };
+        }
+
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // If anything here throws, Refresh and OK stay disabled from the refresh click, so
             // Cancel is the only way out.
             try
             {
-                // 生产时间戳
-                this.TimeStamp = DateTime.Now.ToString("yyyyMMddHHmmss");
-
-                // 获取微信账户信息
-                var business = new Business();
-                this.WeChatResult = business.GetWeChatInfo(this.TimeStamp);
+                // 后台取得的时间戳和微信账户信息
+                object[] result = (object[])e.Result;
+                this.TimeStamp = (string)result[0];
+                this.WeChatResult = (WeChatInfoRet)result[1];
 
                 if (this.WeChatResult.resultCode == "200")
                 {
@@ -199,11 +227,8 @@ namespace SolvaLin
                             picIcon.Image.Dispose();
                             picIcon.Image = null;
                         }
-                        // 根据URL获取图片
-                        HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(this.WeChatResult.basePlatformResponseData.baseMapResponse.fHeadimgurl);
-                        WebResponse webResponse = httpWebRequest.GetResponse();
-                        Stream stream = webResponse.GetResponseStream();
-                        Image img = Image.FromStream(stream);
+                        // 后台下载的头像图片
+                        Image img = (Image)result[2];
 
                         String pathAndNmae = Directory.GetCurrentDirectory() + "\\KzImage\\" + "QRInfo" + ".jpg";
                         if (File.Exists(pathAndNmae))
@@ -218,7 +243,6 @@ namespace SolvaLin
                         // downloaded in.
                         img.Save(pathAndNmae, ImageFormat.Jpeg);
                         img.Dispose();
-                        webResponse.Close();
 
                         picIcon.Image = Image.FromFile(pathAndNmae);
                     }
