@@ -96,6 +96,11 @@ namespace SolvaLin
             UCWeChatReadCard.WeChatCancelEvent -= new UCWeChatReadCard.WeChatCancelDelegate(UCWeChatReadCard_WeChatCancelEvent);
             UCWeChatComplete.WeChatCompleteEvent -= new UCWeChatComplete.WeChatCompleteDelegate(UCWeChatComplete_WeChatCompleteEvent);
             UCWeChatFail.WeChatBtnEvent -= new UCWeChatFail.WeChatBtnDelegate(UCWeChatFail_WeChatBtnEvent);
+            if (t1 != null)
+            {
+                t1.Stop();
+                t1.Dispose();
+            }
         }
 
 
@@ -115,8 +120,8 @@ namespace SolvaLin
                 WxPayData data = new WxPayData();
                 data.SetValue("auth_code", code);
                 data.SetValue("body", "11");
-                data.SetValue("total_fee", 1);
-                data.SetValue("out_trade_no", "748979797949496789794");
+                data.SetValue("total_fee", money);
+                data.SetValue("out_trade_no", DateTime.Now.ToString("yyyyMMddHHmmssfff") + new Random().Next(1000, 9999).ToString());
                 // The second argument is passed through to WxPayAPI.Micropay as given.
                 WxPayData result = WxPayAPI.Micropay(data, 10);
 
@@ -338,12 +343,25 @@ namespace SolvaLin
                     
                 _pay.thirdPayList.Add(model9);
                 // Unlike the flag-2 branch, this settlement is sent whatever the isKzShop value,
-                // and its retCode is not checked before the completion screen is shown.
+                // and its retCode is checked before the completion screen is shown.
                 _settleRet = bus.Settle(_pay);
 
-                UCWeChatComplete uc = new UCWeChatComplete("", null, "");
-                plContent.Controls.Clear();
-                plContent.Controls.Add(uc);
+                if (_settleRet.retCode == "0")
+                {
+                    if (printTicket == "1")
+                    {
+                        if (_pay.orderType != (int)OrderType.充次退款 && _pay.orderType != (int)OrderType.工本费)
+                            PrintTicket(_settleRet, _pay.orderType);
+                    }
+
+                    UCWeChatComplete uc = new UCWeChatComplete("", null, "");
+                    plContent.Controls.Clear();
+                    plContent.Controls.Add(uc);
+                }
+                else
+                {
+                    MessageBox.Show(_settleRet.msg);
+                }
 
             }
             else
@@ -383,7 +401,7 @@ namespace SolvaLin
                 count = 0;
                 // t1 exists only if a flag-1 charge has already started it. The flag-2 branch
                 // shows the same fail screen without ever creating t1.
-                t1.Start();
+                if (t1 != null) t1.Start();
             }
             else if (flag == "1")  // 放弃当前交易
             {
