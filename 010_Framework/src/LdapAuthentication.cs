@@ -14,30 +14,32 @@ using System; using System.Collections.Generic;using System.Linq;using System.Te
         /// <returns></returns>
         public static List<DoMain> AdUserInfo(string ADUsername, string ADPassword,string domainPath)
         {
-            string path = "LDAP:// " + domainPath;
+            string path = "LDAP://" + domainPath;
           
             List<DoMain> list = new List<DoMain>();
             string username =ADUsername;
-                DirectoryEntry entry = new DirectoryEntry(path,username, ADPassword);
-
-                DirectorySearcher search = new DirectorySearcher(entry);
+                using (DirectoryEntry entry = new DirectoryEntry(path,username, ADPassword))
+                using (DirectorySearcher search = new DirectorySearcher(entry))
+                {
                 search.Filter = "(SAMAccountName=" + EscapeLdapFilter(ADUsername) + ")";
                 search.PageSize = 10000;
                 search.SearchScope = SearchScope.Subtree;
             try
             {  
-                foreach (SearchResult result in search.FindAll())
+                using (SearchResultCollection results = search.FindAll())
+                foreach (SearchResult result in results)
+                using (DirectoryEntry de = result.GetDirectoryEntry())
                 {
                     DoMain model = new DoMain();
-                    model.Cn = result.GetDirectoryEntry().Properties["cn"].Value.ToString();
-                    model.Sn = result.GetDirectoryEntry().Properties["sn"].Value.ToString();
-                    model.Description = result.GetDirectoryEntry().Properties["description"].Value.ToString();
-                    model.GivenName = result.GetDirectoryEntry().Properties["givenName"].Value.ToString();
-                    model.DistinguishedName = result.GetDirectoryEntry().Properties["distinguishedName"].Value.ToString();
-                    model.DisplayName = result.GetDirectoryEntry().Properties["displayName"].Value.ToString();
-                    model.Department = result.GetDirectoryEntry().Properties["department"].Value.ToString();
-                    model.Company = result.GetDirectoryEntry().Properties["company"].Value.ToString();
-                    model.EmployeeID = result.GetDirectoryEntry().Properties["employeeID"].Value.ToString();
+                    model.Cn = GetPropertyValue(de, "cn");
+                    model.Sn = GetPropertyValue(de, "sn");
+                    model.Description = GetPropertyValue(de, "description");
+                    model.GivenName = GetPropertyValue(de, "givenName");
+                    model.DistinguishedName = GetPropertyValue(de, "distinguishedName");
+                    model.DisplayName = GetPropertyValue(de, "displayName");
+                    model.Department = GetPropertyValue(de, "department");
+                    model.Company = GetPropertyValue(de, "company");
+                    model.EmployeeID = GetPropertyValue(de, "employeeID");
                     list.Add(model);
                 }
             }
@@ -48,8 +50,15 @@ using System; using System.Collections.Generic;using System.Linq;using System.Te
                 list.Add(model);
                 return list;
             }
+                }
             
             return list;
+        }
+
+        private static string GetPropertyValue(DirectoryEntry de, string name)
+        {
+            object value = de.Properties[name].Value;
+            return value == null ? null : value.ToString();
         }
 
         /// <summary>
