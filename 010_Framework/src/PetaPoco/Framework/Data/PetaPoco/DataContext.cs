@@ -10,6 +10,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace PetaPoco.Framework.Data.PetaPoco
 {
@@ -94,6 +95,14 @@ namespace PetaPoco.Framework.Data.PetaPoco
             if (sql == null)
             {
                 sql = Sql.Builder;
+                if (!string.IsNullOrEmpty(whereFilter))
+                {
+                    sql.Where(whereFilter);
+                }
+                if (!string.IsNullOrEmpty(orderby))
+                {
+                    sql.OrderBy(Regex.Replace(orderby, @"\bId\b", primaryKeyName));
+                }
             }
             return db.Page<T>(page, pageSize, sql);
         }
@@ -118,7 +127,7 @@ namespace PetaPoco.Framework.Data.PetaPoco
                 if (!string.IsNullOrEmpty(orderby))
                 {
                     // A sort on "Id" is sent as the table's primary key column.
-                    sql.OrderBy(orderby.Replace("Id", primaryKeyName));
+                    sql.OrderBy(Regex.Replace(orderby, @"\bId\b", primaryKeyName));
                 }
             }
             return db.Query<T>(sql).ToList();
