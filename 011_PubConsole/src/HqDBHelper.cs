@@ -587,7 +587,7 @@ namespace PubConsole
                 //PageNum大于0时分页
                 if (PageNum > 0)
                 {
-                    da.Fill(PageIndex, PageNum, new DataTable[] { dataTable });
+                    da.Fill(PageIndex * PageNum, PageNum, new DataTable[] { dataTable });
                 }
                 else
                 {
@@ -953,7 +953,8 @@ namespace PubConsole
             {
                 SqlCommand cmd = new SqlCommand();
                 PrepareCommand(cmd, _conn, null, SQLString, cmdParms);
-                SqlDataReader myReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                if (_conn.State != ConnectionState.Open) _conn.Open();
+                SqlDataReader myReader = cmd.ExecuteReader();
                 cmd.Parameters.Clear();
                 return myReader;
             }
@@ -1577,7 +1578,7 @@ namespace PubConsole
             {
                 foreach (string key in dicSum.Keys)
                 {
-                    pagingSql.AppendFormat(@",{0} as {1}", key, key);
+                    pagingSql.AppendFormat(@",SUM({0}) as {1}", key, key);
                 }
             }
             pagingSql.AppendFormat(@" FROM ({0}) as t ", sqlStr);
