@@ -98,13 +98,13 @@ namespace UnionPay.BankInstance
                             good.vipPrice = Math.Abs(Convert.ToDouble(strArry[j + 6].Trim())) * good.num;
                             string tpflag = strArry[j + 8].Trim();
                             // discountFlag is 1 only when spec_flag is not "1", the flag field is
-                            // "1" and discountPrice exactly equals the line total, e.g. 7.50
+                            // "1" and discountPrice equals the line total to 2 places, e.g. 7.50
                             // against 7.50. A flag other than "0" or "1" leaves the Good default.
                             if (input.spec_flag == "1")
                             {
                                 good.discountFlag = 0;
                             }
-                            else if (tpflag == "1" && good.discountPrice != good.allPrice)
+                            else if (tpflag == "1" && Math.Round(good.discountPrice, 2) != Math.Round(good.allPrice, 2))
                             {
                                 good.discountFlag = 0;
                             }
@@ -112,7 +112,7 @@ namespace UnionPay.BankInstance
                             {
                                 good.discountFlag = 0;
                             }
-                            else if (tpflag == "1" && (good.discountPrice == good.allPrice))
+                            else if (tpflag == "1" && (Math.Round(good.discountPrice, 2) == Math.Round(good.allPrice, 2)))
                             {
                                 good.discountFlag = 1;
                             }
