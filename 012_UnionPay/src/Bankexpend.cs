@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Win32;
 using System.Xml;
+using System.Security;
 using System.Windows.Forms;
 
 namespace UnionPay
@@ -151,7 +152,7 @@ namespace UnionPay
 
         /// <summary>
         /// Always writes every element, empty when unset, in a fixed order from TransType to Memo;
-        /// values are inserted as they are.
+        /// values are XML-escaped.
         /// </summary>
         public string ParseOutput(BankParm output)
         {
@@ -162,51 +163,51 @@ namespace UnionPay
             result = result + "<Response>" + output.Response.ToString() + "</Response>";
 
             if (!string.IsNullOrEmpty(output.FlowNo))
-                result = result + "<FlowNo>" + output.FlowNo + "</FlowNo>";
+                result = result + "<FlowNo>" + SecurityElement.Escape(output.FlowNo) + "</FlowNo>";
             else result += "<FlowNo></FlowNo>";
 
             if (!string.IsNullOrEmpty(output.CardNo))
-                result = result + "<CardNo>" + output.CardNo + "</CardNo>";
+                result = result + "<CardNo>" + SecurityElement.Escape(output.CardNo) + "</CardNo>";
             else result += "<CardNo></CardNo>";
 
             // Amount and OperDate are formatted with the current culture.
             result = result + "<Amount>" + output.Amount.ToString() + "</Amount>";
 
             if (!string.IsNullOrEmpty(output.PrintFile))
-                result = result + "<PrintFile>" + output.PrintFile + "</PrintFile>";
+                result = result + "<PrintFile>" + SecurityElement.Escape(output.PrintFile) + "</PrintFile>";
             else result += "<PrintFile></PrintFile>";
 
             if (!string.IsNullOrEmpty(output.ReferenceNo))
-                result = result + "<ReferenceNO>" + output.ReferenceNo + "</ReferenceNO>";
+                result = result + "<ReferenceNO>" + SecurityElement.Escape(output.ReferenceNo) + "</ReferenceNO>";
             else result += "<ReferenceNO></ReferenceNO>";
 
             if (!string.IsNullOrEmpty(output.OperID))
-                result = result + "<OperID>" + output.OperID + "</OperID>";
+                result = result + "<OperID>" + SecurityElement.Escape(output.OperID) + "</OperID>";
             else result += "<OperID></OperID>";
 
             if (!string.IsNullOrEmpty(output.OperName))
-                result = result + "<OperName>" + output.OperName + "</OperName>";
+                result = result + "<OperName>" + SecurityElement.Escape(output.OperName) + "</OperName>";
             else result += "<OperName></OperName>";
             result = result + "<OperDate>" + output.OperDate + "</OperDate>";
 
             if (!string.IsNullOrEmpty(output.PosID))
-                result = result + "<PosID>" + output.PosID + "</PosID>";
+                result = result + "<PosID>" + SecurityElement.Escape(output.PosID) + "</PosID>";
             else result += "<PosID></PosID>";
 
             if (!string.IsNullOrEmpty(output.TerminalNo))
-                result = result + "<TerminalNo>" + output.TerminalNo + "</TerminalNo>";
+                result = result + "<TerminalNo>" + SecurityElement.Escape(output.TerminalNo) + "</TerminalNo>";
             else result += "<TerminalNo></TerminalNo>";
 
             if (!string.IsNullOrEmpty(output.MerchantNo))
-                result = result + "<MerchantNo>" + output.MerchantNo + "</MerchantNo>";
+                result = result + "<MerchantNo>" + SecurityElement.Escape(output.MerchantNo) + "</MerchantNo>";
             else result += "<MerchantNo></MerchantNo>";
 
             if (!string.IsNullOrEmpty(output.MessageText))
-                result = result + "<MessageText>" + output.MessageText + "</MessageText>";
+                result = result + "<MessageText>" + SecurityElement.Escape(output.MessageText) + "</MessageText>";
             else result += "<MessageText></MessageText>";
 
             if (!string.IsNullOrEmpty(output.Memo))
-                result = result + "<Memo>" + output.Memo + "</Memo>";
+                result = result + "<Memo>" + SecurityElement.Escape(output.Memo) + "</Memo>";
             else result += "<Memo></Memo>";
             result += "</xml>";
             return result;
@@ -242,6 +243,13 @@ namespace UnionPay
 
             // The interface is loaded on first use and reused by later calls on this instance.
             if (bank == null) Init();
+            if (bank == null)
+            {
+                BankParm output2 = new BankParm();
+                output2.Response = 1;
+                output2.MessageText = "银联接口初始化失败";
+                return ParseOutput(output2);
+            }
             // Both message boxes are modal, so each request waits until the operator closes them.
             MessageBox.Show(ParseOutput(bi),"传入参数");
             BankParm bo= bank.Request(bi);
@@ -265,6 +273,13 @@ namespace UnionPay
         public BankParm Request(BankParm bi)
         {
             if (bank == null) Init();
+            if (bank == null)
+            {
+                BankParm bo = new BankParm();
+                bo.Response = 1;
+                bo.MessageText = "银联接口初始化失败";
+                return bo;
+            }
             return bank.Request(bi);
         }
 
@@ -287,6 +302,14 @@ namespace UnionPay
 
             }
 
+            if (bank == null) Init();
+            if (bank == null)
+            {
+                BankParm output2 = new BankParm();
+                output2.Response = 1;
+                output2.MessageText = "银联接口初始化失败";
+                return ParseOutput(output2);
+            }
             string outs = ParseOutput(bank.Function(bi));
             MessageBox.Show(outs);
             return outs;
