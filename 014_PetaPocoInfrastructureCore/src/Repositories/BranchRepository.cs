@@ -60,12 +60,12 @@ namespace PetaPoco.Infrastructure.Core.Repositories
         {
 
             Sql sWhere = Sql.Builder.Append("SELECT COUNT(0) FROM ( ");
-            sWhere.Append("select ch_branchno,vch_company,vch_address from selrofen_hq_branch_info ");
+            sWhere.Append("select ch_branchno,vch_company,vch_address from selrofen_hq_branch_info where ch_regflag='Y' and ch_stopflag='N' ");
             if (!string.IsNullOrEmpty(keyword))
             {
-                // The registered and not-stopped filters apply only when a keyword is given; with
-                // no keyword every branch row is counted, unlike GetBranchLog.
-                sWhere.Append("where ch_regflag='Y' and ch_stopflag='N' and (");
+                // The registered and not-stopped filters always apply, as in GetBranchLog; the
+                // keyword only narrows them further.
+                sWhere.Append("and (");
                 sWhere.Append("vch_company like @0 ", "%" + keyword + "%");
                 sWhere.Append("or ");
                 sWhere.Append("vch_address like  @0 ) ", "%" + keyword + "%");
