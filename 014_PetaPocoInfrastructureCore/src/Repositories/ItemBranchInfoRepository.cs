@@ -27,9 +27,9 @@ namespace PetaPoco.Infrastructure.Core.Repositories
     (SqlEnvironment.BranchType == "2" && SqlEnvironment.Focus == "0"))
             {
                 // In single-store mode at most one row is returned; its address and phone columns
-                // are named vch_address and vch_tel, not branch_address and tel.
+                // are vch_address and vch_tel, aliased to branch_address and tel.
                 sWhere = Sql.Builder.Append(
-    @"select top 1 @0 as shopid ,ch_branchno as branch_no,vch_company as branch_name ,vch_address,vch_tel from selrofen_sys_company ", shopId);
+    @"select top 1 @0 as shopid ,ch_branchno as branch_no,vch_company as branch_name ,vch_address as branch_address,vch_tel as tel from selrofen_sys_company ", shopId);
                
             }
 
