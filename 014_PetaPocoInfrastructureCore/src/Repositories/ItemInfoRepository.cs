@@ -27,9 +27,9 @@ namespace PetaPoco.Infrastructure.Core.Repositories
             sWhere.Append(@"join cyhq_bt_dish_price a on o.ch_branchno = a.ch_branchno and o.ch_dishno = a.ch_dishno  ");
             sWhere.Append(@"join selrofen_bt_dish b on a.ch_dishno=b.ch_dishno ");
             sWhere.Append(@"join selrofen_bt_dish_type c on b.ch_typeno=c.ch_typeno ");
-            // The inner join to selrofen_bt_dish_suit keeps only dishes that have suit rows, even
-            // though no suit column is selected.
-            sWhere.Append(@"join selrofen_bt_dish_suit d on d.ch_dishno = o.ch_dishno ");
+            // The left join to the distinct dish numbers of selrofen_bt_dish_suit neither drops nor
+            // repeats dishes; no suit column is selected.
+            sWhere.Append(@"left join (select distinct ch_dishno from selrofen_bt_dish_suit) d on d.ch_dishno = o.ch_dishno ");
             sWhere.Append(@"join selrofen_bt_dish_unit e on e.ch_unitno = b.ch_unitno ");
             sWhere.Append(@"where b.ch_electscale='N' and b.ch_stopflag='N' and b.ch_curflag='N'");
             // BranchType "0", or "2" with Focus "0", is treated as single-store mode; the builder
