@@ -18,15 +18,15 @@ namespace PetaPoco.Infrastructure.Core.Repositories
         public List<ItemType> GetItemType(string shopId)
         {
             Sql sWhere = Sql.Builder.Append(
-    @"SELECT ");
+    @"SELECT DISTINCT ");
             sWhere.Append(@"@0 as shopid,o.ch_branchno as branch_no,c.ch_typeno as type_no,c.vch_typename as type_name,o.ch_flag as useflag,null as intorder ", shopId);
             sWhere.Append(@"from cyhq_bt_dish_download o ");
             sWhere.Append(@"join cyhq_bt_dish_price a on o.ch_branchno = a.ch_branchno and o.ch_dishno = a.ch_dishno ");
             sWhere.Append(@"join selrofen_bt_dish b on a.ch_dishno=b.ch_dishno ");
             sWhere.Append(@"join selrofen_bt_dish_type c on b.ch_typeno=c.ch_typeno ");
-            // The inner join to selrofen_bt_dish_suit keeps only categories reached through dishes
-            // that have suit rows.
-            sWhere.Append(@"join selrofen_bt_dish_suit d on d.ch_dishno = o.ch_dishno ");
+            // The left join to selrofen_bt_dish_suit keeps categories whether or not their dishes
+            // have suit rows.
+            sWhere.Append(@"left join selrofen_bt_dish_suit d on d.ch_dishno = o.ch_dishno ");
             sWhere.Append(@"join selrofen_bt_dish_unit e on e.ch_unitno = b.ch_unitno ");
             sWhere.Append(@"where b.ch_electscale='N' and b.ch_stopflag='N' and b.ch_curflag='N'");
             if (SqlEnvironment.BranchType == "0" ||
