@@ -1,6 +1,7 @@
 using System.IO;
 using System.Net;
 using System.Text;
+using Newtonsoft.Json;
 
 namespace JalviNo.ClientService.Common
 {
@@ -38,7 +39,11 @@ namespace JalviNo.ClientService.Common
             {
                 result = sr.ReadToEnd();
             }
-            result = result.Replace("\\", "");
+            // A reply sent as a JSON string is unwrapped to the JSON text it holds.
+            if (result.StartsWith("\""))
+            {
+                result = JsonConvert.DeserializeObject<string>(result);
+            }
             if (result.StartsWith("\""))
             {
                 result = result.Substring(1);
@@ -79,7 +84,11 @@ namespace JalviNo.ClientService.Common
             {
                 result = sr.ReadToEnd();
             }
-            result = result.Replace("\\", "");
+            // A reply sent as a JSON string is unwrapped to the JSON text it holds.
+            if (result.StartsWith("\""))
+            {
+                result = JsonConvert.DeserializeObject<string>(result);
+            }
             if (result.StartsWith("\""))
             {
                 result = result.Substring(1);
