@@ -28,7 +28,7 @@ namespace JalviNo.ClientService.Foundation
 
                 var paramObjs = context.Message.Arguments.Select(x => JsonConvert.DeserializeObject(x.ArgumentData, x.GetArgumentType(ptype.Name), new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })).ToArray();
 
-                var result = method.Invoke(service, paramObjs.ToArray());
+                var result = method.Invoke(service, paramObjs);
 
 
 
@@ -39,7 +39,7 @@ namespace JalviNo.ClientService.Foundation
                     var param = parameters[i];
                     if (param.ParameterType.IsByRef)
                     {
-                        response.Args.Add(JsonConvert.SerializeObject(paramObjs.ToArray()[i]));
+                        response.Args.Add(JsonConvert.SerializeObject(paramObjs[i]));
                     }
                 }
 
