@@ -132,7 +132,14 @@ namespace JalviNo.ClientService.Services
                     SMSDictionary.keyCode.Add(Phone, msg);
                 }
             }
-            ret.Success(msg);
+            if (ret.State)
+            {
+                ret.Success(msg);
+            }
+            else
+            {
+                ret.Msg = msg;
+            }
 
             return ret;
             #endregion
