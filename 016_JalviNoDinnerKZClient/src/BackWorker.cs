@@ -72,9 +72,9 @@ namespace JalviNo.Dinner.KZClient
             }
             catch
             {
-                // Whatever this catch sets is overwritten just below, so IsCreateWorkJob always
-                // ends up true.
+                // On failure IsCreateWorkJob stays false and the success flag below is skipped.
                 ClientContext.Current.IsCreateWorkJob = false;
+                return;
             }
             ClientContext.Current.IsCreateWorkJob = true;
         }
@@ -84,6 +84,8 @@ namespace JalviNo.Dinner.KZClient
         /// </summary>
         public static void PushOrderNotice()
         {
+            while (true)
+            {
             //可以在合适的位置监控token的状态
             token.ThrowIfCancellationRequested();
             try
@@ -96,18 +98,18 @@ namespace JalviNo.Dinner.KZClient
             }
             finally
             {
-                // A configured value of 5 gives a 5000 ms wait between pushes. Because the next
-                // call comes from the finally block, a failed push is retried after the same
+                // A configured value of 5 gives a 5000 ms wait between pushes. Because the wait
+                // sits in the finally block, a failed push is retried after the same
                 // delay.
                 Thread.Sleep(noticeWaitSecond * 1000);
-                // Each cycle recurses instead of looping, so the call stack grows by one frame
-                // every interval.
-                PushOrderNotice();
+            }
             }
         }
 
         public static void GetDaysSumTotal()
         {
+            while (true)
+            {
             //可以在合适的位置监控token的状态
             token.ThrowIfCancellationRequested();
             try
@@ -123,7 +125,7 @@ namespace JalviNo.Dinner.KZClient
                 // Day totals are pushed once when the task starts and then every 24 hours after
                 // that, counted from start-up and not from any time of day.
                 Thread.Sleep(TimeSpan.FromDays(1));
-                GetDaysSumTotal();
+            }
             }
         }
 
@@ -133,6 +135,8 @@ namespace JalviNo.Dinner.KZClient
         public static Action UploadAction = null;
         public static void UploadData()
         {
+            while (true)
+            {
             //可以在合适的位置监控token的状态
             token.ThrowIfCancellationRequested();
             try
@@ -149,7 +153,7 @@ namespace JalviNo.Dinner.KZClient
             finally
             {
                 Thread.Sleep(uploadData * 1000);
-                UploadData();
+            }
             }
         }
 
@@ -158,6 +162,8 @@ namespace JalviNo.Dinner.KZClient
         /// </summary>
         public static void PushDishWarnNotice()
         {
+            while (true)
+            {
             //可以在合适的位置监控token的状态
             token.ThrowIfCancellationRequested();
             try
@@ -171,7 +177,7 @@ namespace JalviNo.Dinner.KZClient
             finally
             {
                 Thread.Sleep(dishWarnWaitSecond * 1000);
-                PushDishWarnNotice();
+            }
             }
         }
 
@@ -180,6 +186,8 @@ namespace JalviNo.Dinner.KZClient
         /// </summary>
         public static void PushToDaySaleDataNotice()
         {
+            while (true)
+            {
             //可以在合适的位置监控token的状态
             token.ThrowIfCancellationRequested();
             try
@@ -193,7 +201,7 @@ namespace JalviNo.Dinner.KZClient
             finally
             {
                 Thread.Sleep(toDaySaleDataWaitSecond * 1000);
-                PushToDaySaleDataNotice();
+            }
             }
         }
 
