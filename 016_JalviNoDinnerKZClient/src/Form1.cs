@@ -273,7 +273,7 @@ namespace JalviNo.Dinner.KZClient
                  uploadCount = KZUploadData<JalviNo.Dinner.KZSocketMiddleware.Model.WaterFeeModel>(ClientContext.Current.KZAPIUrl + "kzPlatformProduct/goodsInfo/goodsFixedSyn", uploadSize, uploadCount, waterFeeList);
                 
                 AddListLog("数据上传完成");
-                // The number shown counts items sent, including any the server rejected.
+                // The number shown counts items sent; a rejected post ends in the exception message instead.
                 MessageBox.Show("上传完成，成功上传" + uploadCount + "条数据");
             }
             catch (Exception ex)
@@ -419,16 +419,18 @@ namespace JalviNo.Dinner.KZClient
                 {
                     var result = KZRequest.Instance.Post<KeZhiResult>(url, reqData);
                     ClientLogger.Info(url + "  " + (result == null ? "" : JsonConvert.SerializeObject(result)) + "  count:" + reqList.Count.ToString());
-                    // A failed or rejected post is only logged. Its items still count toward the
-                    // returned total, and the loop carries on.
+                    // A failed or rejected post is logged and raised, so the caller stops and
+                    // reports the upload as failed.
                     if (result == null || result.resultCode != "200")
                     {
                         ClientLogger.Error(string.Format("url:{0}||data:{1}", url, reqData), null);
+                        throw new Exception("resultCode:" + (result == null ? "" : result.resultCode));
                     }
                 }
                 catch (Exception ex)
                 {
                     ClientLogger.Error(string.Format("url:{0}||data:{1}", url, reqData), ex);
+                    throw;
                 }
                 // uploadCount is the running total over all lists, and the caller's total sums the
                 // same lists, so Value never passes Maximum.
@@ -471,11 +473,13 @@ namespace JalviNo.Dinner.KZClient
                     if (result == null || result.resultCode != "200")
                     {
                         ClientLogger.Error(string.Format("url:{0}||data:{1}", url, reqData), null);
+                        throw new Exception("resultCode:" + (result == null ? "" : result.resultCode));
                     }
                 }
                 catch (Exception ex)
                 {
                     ClientLogger.Error(string.Format("url:{0}||data:{1}", url, reqData), ex);
+                    throw;
                 }
                 if (reqList.Count == 0)
                 {
