@@ -221,12 +221,11 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
             string url = GetConfigElement(txtPath, "ShopAddress");
             // Values from KzUser.config override KZAPIUrl2 and KZAPIUrl3 set from app settings
             // above.
-            ClientContext.Current.KZAPIUrl2 = string.IsNullOrEmpty(url) ? "http://203.0.113.20:8087/" : url;
+            ClientContext.Current.KZAPIUrl2 = string.IsNullOrEmpty(url) ? ClientContext.Current.KZAPIUrl2 : url;
             //获取配送管理地址
             string url2 = GetConfigElement(txtPath, "OrderAddress");
-            // The fallback here is the 8087 address, not the 8085 default used above for
-            // KZAPIUrl3.
-            ClientContext.Current.KZAPIUrl3 = string.IsNullOrEmpty(url2) ? "http://203.0.113.20:8087/" : url2;
+            // The fallback here is the KZAPIUrl3 value set above.
+            ClientContext.Current.KZAPIUrl3 = string.IsNullOrEmpty(url2) ? ClientContext.Current.KZAPIUrl3 : url2;
 
             ClientLogger.Info(string.Format("配置初始化 KZAPIUrl2: New:  {0}  ", ClientContext.Current.KZAPIUrl2));
             ClientLogger.Info(string.Format("配置初始化 KZAPIUrl3: New:  {0}  ", ClientContext.Current.KZAPIUrl3));
