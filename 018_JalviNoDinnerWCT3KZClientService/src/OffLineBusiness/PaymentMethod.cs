@@ -169,8 +169,8 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
             foreach (var item in wer)
             {
                 var dish = item.Split('^');
-                // A short record stops parsing of all later records, not just this one. Index 19
-                // is read below, so a record with exactly 19 fields still throws IndexOutOfRange.
+                // A short record stops parsing of all later records, not just this one. Index 19,
+                // like index 20 below, is read only when present.
                 if (dish.Length == 0 || dish.Length < 19) { break; }
                 ReturnOrderDetailInfo model = new ReturnOrderDetailInfo();
                 model.ch_billno = dish[0];
@@ -193,7 +193,10 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
                 model.kzorderno = dish[16];
                 model.num_price_add_tmp = 0;
                 model.ch_presentflag = dish[18];
-                model.fIsOnlineCanMofifyPrice = dish[19];
+                if (dish.Length >= 20)
+                {
+                    model.fIsOnlineCanMofifyPrice = dish[19];
+                }
                 decimal rate = Convert.ToDecimal(dish[17]);
                 // Gifted dishes ("Y") count as zero. Otherwise the amount is quantity times price
                 // plus the add-on price, for example 2 × 15.00 + 3.00 = 33.00.
@@ -221,8 +224,8 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
             {
                 var dish = item.Split('^');
                 // Short records are skipped rather than stopping the loop. Index 6 is read below,
-                // so a record with exactly 6 fields still throws.
-                if (dish.Length == 0 || dish.Length < 6) { continue; }
+                // so a record needs at least 7 fields.
+                if (dish.Length == 0 || dish.Length < 7) { continue; }
                 ReturnOrderMemo model = new ReturnOrderMemo();
                 model.ch_billno = dish[0];
                 model.ch_tableno = dish[1];
@@ -346,7 +349,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
             }
             catch (Exception ex)
             {
-                ClientLogger.Info(string.Format("pb StartPay Error "+ex.ToString()));
+                ClientLogger.Info(string.Format("pb StartPay Error {0}", ex.ToString()));
                 ret = ex.Message;
             }
         }
