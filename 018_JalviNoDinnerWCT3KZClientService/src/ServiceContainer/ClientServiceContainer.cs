@@ -145,8 +145,8 @@ namespace JalviNo.Dinner.WCT3.KZClientService.ServiceContainer
                     {
                         // Arguments are matched to parameters by position and converted from JSON
                         // to each declared parameter type. Invoke wraps a thrown
-                        // ClientBusinessException in a TargetInvocationException, so such errors
-                        // surface as "[ERR:]" rather than "[MSG:]".
+                        // ClientBusinessException in a TargetInvocationException, which is
+                        // unwrapped below so such errors surface as "[MSG:]".
                         if (pinfos.Length != pars.Length)
                         {
                             return "[ERR:]参数数量不匹配";
@@ -164,6 +164,17 @@ namespace JalviNo.Dinner.WCT3.KZClientService.ServiceContainer
                 {
                     ClientLogger.Error("[MSG:]线上调用接口" + interfaceName + " " + methodName + "失败 错误信息：" + cbe.Message);
                     return string.Format("[MSG:]{0}", cbe.Message);
+                }
+                catch (TargetInvocationException tie)
+                {
+                    ClientBusinessException inner = tie.InnerException as ClientBusinessException;
+                    if (inner != null)
+                    {
+                        ClientLogger.Error("[MSG:]线上调用接口" + interfaceName + " " + methodName + "失败 错误信息：" + inner.Message);
+                        return string.Format("[MSG:]{0}", inner.Message);
+                    }
+                    ClientLogger.Error("[ERR:]线上调用接口" + interfaceName + " " + methodName + "失败 错误信息：" + tie.Message);
+                    return string.Format("[ERR:]{0}", tie.Message);
                 }
                 catch (Exception ex)
                 {
