@@ -96,9 +96,10 @@ namespace JalviNo.Dinner.WCT3.KZClientService.Services
         public BranchInfo GetBranchInfo()
         {
             var result = Conn.Query<BranchInfo>("exec pr_wct_get_branch_info").FirstOrDefault();
-            // FirstOrDefault gives null when the procedure returns no row, and this line would
-            // then throw.
-            result.shopid = ShopId;
+            // FirstOrDefault gives null when the procedure returns no row, and that null is
+            // returned as is.
+            if (result != null)
+                result.shopid = ShopId;
             return result;
         }
 
