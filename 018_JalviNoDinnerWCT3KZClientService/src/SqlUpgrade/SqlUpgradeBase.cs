@@ -22,10 +22,19 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
             new SqlConnection(ClientContext.instance.ConnectionString);
 
         /// <summary>
+        /// Set once an upgrade fails, so that later upgrades in this run do not record a higher version.
+        /// </summary>
+        internal static bool upgradeFailed;
+
+        /// <summary>
         /// 更新数据库
         /// </summary>
         public virtual void Update()
         {
+            if (upgradeFailed)
+            {
+                return;
+            }
             var sqlStrings = new List<string>();
             LoadScripts(sqlStrings);
             // The version write is appended after the loaded scripts, so the stored version is
@@ -44,9 +53,11 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
                 catch (Exception ex)
                 {
                     ClientLogger.Error("数据库升级失败version：" + Version, ex);
-                    // The first failing script stops the rest, including the version write. The
+                    // The first failing script stops the rest, including the version write, and
+                    // later upgrades in this run are skipped. The
                     // stored version then stays older, and this upgrade is picked up again on the
                     // next start.
+                    upgradeFailed = true;
                     break;
                 }
             }

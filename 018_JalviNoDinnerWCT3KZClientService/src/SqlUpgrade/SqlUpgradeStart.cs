@@ -17,6 +17,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
 
         public static void Upgrage()
         {
+            SqlUpgradeBase.upgradeFailed = false;
             var lastUpdateVersion = GetLastWebVersion();
             var upgrades = Assembly.GetExecutingAssembly().GetTypes()
                 .Where(item => item.GetInterfaces().Contains(typeof(IDatabaseUpgrade)))
