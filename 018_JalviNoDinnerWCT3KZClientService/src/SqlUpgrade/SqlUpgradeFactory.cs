@@ -27,8 +27,9 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
         /// <param name="version">当前程序版本号</param>
         public void UpDateDatabase(string version)
         {
-            // version must be a plain integer string; at or below 100002 nothing runs.
-            if (int.Parse(version) > 100002)
+            // version is a dotted version or a plain integer string; at or below 1.0.0.2 (100002) nothing runs.
+            int number;
+            if (int.TryParse(version, out number) ? number > 100002 : new Version(version) > new Version("1.0.0.2"))
             {
                 //需要升级了
                 if (UpgradeVersionCache.VersionMap == null)
@@ -49,7 +50,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
                 }
 
 
-                // Worked number: version "100003" looks up SqlUpgrade_100003 in the calling
+                // Worked number: version "1.0.0.3" looks up SqlUpgrade_1_0_0_3 in the calling
                 // assembly or mscorlib; no match throws below.
                 Type type = Type.GetType("JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade.SqlUpgrade_" + version.Replace(".", "_"));
                 if (type != null)
