@@ -364,6 +364,10 @@ values
                             // retcode or any other value is treated as success.
                             if ((!string.IsNullOrEmpty(lstRet[0].retcode)) && (lstRet[0].retcode.ToUpper() == "N"))
                             {
+                                if (dbLINKHQ != null)
+                                {
+                                    dbLINKHQ.AbortTransaction();
+                                }
                                 db.AbortTransaction();
 
                                 res.Code = Assistant.Model.Codes.FAILED;
@@ -378,6 +382,10 @@ values
                         }
                         else
                         {
+                            if (dbLINKHQ != null)
+                            {
+                                dbLINKHQ.AbortTransaction();
+                            }
                             db.AbortTransaction();
                             res.Code = Assistant.Model.Codes.FAILED;
                             res.Message = "未获取到结算信息！";
