@@ -20,11 +20,13 @@ namespace Assistant.ScanOrderHelper
             QrError(ex.ToString());
         }
         /// <summary>
-        /// Uses the same folder as the scan-order log but a separate ErrLog file per day, and takes
-        /// no lock.
+        /// Uses the same folder as the scan-order log but a separate ErrLog file per day, under the
+        /// same lock as WriteScanOrderLog.
         /// </summary>
         public static void QrError(string str)
         {
+            lock (_lock_log)
+            {
             string path = string.Format(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "{0}", @"Log\SMLog");
             // One file per calendar day, e.g. 20240105ErrLog.log; the date comes from local time.
             string filepath = string.Format(@"{0}\{1}ErrLog.log", path, DateTime.Now.ToString("yyyyMMdd"));
@@ -60,6 +62,7 @@ namespace Assistant.ScanOrderHelper
 
             sw.Flush();
             sw.Close();
+            }
         }
         /// <summary>
         /// Serialises writers on one lock so concurrent calls cannot collide on the file or on the
