@@ -44,9 +44,12 @@ namespace JalviNo.ClientService.Services
             }
 
             BranchInfo result = BranchInfoModel.GetInstance.GetBranchInfo(branchId);
-            result.businessHours = "11:00-21:00";
-            result.ico = "";
-            result.images = new string[0];
+            if (result != null)
+            {
+                result.businessHours = "11:00-21:00";
+                result.ico = "";
+                result.images = new string[0];
+            }
             ret.Success(result);
 
             return ret;
