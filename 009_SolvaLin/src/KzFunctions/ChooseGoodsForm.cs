@@ -137,6 +137,7 @@ namespace SolvaLin.KzFunctions
             QueryPOSConsumetionDetailRet qret = command.QueryPOSConsumetionDetail("", "",tbtrand.Text.ToString().Replace(" ",""), "",tbname.Text.ToString().Replace(" ",""),  e.Node.Name, tbgoods.Text.ToString().Replace(" ", ""), null, null, null, "", "",1,"2",cbGoodsType.SelectedValue.ToString());
             if (qret.resultCode == "200")
             {
+                index = 1;
                 // The value set inside the loop below replaces this one whenever at least one
                 // goods row comes back. So the stored count ends up as totalNum / 10 taken as a
                 // double.
