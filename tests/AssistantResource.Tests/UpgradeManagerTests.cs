@@ -82,5 +82,23 @@ namespace AssistantResource.Tests
             Assert.Equal("1.0.1.0", Scalar(hq, "SELECT PValue FROM sys_Assistant_paramter WHERE Pkey = 'PosHq.Version'"));
             Assert.Equal(0L, Convert.ToInt64(Scalar(branch, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
         }
+
+        [Fact]
+        public void BranchWithoutHeadOfficeSkipsTheHqTaskAndLaterTasksStillRun()
+        {
+            string branch = StartServer(), shop = StartServer();
+            Scalar(branch, "UPDATE selrofen_sys_company SET vch_servername = ''");
+            Assistant.Kernel.SqlEnvironment.BranchType = "2";
+            try
+            {
+                RunTask(branch, "PosHq");
+            }
+            finally
+            {
+                Assistant.Kernel.SqlEnvironment.BranchType = null;
+            }
+            RunTask(shop);
+            Assert.Equal(1L, Convert.ToInt64(Scalar(shop, "SELECT COUNT(*) FROM sysobjects WHERE name = 'xcx_mq_helper'")));
+        }
     }
 }

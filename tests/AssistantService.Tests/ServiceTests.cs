@@ -112,6 +112,10 @@ public class ServiceTests
         var none = service.MemberQuery(new MemberManageInfo { MemberNo = "nobody" });
         Assert.Equal(1, none.Datas[0].Data[0]);
         Assert.Equal("找不到对应的会员信息", Text(none));
+        // part of one member's number finds that member; no number, or a part of several, finds no one
+        Assert.Contains("会员名称:张三", Text(service.MemberQuery(new MemberManageInfo { MemberNo = "M700" })));
+        Assert.Equal(1, service.MemberQuery(new MemberManageInfo { MemberNo = "" }).Datas[0].Data[0]);
+        Assert.Equal(1, service.MemberQuery(new MemberManageInfo { MemberNo = "1370000000" }).Datas[0].Data[0]);
     }
 
     [Fact]

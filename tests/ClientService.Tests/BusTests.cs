@@ -150,8 +150,8 @@ namespace ClientService.Tests
         public void TestMQComesBackThroughTheCloudAndTheBus()
         {
             Assert.NotNull(Queue.Value);
-            var str = Guid.NewGuid().ToString();
-            var answer = JObject.Parse(CommFunc.InovkeQuery("", "http://127.0.0.1:18615/api/Member/TestMQ?str=" + str, "get", Shop, "0000-center"));
+            var str = Guid.NewGuid() + " C:\\new \"x\"";
+            var answer = JObject.Parse(CommFunc.InovkeQuery("", "http://127.0.0.1:18615/api/Member/TestMQ?str=" + Uri.EscapeDataString(str), "get", Shop, "0000-center"));
             Assert.True((bool)answer["State"]);
             Assert.Equal(str, (string)answer["Data"]);
         }

@@ -103,7 +103,7 @@ namespace Garlario.Tests
             {
                 Find(form, "txtTel").Text = Phone;
                 Find(form, "txtUserName").Text = "店长";
-                Find(form, "txtPwd").Text = "pw-410";
+                Find(form, "txtPwd").Text = "pw&410";
                 Click(form, "btnReg");
                 Click(form, "btnGetCode");
                 Find(form, "txtCode").Text = OperationApi.SentCodes[Phone];
@@ -184,6 +184,7 @@ namespace Garlario.Tests
             var shopId = registration.Value;
             Assert.Equal(shopId, Exec(Shop, "SELECT ShopId FROM xcx_mq_helper WHERE ActiveState = '1' AND PhoneNo = @0", Phone));
             Assert.True(ScanOrderApi.Shops[Phone].Active);
+            Assert.Equal("pw&410", ScanOrderApi.Shops[Phone].PassWord);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using CloudStandIn;
 using JalviNo.Dinner.KZClient;
 using JalviNo.Dinner.WCT3.KZClientMiddleWare;
 using JalviNo.Dinner.WCT3.KZClientMiddleWare.Config;
@@ -70,6 +71,19 @@ namespace KZClient.Tests
         {
             using (var f = new Form1())
             {
+                // a post the cloud refuses leaves the data marked for the next cycle
+                ClientContext.Current.KZAPIUrl = CloudServer.BaseUrl + "none/";
+                try
+                {
+                    f.UploadLoad();
+                    ClientContext.Current.KzShopCode = "KZ902";
+                    Assert.Contains("数据上传异常", Click(f, "button1_Click"));
+                }
+                finally
+                {
+                    ClientContext.Current.KZAPIUrl = CloudServer.BaseUrl;
+                }
+                Assert.NotEqual("0", KZ.Sql("SELECT dbo.f_wx_get_parameter('', 'WCT_KZDOWN', '')"));
                 int Sent() => KZ.Sent("kzPlatformProduct/goodsInfo/goodsInfoSyn").Count;
                 int before = Sent();
                 f.UploadLoad();

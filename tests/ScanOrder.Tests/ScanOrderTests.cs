@@ -94,7 +94,7 @@ namespace ScanOrder.Tests
                     f.Show();
                     f.Controls["txtTel"].Text = Tel;
                     f.Controls["txtUserName"].Text = "店长";
-                    f.Controls["txtPwd"].Text = "pw123";
+                    f.Controls["txtPwd"].Text = "pw&123";
                     ((Button)f.Controls["btnReg"]).PerformClick();
                     string sms = JObject.Parse(CommFunc.InovkeQuery("", new ScanBarcodeManage().GetViladCodeURL(Tel), "get"))["ErrorInfo"].ToString();
                     f.Controls["txtCode"].Text = sms;
@@ -144,6 +144,7 @@ namespace ScanOrder.Tests
             Assert.NotNull(ScanOrderAppContext.Bus);
             Assert.Contains("已激活", stateText);
             Assert.Contains("已连接 " + shop.AutoCode, stateText);
+            Assert.Equal("pw&123", shop.PassWord);
         }
 
         [Fact]
@@ -165,12 +166,12 @@ namespace ScanOrder.Tests
         }
 
         /// <summary>Puts an order on the cloud stand-in for the shop, with one 宫保鸡丁 at 38.</summary>
-        static string Post(ScanOrderApi.Shop shop, string prefix)
+        static string Post(ScanOrderApi.Shop shop, string prefix, string memo = "")
         {
             string orderno = prefix + DateTime.Now.Ticks;
             new WebClient { Encoding = System.Text.Encoding.UTF8 }.UploadString(CloudServer.BaseUrl + "OperAtion/Order", JsonConvert.SerializeObject(new
             {
-                master = new { shopid = shop.Shopid, branchno = "001", orderno, tableno = "A02", total_cost = 40m, personnum = 2, state = "0", operdate = DateTime.Now },
+                master = new { shopid = shop.Shopid, branchno = "001", orderno, tableno = "A02", total_cost = 40m, personnum = 2, state = "0", operdate = DateTime.Now, memo },
                 details = new[] { new { shopid = shop.Shopid, itemno = "0000001", item_name = "宫保鸡丁", ordernum = 1m, saleprice = 38m, operdate = DateTime.Now } }
             }));
             return orderno;
@@ -182,8 +183,9 @@ namespace ScanOrder.Tests
         public void DownloadedOrderIsListedForItsTableThenCancelledThroughTheBusUnlessABillHoldsIt()
         {
             var shop = Shop.Value;
-            string orderno = Post(shop, "C"), held = Post(shop, "H");
-            Assert.Equal(2, CommFunc.ScanBarCodeDownOrder());
+            string orderno = Post(shop, "C"), held = Post(shop, "H"), quoted = Post(shop, "Q", "12\" 披萨少辣");
+            Assert.Equal(3, CommFunc.ScanBarCodeDownOrder());
+            Assert.Equal("12\" 披萨少辣", Scalar("select memo from wxsf_order_dish where orderno = @0", quoted));
             var listed = Ask("Order", "BillnoOpentableReturn", new { tableNo = "A02" })["Data"]["lstData"].Single(l => (string)l["orderno"] == orderno);
             Assert.Equal(38m, (decimal)listed["num_amt"]);
             var rsp = Ask("Order", "Cancel", new { request_data = RsaHelper.EncryptString(shop.Modn, shop.PriKey, orderno) });

@@ -62,6 +62,10 @@ namespace UnionPay.Tests
             Assert.Contains("\"kzPaySeq\":\"K9\"", CloudServer.Received.Last(r => r.Contains("/CompletePayment ")));
             Assert.Contains("<TransType>3</TransType><Response>1</Response>", Answering(() => bridge.Request(Xml("Return"))));
             Assert.Contains("\"goodsId\":\"G1\"", CloudServer.Received.Last(r => r.Contains("/ReturnGood ")));
+            // a flagged line whose discount price equals its total only after rounding
+            File.WriteAllText("C:/CardClient/strsale_itemmsg.txt", "G1 茶 B1 C1 3 3.30 1.10 1.10 1");
+            Answering(() => bridge.Request(Xml("Pay")));
+            Assert.Contains("\"discountFlag\":1", CloudServer.Received.Last(r => r.Contains("/PosPayment ")));
         }
 
         [Fact]
@@ -69,6 +73,7 @@ namespace UnionPay.Tests
         {
             Registry.LocalMachine.CreateSubKey(Config.RegKeyPath).SetValue(Config.RegKeyBankType, "UnionPay.NoSuchBank");
             Assert.False(Answering(() => new Bankexpend().Init()));
+            Assert.Contains("<Response>1</Response><FlowNo></FlowNo>", Answering(() => new Bankexpend().Request(Xml("Pay"))));
             SaveBank("2015");
             File.Delete("C:/CardClient/strsale_itemmsg.txt");
             Assert.Throws<FileNotFoundException>(() => Answering(() => new Bankexpend().Request(Xml("Pay"))));
