@@ -1,4 +1,4 @@
-// The receipt that Business prints after a settlement, a return or a repeal (the partial the first commit lacks).
+// The receipt that Business prints after a settlement, a return or a repeal.
 using System.Text;
 using SolvaLin.Global;
 

@@ -1,4 +1,4 @@
-// The one resource string the designers read (the tick column's header); the first commit's .resx is absent, so it is blank.
+// The one resource string the designers read (the tick column's header); its .resx is absent, so it is blank.
 namespace SolvaLin.Properties
 {
     internal static class Resources

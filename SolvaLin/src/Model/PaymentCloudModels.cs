@@ -1,4 +1,4 @@
-// Request and reply models of the member and payment cloud that the first commit names but lacks (members as used).
+// Request and reply models of the member and payment cloud (the members its callers use).
 using System.Collections.Generic;
 
 namespace SolvaLin.Model
