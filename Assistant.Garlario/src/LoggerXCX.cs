@@ -38,38 +38,38 @@ namespace Assistant.Garlario
             lock (_lock_log)
             {
 
-            var folder = string.Format(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "{0}", "Log\\XCXLog");
-            var fileName = string.Format("{0}\\{1}ErrLog.log", folder, DateTime.Now.ToString("yyyyMMdd"));
+                var folder = string.Format(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "{0}", "Log\\XCXLog");
+                var fileName = string.Format("{0}\\{1}ErrLog.log", folder, DateTime.Now.ToString("yyyyMMdd"));
 
-            if (!Directory.Exists(folder))
-            {
-                Directory.CreateDirectory(folder);
-            }
-
-            if (File.Exists(fileName))
-            {
-                var fileInfo = new FileInfo(fileName);
-                // Bytes to megabytes, e.g. 5,242,880 bytes gives 5.0 and triggers the roll.
-                var size = fileInfo.Length / 1024f / 1024f;
-
-                if (size >= 5)
+                if (!Directory.Exists(folder))
                 {
-                    // The rolled name carries hour and minute, so a second roll in the same minute
-                    // overwrites the earlier copy (Copy is told to overwrite).
-                    var newFile = string.Format("{0}\\{1}ErrLog.log", folder, DateTime.Now.ToString("yyyyMMddHHmm"));
-                    File.Copy(fileName, newFile, true);
-                    File.Delete(fileName);
+                    Directory.CreateDirectory(folder);
                 }
-            }
-            // Append creates the file when missing, including right after a roll has deleted it.
-            FileStream file = File.Open(fileName, FileMode.Append, FileAccess.Write);
 
-            var logInfo = "--------------------------------" + DateTime.Now + "\r\n";
-            logInfo += str; ;
-            StreamWriter writer = new StreamWriter(file);
-            writer.Write(logInfo + "\r\n");
-            writer.Flush();
-            writer.Close();
+                if (File.Exists(fileName))
+                {
+                    var fileInfo = new FileInfo(fileName);
+                    // Bytes to megabytes, e.g. 5,242,880 bytes gives 5.0 and triggers the roll.
+                    var size = fileInfo.Length / 1024f / 1024f;
+
+                    if (size >= 5)
+                    {
+                        // The rolled name carries hour and minute, so a second roll in the same minute
+                        // overwrites the earlier copy (Copy is told to overwrite).
+                        var newFile = string.Format("{0}\\{1}ErrLog.log", folder, DateTime.Now.ToString("yyyyMMddHHmm"));
+                        File.Copy(fileName, newFile, true);
+                        File.Delete(fileName);
+                    }
+                }
+                // Append creates the file when missing, including right after a roll has deleted it.
+                FileStream file = File.Open(fileName, FileMode.Append, FileAccess.Write);
+
+                var logInfo = "--------------------------------" + DateTime.Now + "\r\n";
+                logInfo += str; ;
+                StreamWriter writer = new StreamWriter(file);
+                writer.Write(logInfo + "\r\n");
+                writer.Flush();
+                writer.Close();
             }
 
         }

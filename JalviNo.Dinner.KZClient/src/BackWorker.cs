@@ -86,23 +86,23 @@ namespace JalviNo.Dinner.KZClient
         {
             while (true)
             {
-            //可以在合适的位置监控token的状态
-            token.ThrowIfCancellationRequested();
-            try
-            {
-                OrderNotice.WorkOnce();
-            }
-            catch (Exception ex)
-            {
-                ClientLogger.Error("推送客至订单状态消息失败！", ex);
-            }
-            finally
-            {
-                // A configured value of 5 gives a 5000 ms wait between pushes. Because the wait
-                // sits in the finally block, a failed push is retried after the same
-                // delay.
-                Thread.Sleep(noticeWaitSecond * 1000);
-            }
+                //可以在合适的位置监控token的状态
+                token.ThrowIfCancellationRequested();
+                try
+                {
+                    OrderNotice.WorkOnce();
+                }
+                catch (Exception ex)
+                {
+                    ClientLogger.Error("推送客至订单状态消息失败！", ex);
+                }
+                finally
+                {
+                    // A configured value of 5 gives a 5000 ms wait between pushes. Because the wait
+                    // sits in the finally block, a failed push is retried after the same
+                    // delay.
+                    Thread.Sleep(noticeWaitSecond * 1000);
+                }
             }
         }
 
@@ -110,22 +110,22 @@ namespace JalviNo.Dinner.KZClient
         {
             while (true)
             {
-            //可以在合适的位置监控token的状态
-            token.ThrowIfCancellationRequested();
-            try
-            {
-                DaySumNotice.WorkOnce();
-            }
-            catch (Exception ex)
-            {
-                ClientLogger.Error("推送日结数据失败！", ex);
-            }
-            finally
-            {
-                // Day totals are pushed once when the task starts and then every 24 hours after
-                // that, counted from start-up and not from any time of day.
-                Thread.Sleep(TimeSpan.FromDays(1));
-            }
+                //可以在合适的位置监控token的状态
+                token.ThrowIfCancellationRequested();
+                try
+                {
+                    DaySumNotice.WorkOnce();
+                }
+                catch (Exception ex)
+                {
+                    ClientLogger.Error("推送日结数据失败！", ex);
+                }
+                finally
+                {
+                    // Day totals are pushed once when the task starts and then every 24 hours after
+                    // that, counted from start-up and not from any time of day.
+                    Thread.Sleep(TimeSpan.FromDays(1));
+                }
             }
         }
 
@@ -137,23 +137,23 @@ namespace JalviNo.Dinner.KZClient
         {
             while (true)
             {
-            //可以在合适的位置监控token的状态
-            token.ThrowIfCancellationRequested();
-            try
-            {
-                if (UploadAction != null)
+                //可以在合适的位置监控token的状态
+                token.ThrowIfCancellationRequested();
+                try
                 {
-                    UploadAction();
+                    if (UploadAction != null)
+                    {
+                        UploadAction();
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                ClientLogger.Error("食通天8定时上传数据失败！！", ex);
-            }
-            finally
-            {
-                Thread.Sleep(uploadData * 1000);
-            }
+                catch (Exception ex)
+                {
+                    ClientLogger.Error("食通天8定时上传数据失败！！", ex);
+                }
+                finally
+                {
+                    Thread.Sleep(uploadData * 1000);
+                }
             }
         }
 
@@ -164,20 +164,20 @@ namespace JalviNo.Dinner.KZClient
         {
             while (true)
             {
-            //可以在合适的位置监控token的状态
-            token.ThrowIfCancellationRequested();
-            try
-            {
-                DishWarnNotice.WorkOnce();
-            }
-            catch (Exception ex)
-            {
-                ClientLogger.Error("估清定时上传数据失败！！", ex);
-            }
-            finally
-            {
-                Thread.Sleep(dishWarnWaitSecond * 1000);
-            }
+                //可以在合适的位置监控token的状态
+                token.ThrowIfCancellationRequested();
+                try
+                {
+                    DishWarnNotice.WorkOnce();
+                }
+                catch (Exception ex)
+                {
+                    ClientLogger.Error("估清定时上传数据失败！！", ex);
+                }
+                finally
+                {
+                    Thread.Sleep(dishWarnWaitSecond * 1000);
+                }
             }
         }
 
@@ -188,20 +188,20 @@ namespace JalviNo.Dinner.KZClient
         {
             while (true)
             {
-            //可以在合适的位置监控token的状态
-            token.ThrowIfCancellationRequested();
-            try
-            {
-                DaySalesStatisticsNotice.WorkOnce();
-            }
-            catch (Exception ex)
-            {
-                ClientLogger.Error("销售数据定时上传数据失败！！", ex);
-            }
-            finally
-            {
-                Thread.Sleep(toDaySaleDataWaitSecond * 1000);
-            }
+                //可以在合适的位置监控token的状态
+                token.ThrowIfCancellationRequested();
+                try
+                {
+                    DaySalesStatisticsNotice.WorkOnce();
+                }
+                catch (Exception ex)
+                {
+                    ClientLogger.Error("销售数据定时上传数据失败！！", ex);
+                }
+                finally
+                {
+                    Thread.Sleep(toDaySaleDataWaitSecond * 1000);
+                }
             }
         }
 

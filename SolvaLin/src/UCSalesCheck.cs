@@ -527,277 +527,277 @@ namespace SolvaLin
             Excel.Workbook workbook = null;
             try
             {
-            Excel.Workbooks workbooks = xlApp.Workbooks;
-            // A workbook made from the single-worksheet template gives exactly one sheet, which
-            // Worksheets[1] picks by its 1-based index.
-            workbook = workbooks.Add(Excel.XlWBATemplate.xlWBATWorksheet);
-            Excel.Worksheet worksheet = (Excel.Worksheet)workbook.Worksheets[1];
-            // iRow tracks the last row used so far. Each section is placed relative to it, because
-            // the detail lists vary in length.
-            int iRow = 0;
+                Excel.Workbooks workbooks = xlApp.Workbooks;
+                // A workbook made from the single-worksheet template gives exactly one sheet, which
+                // Worksheets[1] picks by its 1-based index.
+                workbook = workbooks.Add(Excel.XlWBATemplate.xlWBATWorksheet);
+                Excel.Worksheet worksheet = (Excel.Worksheet)workbook.Worksheets[1];
+                // iRow tracks the last row used so far. Each section is placed relative to it, because
+                // the detail lists vary in length.
+                int iRow = 0;
 
-            worksheet.Cells[1, 1] = "收银对账单";
-            worksheet.Cells[2, 1] = "门店";
-            worksheet.Cells[2, 2] = ret.basePlatformResponseData.baseMapResponse.shopName;
-            // Each value cell is right-aligned through a one-cell range. Right alignment gives
-            // text values the same alignment as numbers.
-            worksheet.get_Range(worksheet.Cells[2, 2], worksheet.Cells[2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[3, 1] = "操作员";
-            worksheet.Cells[3, 2] = ret.basePlatformResponseData.baseMapResponse.operName;
-            worksheet.get_Range(worksheet.Cells[3, 2], worksheet.Cells[3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight; ;
-            worksheet.Cells[4, 1] = "对账开始时间";
-            worksheet.Cells[4, 2] = ret.basePlatformResponseData.baseMapResponse.startTime;
-            worksheet.get_Range(worksheet.Cells[4, 2], worksheet.Cells[4, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[5, 1] = "对账结束时间";
-            worksheet.Cells[5, 2] = ret.basePlatformResponseData.baseMapResponse.endTime;
-            worksheet.get_Range(worksheet.Cells[5, 2], worksheet.Cells[5, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[6, 1] = "充值会员卡笔数";
-            worksheet.Cells[6, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyCount;
-            worksheet.get_Range(worksheet.Cells[6, 2], worksheet.Cells[6, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[7, 1] = "销售充值卡笔数";
-            worksheet.Cells[7, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftCount;
-            worksheet.get_Range(worksheet.Cells[7, 2], worksheet.Cells[7, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[8, 1] = "销售超级礼品卡笔数";
-            worksheet.Cells[8, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardCount;
-            worksheet.get_Range(worksheet.Cells[8, 2], worksheet.Cells[8, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[9, 1] = "销售商品笔数";
-            worksheet.Cells[9, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsCount;
-            worksheet.get_Range(worksheet.Cells[9, 2], worksheet.Cells[9, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[10, 1] = "项目充值笔数";
-            worksheet.Cells[10, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeCount;
-            worksheet.get_Range(worksheet.Cells[10, 2], worksheet.Cells[10, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[11, 1] = "项目结算笔数";
-            worksheet.Cells[11, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeCount;
-            worksheet.get_Range(worksheet.Cells[11, 2], worksheet.Cells[11, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[1, 1] = "收银对账单";
+                worksheet.Cells[2, 1] = "门店";
+                worksheet.Cells[2, 2] = ret.basePlatformResponseData.baseMapResponse.shopName;
+                // Each value cell is right-aligned through a one-cell range. Right alignment gives
+                // text values the same alignment as numbers.
+                worksheet.get_Range(worksheet.Cells[2, 2], worksheet.Cells[2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[3, 1] = "操作员";
+                worksheet.Cells[3, 2] = ret.basePlatformResponseData.baseMapResponse.operName;
+                worksheet.get_Range(worksheet.Cells[3, 2], worksheet.Cells[3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight; ;
+                worksheet.Cells[4, 1] = "对账开始时间";
+                worksheet.Cells[4, 2] = ret.basePlatformResponseData.baseMapResponse.startTime;
+                worksheet.get_Range(worksheet.Cells[4, 2], worksheet.Cells[4, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[5, 1] = "对账结束时间";
+                worksheet.Cells[5, 2] = ret.basePlatformResponseData.baseMapResponse.endTime;
+                worksheet.get_Range(worksheet.Cells[5, 2], worksheet.Cells[5, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[6, 1] = "充值会员卡笔数";
+                worksheet.Cells[6, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyCount;
+                worksheet.get_Range(worksheet.Cells[6, 2], worksheet.Cells[6, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[7, 1] = "销售充值卡笔数";
+                worksheet.Cells[7, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftCount;
+                worksheet.get_Range(worksheet.Cells[7, 2], worksheet.Cells[7, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[8, 1] = "销售超级礼品卡笔数";
+                worksheet.Cells[8, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardCount;
+                worksheet.get_Range(worksheet.Cells[8, 2], worksheet.Cells[8, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[9, 1] = "销售商品笔数";
+                worksheet.Cells[9, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsCount;
+                worksheet.get_Range(worksheet.Cells[9, 2], worksheet.Cells[9, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[10, 1] = "项目充值笔数";
+                worksheet.Cells[10, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeCount;
+                worksheet.get_Range(worksheet.Cells[10, 2], worksheet.Cells[10, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[11, 1] = "项目结算笔数";
+                worksheet.Cells[11, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeCount;
+                worksheet.get_Range(worksheet.Cells[11, 2], worksheet.Cells[11, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
-            // The fixed header block uses rows 1 to 11, and row 12 is left blank. The first
-            // section's title is row 13, its column header row 14, and its detail rows start at
-            // row 15.
-            worksheet.Cells[13, 1] = "充值会员卡结算";
-            worksheet.Cells[14, 1] = "支付方式";
-            worksheet.Cells[14, 2] = "笔数";
-            worksheet.Cells[14, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList.Count; i++)
-            {
-                worksheet.Cells[15 + i, 1] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[15 + i, 1], worksheet.Cells[15 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[15 + i, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[15 + i, 2], worksheet.Cells[15 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[15 + i, 3] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[15 + i, 3], worksheet.Cells[15 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            // After the first section, iRow is the last detail row. For example, with 2 payment
-            // modes the details fill rows 15 and 16, so iRow = 14 + 2 = 16. The totals title then
-            // goes in row 17, the income row in 18 and the expenditure row in 19.
-            iRow = 14 + ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList.Count;
-            worksheet.Cells[iRow + 1, 1] = "充值合计";
-            worksheet.Cells[iRow + 2, 1] = "收入笔数";
-            worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.incomeCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 2, 3] = "收入金额";
-            worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.incomeMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 1] = "支出笔数";
-            worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.expenditureCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 3] = "支出金额";
-            worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.expenditureMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                // The fixed header block uses rows 1 to 11, and row 12 is left blank. The first
+                // section's title is row 13, its column header row 14, and its detail rows start at
+                // row 15.
+                worksheet.Cells[13, 1] = "充值会员卡结算";
+                worksheet.Cells[14, 1] = "支付方式";
+                worksheet.Cells[14, 2] = "笔数";
+                worksheet.Cells[14, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList.Count; i++)
+                {
+                    worksheet.Cells[15 + i, 1] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[15 + i, 1], worksheet.Cells[15 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[15 + i, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[15 + i, 2], worksheet.Cells[15 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[15 + i, 3] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[15 + i, 3], worksheet.Cells[15 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                // After the first section, iRow is the last detail row. For example, with 2 payment
+                // modes the details fill rows 15 and 16, so iRow = 14 + 2 = 16. The totals title then
+                // goes in row 17, the income row in 18 and the expenditure row in 19.
+                iRow = 14 + ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList.Count;
+                worksheet.Cells[iRow + 1, 1] = "充值合计";
+                worksheet.Cells[iRow + 2, 1] = "收入笔数";
+                worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.incomeCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 2, 3] = "收入金额";
+                worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.incomeMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 1] = "支出笔数";
+                worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.expenditureCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 3] = "支出金额";
+                worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.expenditureMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
-            // Each later section leaves one blank row after the previous totals. Its title goes at
-            // iRow+5, its header at iRow+6, and its details from iRow+7. Continuing the example,
-            // that is title 21, header 22, and details from 23.
-            worksheet.Cells[iRow + 5, 1] = "销售商品结算";
-            worksheet.Cells[iRow + 6, 1] = "支付方式";
-            worksheet.Cells[iRow + 6, 2] = "笔数";
-            worksheet.Cells[iRow + 6, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList.Count; i++)
-            {
-                // iRow + 6 + 1 + i is the same row as iRow + 7 + i in the sections below, so the
-                // first detail row sits straight under the header.
-                worksheet.Cells[iRow + 6 + 1 + i, 1] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[iRow + 6 + 1 + i, 1], worksheet.Cells[iRow + 6 + 1 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 6 + 1 + i, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[iRow + 6 + 1 + i, 2], worksheet.Cells[iRow + 6 + 1 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 6 + 1 + i, 3] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[iRow + 6 + 1 + i, 3], worksheet.Cells[iRow + 6 + 1 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            // This moves iRow to this section's last detail row. With 3 modes and iRow = 16, the
-            // details fill rows 23 to 25 and iRow becomes 16 + 6 + 3 = 25. With an empty list,
-            // iRow lands on the header row, and the totals still follow it.
-            iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList.Count;
-            // Totals always use iRow+1 to iRow+3 relative to the updated iRow. Every section below
-            // repeats the same +5, +6, +7 and then +6+count step, so an inserted row must shift
-            // all of those offsets together.
-            worksheet.Cells[iRow + 1, 1] = "合计";
-            worksheet.Cells[iRow + 2, 1] = "收入笔数";
-            worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.incomeCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 2, 3] = "收入金额";
-            worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.incomeMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 1] = "支出笔数";
-            worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.expenditureCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 3] = "支出金额";
-            worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.expenditureMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                // Each later section leaves one blank row after the previous totals. Its title goes at
+                // iRow+5, its header at iRow+6, and its details from iRow+7. Continuing the example,
+                // that is title 21, header 22, and details from 23.
+                worksheet.Cells[iRow + 5, 1] = "销售商品结算";
+                worksheet.Cells[iRow + 6, 1] = "支付方式";
+                worksheet.Cells[iRow + 6, 2] = "笔数";
+                worksheet.Cells[iRow + 6, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList.Count; i++)
+                {
+                    // iRow + 6 + 1 + i is the same row as iRow + 7 + i in the sections below, so the
+                    // first detail row sits straight under the header.
+                    worksheet.Cells[iRow + 6 + 1 + i, 1] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[iRow + 6 + 1 + i, 1], worksheet.Cells[iRow + 6 + 1 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 6 + 1 + i, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[iRow + 6 + 1 + i, 2], worksheet.Cells[iRow + 6 + 1 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 6 + 1 + i, 3] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[iRow + 6 + 1 + i, 3], worksheet.Cells[iRow + 6 + 1 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                // This moves iRow to this section's last detail row. With 3 modes and iRow = 16, the
+                // details fill rows 23 to 25 and iRow becomes 16 + 6 + 3 = 25. With an empty list,
+                // iRow lands on the header row, and the totals still follow it.
+                iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList.Count;
+                // Totals always use iRow+1 to iRow+3 relative to the updated iRow. Every section below
+                // repeats the same +5, +6, +7 and then +6+count step, so an inserted row must shift
+                // all of those offsets together.
+                worksheet.Cells[iRow + 1, 1] = "合计";
+                worksheet.Cells[iRow + 2, 1] = "收入笔数";
+                worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.incomeCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 2, 3] = "收入金额";
+                worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.incomeMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 1] = "支出笔数";
+                worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.expenditureCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 3] = "支出金额";
+                worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGoodsResult.expenditureMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
-            worksheet.Cells[iRow + 5, 1] = "销售充值卡结算";
-            worksheet.Cells[iRow + 6, 1] = "支付方式";
-            worksheet.Cells[iRow + 6, 2] = "笔数";
-            worksheet.Cells[iRow + 6, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList.Count; i++)
-            {
-                worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList.Count;
-            worksheet.Cells[iRow + 1, 1] = "销售合计";
-            worksheet.Cells[iRow + 2, 1] = "收入笔数";
-            worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.incomeCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 2, 3] = "收入金额";
-            worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.incomeMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 1] = "支出笔数";
-            worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.expenditureCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 3] = "支出金额";
-            worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.expenditureMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-
-
-            worksheet.Cells[iRow + 5, 1] = "销售超级礼品卡结算";
-            worksheet.Cells[iRow + 6, 1] = "支付方式";
-            worksheet.Cells[iRow + 6, 2] = "笔数";
-            worksheet.Cells[iRow + 6, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList.Count; i++)
-            {
-                worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList.Count;
-            worksheet.Cells[iRow + 1, 1] = "销售合计";
-            worksheet.Cells[iRow + 2, 1] = "收入笔数";
-            worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.incomeCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 2, 3] = "收入金额";
-            worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.incomeMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 1] = "支出笔数";
-            worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.expenditureCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 3] = "支出金额";
-            worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.expenditureMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 5, 1] = "销售充值卡结算";
+                worksheet.Cells[iRow + 6, 1] = "支付方式";
+                worksheet.Cells[iRow + 6, 2] = "笔数";
+                worksheet.Cells[iRow + 6, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList.Count; i++)
+                {
+                    worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList.Count;
+                worksheet.Cells[iRow + 1, 1] = "销售合计";
+                worksheet.Cells[iRow + 2, 1] = "收入笔数";
+                worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.incomeCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 2, 3] = "收入金额";
+                worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.incomeMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 1] = "支出笔数";
+                worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.expenditureCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 3] = "支出金额";
+                worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.consumeGiftResult.expenditureMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
 
-            worksheet.Cells[iRow + 5, 1] = "项目充值";
-            worksheet.Cells[iRow + 6, 1] = "支付方式";
-            worksheet.Cells[iRow + 6, 2] = "笔数";
-            worksheet.Cells[iRow + 6, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList.Count; i++)
-            {
-                worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList.Count;
-            worksheet.Cells[iRow + 1, 1] = "充值合计";
-            worksheet.Cells[iRow + 2, 1] = "收入笔数";
-            worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.incomeCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 2, 3] = "收入金额";
-            worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.incomeMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 1] = "支出笔数";
-            worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.expenditureCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 3] = "支出金额";
-            worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.expenditureMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 5, 1] = "销售超级礼品卡结算";
+                worksheet.Cells[iRow + 6, 1] = "支付方式";
+                worksheet.Cells[iRow + 6, 2] = "笔数";
+                worksheet.Cells[iRow + 6, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList.Count; i++)
+                {
+                    worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList.Count;
+                worksheet.Cells[iRow + 1, 1] = "销售合计";
+                worksheet.Cells[iRow + 2, 1] = "收入笔数";
+                worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.incomeCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 2, 3] = "收入金额";
+                worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.incomeMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 1] = "支出笔数";
+                worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.expenditureCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 3] = "支出金额";
+                worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.expenditureMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
 
-            worksheet.Cells[iRow + 5, 1] = "项目结算";
-            worksheet.Cells[iRow + 6, 1] = "支付方式";
-            worksheet.Cells[iRow + 6, 2] = "笔数";
-            worksheet.Cells[iRow + 6, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList.Count; i++)
-            {
-                worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList.Count;
-            worksheet.Cells[iRow + 1, 1] = "合计";
-            worksheet.Cells[iRow + 2, 1] = "收入笔数";
-            worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.incomeCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 2, 3] = "收入金额";
-            worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.incomeMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 1] = "支出笔数";
-            worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.expenditureCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 3, 3] = "支出金额";
-            worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.expenditureMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 5, 1] = "项目充值";
+                worksheet.Cells[iRow + 6, 1] = "支付方式";
+                worksheet.Cells[iRow + 6, 2] = "笔数";
+                worksheet.Cells[iRow + 6, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList.Count; i++)
+                {
+                    worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList.Count;
+                worksheet.Cells[iRow + 1, 1] = "充值合计";
+                worksheet.Cells[iRow + 2, 1] = "收入笔数";
+                worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.incomeCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 2, 3] = "收入金额";
+                worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.incomeMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 1] = "支出笔数";
+                worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.expenditureCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 3] = "支出金额";
+                worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.itemRechargeResult.expenditureMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
 
-            // This section's title and details follow the same offsets as before. It has no totals
-            // rows, so only the details sit between it and the card-refund block.
-            worksheet.Cells[iRow + 5, 1] = "工本费统计";
-            worksheet.Cells[iRow + 6, 1] = "统计来源";
-            worksheet.Cells[iRow + 6, 2] = "笔数";
-            worksheet.Cells[iRow + 6, 3] = "金额(元)";
-            for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList.Count; i++)
-            {
-                worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList[i].payType;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList[i].payCount;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-                worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList[i].payMoney;
-                worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            }
-            // iRow is now the last cost-detail row. The card-refund block starts at iRow+2, which
-            // leaves one blank row before it.
-            iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList.Count;
-            worksheet.Cells[iRow + 2, 1] = "退卡统计";
-            worksheet.Cells[iRow + 3, 1] = "统计来源";
-            worksheet.Cells[iRow + 3, 2] = "笔数";
-            worksheet.Cells[iRow + 3, 3] = "金额(元)";
-            // The card-refund block is a single fixed row under its own header. Its count and
-            // amount sit in columns 2 and 3, like the detail rows above.
-            worksheet.Cells[iRow + 4, 1] = "退卡(现金)";
-            worksheet.Cells[iRow + 4, 2] = ret.basePlatformResponseData.baseMapResponse.retreatCardResult.retreatCardCount;
-            worksheet.get_Range(worksheet.Cells[iRow + 4, 2], worksheet.Cells[iRow + 4, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
-            worksheet.Cells[iRow + 4, 3] = ret.basePlatformResponseData.baseMapResponse.retreatCardResult.retreatCardMoney;
-            worksheet.get_Range(worksheet.Cells[iRow + 4, 3], worksheet.Cells[iRow + 4, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 5, 1] = "项目结算";
+                worksheet.Cells[iRow + 6, 1] = "支付方式";
+                worksheet.Cells[iRow + 6, 2] = "笔数";
+                worksheet.Cells[iRow + 6, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList.Count; i++)
+                {
+                    worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList.Count;
+                worksheet.Cells[iRow + 1, 1] = "合计";
+                worksheet.Cells[iRow + 2, 1] = "收入笔数";
+                worksheet.Cells[iRow + 2, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.incomeCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 2], worksheet.Cells[iRow + 2, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 2, 3] = "收入金额";
+                worksheet.Cells[iRow + 2, 4] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.incomeMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 2, 4], worksheet.Cells[iRow + 2, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 1] = "支出笔数";
+                worksheet.Cells[iRow + 3, 2] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.expenditureCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 2], worksheet.Cells[iRow + 3, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 3, 3] = "支出金额";
+                worksheet.Cells[iRow + 3, 4] = ret.basePlatformResponseData.baseMapResponse.itemConsumeResult.expenditureMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 3, 4], worksheet.Cells[iRow + 3, 4]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
-            // Cash received goes directly under the refund row, with no blank row between them.
-            worksheet.Cells[iRow + 5, 1] = "实收现金";
-            worksheet.Cells[iRow + 5, 2] = ret.basePlatformResponseData.baseMapResponse.income;
-            worksheet.get_Range(worksheet.Cells[iRow + 5, 2], worksheet.Cells[iRow + 5, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
 
-            // The extension and format come from the path and Excel's defaults for the new
-            // workbook. An existing file at the path makes Excel ask whether to replace it, and
-            // refusing makes SaveAs throw.
-            workbook.SaveAs(filePath, missing, missing, missing, missing, missing, missing, missing, missing, System.Reflection.Missing.Value);
+                // This section's title and details follow the same offsets as before. It has no totals
+                // rows, so only the details sit between it and the card-refund block.
+                worksheet.Cells[iRow + 5, 1] = "工本费统计";
+                worksheet.Cells[iRow + 6, 1] = "统计来源";
+                worksheet.Cells[iRow + 6, 2] = "笔数";
+                worksheet.Cells[iRow + 6, 3] = "金额(元)";
+                for (int i = 0; i < ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList.Count; i++)
+                {
+                    worksheet.Cells[iRow + 7 + i, 1] = ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList[i].payType;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 1], worksheet.Cells[iRow + 7 + i, 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 2] = ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList[i].payCount;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 2], worksheet.Cells[iRow + 7 + i, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                    worksheet.Cells[iRow + 7 + i, 3] = ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList[i].payMoney;
+                    worksheet.get_Range(worksheet.Cells[iRow + 7 + i, 3], worksheet.Cells[iRow + 7 + i, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                }
+                // iRow is now the last cost-detail row. The card-refund block starts at iRow+2, which
+                // leaves one blank row before it.
+                iRow = iRow + 6 + ret.basePlatformResponseData.baseMapResponse.costResult.paymodeList.Count;
+                worksheet.Cells[iRow + 2, 1] = "退卡统计";
+                worksheet.Cells[iRow + 3, 1] = "统计来源";
+                worksheet.Cells[iRow + 3, 2] = "笔数";
+                worksheet.Cells[iRow + 3, 3] = "金额(元)";
+                // The card-refund block is a single fixed row under its own header. Its count and
+                // amount sit in columns 2 and 3, like the detail rows above.
+                worksheet.Cells[iRow + 4, 1] = "退卡(现金)";
+                worksheet.Cells[iRow + 4, 2] = ret.basePlatformResponseData.baseMapResponse.retreatCardResult.retreatCardCount;
+                worksheet.get_Range(worksheet.Cells[iRow + 4, 2], worksheet.Cells[iRow + 4, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+                worksheet.Cells[iRow + 4, 3] = ret.basePlatformResponseData.baseMapResponse.retreatCardResult.retreatCardMoney;
+                worksheet.get_Range(worksheet.Cells[iRow + 4, 3], worksheet.Cells[iRow + 4, 3]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+
+                // Cash received goes directly under the refund row, with no blank row between them.
+                worksheet.Cells[iRow + 5, 1] = "实收现金";
+                worksheet.Cells[iRow + 5, 2] = ret.basePlatformResponseData.baseMapResponse.income;
+                worksheet.get_Range(worksheet.Cells[iRow + 5, 2], worksheet.Cells[iRow + 5, 2]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
+
+                // The extension and format come from the path and Excel's defaults for the new
+                // workbook. An existing file at the path makes Excel ask whether to replace it, and
+                // refusing makes SaveAs throw.
+                workbook.SaveAs(filePath, missing, missing, missing, missing, missing, missing, missing, missing, System.Reflection.Missing.Value);
             }
             finally
             {

@@ -27,41 +27,41 @@ namespace Assistant.ScanOrderHelper
         {
             lock (_lock_log)
             {
-            string path = string.Format(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "{0}", @"Log\SMLog");
-            // One file per calendar day, e.g. 20240105ErrLog.log; the date comes from local time.
-            string filepath = string.Format(@"{0}\{1}ErrLog.log", path, DateTime.Now.ToString("yyyyMMdd"));
-            if (!Directory.Exists(path))
-            {
-                Directory.CreateDirectory(path);
-            }
-            if (File.Exists(filepath))
-            {
-                FileInfo f = new FileInfo(filepath);
-                // Length in bytes converted to megabytes, so 5,242,880 bytes gives exactly 5.0 and
-                // triggers the roll.
-                var size = f.Length / 1024f / 1024f;
-                if (size >= 5)
+                string path = string.Format(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "{0}", @"Log\SMLog");
+                // One file per calendar day, e.g. 20240105ErrLog.log; the date comes from local time.
+                string filepath = string.Format(@"{0}\{1}ErrLog.log", path, DateTime.Now.ToString("yyyyMMdd"));
+                if (!Directory.Exists(path))
                 {
-                    // The backup name adds hour and minute, so two rolls within the same minute
-                    // overwrite the first backup because Copy is told to overwrite.
-                    string backupfilepath = string.Format(@"{0}\{1}ErrLog.log", path, DateTime.Now.ToString("yyyyMMddHHmm"));
-                    File.Copy(filepath, backupfilepath, true);
-                    File.Delete(filepath);
+                    Directory.CreateDirectory(path);
                 }
-            }
-            // Append mode creates the file when it is missing, including straight after the roll
-            // deleted it.
-            FileStream fs = System.IO.File.Open(filepath, FileMode.Append, FileAccess.Write);
+                if (File.Exists(filepath))
+                {
+                    FileInfo f = new FileInfo(filepath);
+                    // Length in bytes converted to megabytes, so 5,242,880 bytes gives exactly 5.0 and
+                    // triggers the roll.
+                    var size = f.Length / 1024f / 1024f;
+                    if (size >= 5)
+                    {
+                        // The backup name adds hour and minute, so two rolls within the same minute
+                        // overwrite the first backup because Copy is told to overwrite.
+                        string backupfilepath = string.Format(@"{0}\{1}ErrLog.log", path, DateTime.Now.ToString("yyyyMMddHHmm"));
+                        File.Copy(filepath, backupfilepath, true);
+                        File.Delete(filepath);
+                    }
+                }
+                // Append mode creates the file when it is missing, including straight after the roll
+                // deleted it.
+                FileStream fs = System.IO.File.Open(filepath, FileMode.Append, FileAccess.Write);
 
-            string strTemp = "--------------------------------" + DateTime.Now+@"
-";
-            strTemp += str;
-            StreamWriter sw = new StreamWriter(fs);
-            sw.Write(strTemp + @"
-");
+                string strTemp = "--------------------------------" + DateTime.Now+@"
+    ";
+                strTemp += str;
+                StreamWriter sw = new StreamWriter(fs);
+                sw.Write(strTemp + @"
+    ");
 
-            sw.Flush();
-            sw.Close();
+                sw.Flush();
+                sw.Close();
             }
         }
         /// <summary>

@@ -667,8 +667,8 @@ namespace SolvaLin.Command
                     // skips printing here.
                     try
                     {
-                    if (Info.resultCode == "200" && model.operFlg == "1" && Global.GlobalResource.NewUserConfig["POSPRINTER"].ToString() == "0")
-                        PrintTicket(Info.basePlatformResponseData.baseMapResponse);
+                        if (Info.resultCode == "200" && model.operFlg == "1" && Global.GlobalResource.NewUserConfig["POSPRINTER"].ToString() == "0")
+                            PrintTicket(Info.basePlatformResponseData.baseMapResponse);
                     }
                     catch (Exception printEx)
                     {
@@ -719,8 +719,8 @@ namespace SolvaLin.Command
                 // other than "1" prints, including a missing or unexpected setting such as "2".
                 try
                 {
-                if ((Global.GlobalResource.NewUserConfig["POSPRINTER"].ToString() != "1") && Info.resultCode == "200")
-                 PrintTicket(Info.basePlatformResponseData.baseMapResponse);
+                    if ((Global.GlobalResource.NewUserConfig["POSPRINTER"].ToString() != "1") && Info.resultCode == "200")
+                     PrintTicket(Info.basePlatformResponseData.baseMapResponse);
                 }
                 catch (Exception printEx) when (Info != null)
                 {

@@ -71,8 +71,8 @@ namespace SolvaLin.Command
                     // payPrintPage.
                     try
                     {
-                    if (result.resultCode == "200" && GlobalResource.NewUserConfig["POSPRINTER"].ToString() == "0")
-                        PrintTicket(result.basePlatformResponseData.baseMapResponse);
+                        if (result.resultCode == "200" && GlobalResource.NewUserConfig["POSPRINTER"].ToString() == "0")
+                            PrintTicket(result.basePlatformResponseData.baseMapResponse);
                     }
                     catch (Exception printEx)
                     {
