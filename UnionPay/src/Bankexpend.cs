@@ -243,13 +243,7 @@ namespace UnionPay
 
             // The interface is loaded on first use and reused by later calls on this instance.
             if (bank == null) Init();
-            if (bank == null)
-            {
-                BankParm output2 = new BankParm();
-                output2.Response = 1;
-                output2.MessageText = "银联接口初始化失败";
-                return ParseOutput(output2);
-            }
+            if (bank == null) return ParseOutput(InitFailed());
             // Both message boxes are modal, so each request waits until the operator closes them.
             MessageBox.Show(ParseOutput(bi),"传入参数");
             BankParm bo= bank.Request(bi);
@@ -273,14 +267,17 @@ namespace UnionPay
         public BankParm Request(BankParm bi)
         {
             if (bank == null) Init();
-            if (bank == null)
-            {
-                BankParm bo = new BankParm();
-                bo.Response = 1;
-                bo.MessageText = "银联接口初始化失败";
-                return bo;
-            }
+            if (bank == null) return InitFailed();
             return bank.Request(bi);
+        }
+
+        /// <summary>The refusal answered when no bank interface could be loaded.</summary>
+        static BankParm InitFailed()
+        {
+            BankParm bo = new BankParm();
+            bo.Response = 1;
+            bo.MessageText = "银联接口初始化失败";
+            return bo;
         }
 
         /// <summary>
@@ -303,13 +300,7 @@ namespace UnionPay
             }
 
             if (bank == null) Init();
-            if (bank == null)
-            {
-                BankParm output2 = new BankParm();
-                output2.Response = 1;
-                output2.MessageText = "银联接口初始化失败";
-                return ParseOutput(output2);
-            }
+            if (bank == null) return ParseOutput(InitFailed());
             string outs = ParseOutput(bank.Function(bi));
             MessageBox.Show(outs);
             return outs;
