@@ -665,15 +665,11 @@ namespace SolvaLin.Command
                     // A ticket is printed only when all three hold: the server returned "200",
                     // operFlg is "1", and POSPRINTER is exactly "0". Any other POSPRINTER value
                     // skips printing here.
-                    try
+                    PrintLogged(Info, () =>
                     {
                         if (Info.resultCode == "200" && model.operFlg == "1" && Global.GlobalResource.NewUserConfig["POSPRINTER"].ToString() == "0")
                             PrintTicket(Info.basePlatformResponseData.baseMapResponse);
-                    }
-                    catch (Exception printEx)
-                    {
-                        _log.WriteInfoFile(printEx.Message + printEx.StackTrace);
-                    }
+                    });
                 }
                 oInfo = new SolvaLin.Model.Result();
                 oInfo.resultCode = Info.resultCode;
@@ -717,15 +713,11 @@ namespace SolvaLin.Command
                 Info = jService.ReturnGood(model);
                 // This condition is looser than the one in SettleOrCancel. Any POSPRINTER value
                 // other than "1" prints, including a missing or unexpected setting such as "2".
-                try
+                PrintLogged(Info, () =>
                 {
                     if ((Global.GlobalResource.NewUserConfig["POSPRINTER"].ToString() != "1") && Info.resultCode == "200")
                      PrintTicket(Info.basePlatformResponseData.baseMapResponse);
-                }
-                catch (Exception printEx) when (Info != null)
-                {
-                    _log.WriteInfoFile(printEx.Message + printEx.StackTrace);
-                }
+                });
                 oInfo = new SolvaLin.Model.Result();
                 oInfo.resultCode = Info.resultCode;
                 oInfo.resultMsg = Info.resultMsg;

@@ -69,15 +69,11 @@ namespace SolvaLin.Command
                     // A receipt is printed only when the call succeeds and the new-config
                     // POSPRINTER value is "0". Login and UnLogin write that value from
                     // payPrintPage.
-                    try
+                    PrintLogged(result, () =>
                     {
                         if (result.resultCode == "200" && GlobalResource.NewUserConfig["POSPRINTER"].ToString() == "0")
                             PrintTicket(result.basePlatformResponseData.baseMapResponse);
-                    }
-                    catch (Exception printEx)
-                    {
-                        _log.WriteInfoFile(printEx.Message + printEx.StackTrace);
-                    }
+                    });
                 }
                 // The service response is flattened into a generic Result, and the payment
                 // sequence number kzPaySeq is exposed as result.

@@ -1,4 +1,5 @@
 // The receipt that Business prints after a settlement, a return or a repeal.
+using System;
 using System.Text;
 using SolvaLin.Global;
 
@@ -6,6 +7,20 @@ namespace SolvaLin.Command
 {
     public partial class Business
     {
+        /// <summary>Runs a reply's receipt print. A failed print (a missing setting, a printer error) is only logged, so the
+        /// cloud's answer still goes back; with no reply at all the error goes on to the caller's catch.</summary>
+        void PrintLogged(object reply, Action print)
+        {
+            try
+            {
+                print();
+            }
+            catch (Exception printEx) when (reply != null)
+            {
+                _log.WriteInfoFile(printEx.Message + printEx.StackTrace);
+            }
+        }
+
         /// <summary>Prints the reply's ticket lines: CompletionRetInfo or GoodsReturnRetInfo (same field names).</summary>
         void PrintTicket(dynamic info)
         {

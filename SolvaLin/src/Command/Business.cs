@@ -865,15 +865,11 @@ namespace SolvaLin.Command
                 // A ticket is printed here only when the POSPRINTER setting is not "1" and the
                 // backend returned resultCode "200". A print failure (a missing setting, a printer
                 // error) is only logged, so the refund's own result is still returned.
-                try
+                PrintLogged(ret, () =>
                 {
                     if (GlobalResource.NewUserConfig["POSPRINTER"].ToString() != "1")
                         if (ret.resultCode == "200") PrintTicket(ret.basePlatformResponseData.baseMapResponse);
-                }
-                catch (Exception printEx) when (ret != null)
-                {
-                    _log.WriteInfoFile(printEx.Message + printEx.StackTrace);
-                }
+                });
                 return ret;
 
             }
