@@ -121,17 +121,20 @@ namespace Assistant.Garlario.Branch
                             objs.Add(pars[i].ToObject(methodParams[i].ParameterType));//反序列化为对应的参数类型
                         }
                     }
-                    result = method.Invoke(service, objs.ToArray());
+                    try
+                    {
+                        result = method.Invoke(service, objs.ToArray());
+                    }
+                    catch (TargetInvocationException tEx) when (tEx.InnerException is ClientBusinessException)
+                    {
+                        // Invoke wraps what the service throws; a business refusal answers as [MSG:] below.
+                        throw tEx.InnerException;
+                    }
                     if (GlobalEnvironment.Current.Debug)
                     {
                         LoggerXCX.Info(Utility.JsonSerialize(result));
                     }
                     return result;
-                }
-                catch (TargetInvocationException tEx)
-                {
-                    if (tEx.InnerException is ClientBusinessException) { return string.Format("[MSG:]{0}", tEx.InnerException.Message); }
-                    return string.Format("[ERR:]{0}", tEx.Message);
                 }
                 catch (ClientBusinessException bEx)
                 {

@@ -146,7 +146,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.ServiceContainer
                         // Arguments are matched to parameters by position and converted from JSON
                         // to each declared parameter type. Invoke wraps a thrown
                         // ClientBusinessException in a TargetInvocationException, which is
-                        // unwrapped below so such errors surface as "[MSG:]".
+                        // unwrapped at the call so such errors surface as "[MSG:]".
                         if (pinfos.Length != pars.Length)
                         {
                             return "[ERR:]参数数量不匹配";
@@ -157,24 +157,20 @@ namespace JalviNo.Dinner.WCT3.KZClientService.ServiceContainer
                         }
 
                     }
-                    result = method.Invoke(service, param.ToArray());
+                    try
+                    {
+                        result = method.Invoke(service, param.ToArray());
+                    }
+                    catch (TargetInvocationException tie) when (tie.InnerException is ClientBusinessException)
+                    {
+                        throw tie.InnerException;
+                    }
                     return result;
                 }
                 catch (ClientBusinessException cbe)
                 {
                     ClientLogger.Error("[MSG:]线上调用接口" + interfaceName + " " + methodName + "失败 错误信息：" + cbe.Message);
                     return string.Format("[MSG:]{0}", cbe.Message);
-                }
-                catch (TargetInvocationException tie)
-                {
-                    ClientBusinessException inner = tie.InnerException as ClientBusinessException;
-                    if (inner != null)
-                    {
-                        ClientLogger.Error("[MSG:]线上调用接口" + interfaceName + " " + methodName + "失败 错误信息：" + inner.Message);
-                        return string.Format("[MSG:]{0}", inner.Message);
-                    }
-                    ClientLogger.Error("[ERR:]线上调用接口" + interfaceName + " " + methodName + "失败 错误信息：" + tie.Message);
-                    return string.Format("[ERR:]{0}", tie.Message);
                 }
                 catch (Exception ex)
                 {
