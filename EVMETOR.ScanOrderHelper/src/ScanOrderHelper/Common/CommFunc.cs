@@ -19,10 +19,9 @@ namespace Assistant.ScanOrderHelper.Common
     {
         public static string InovkeQuery(string argument, string url, string method)
         {
-            string str2 = argument;
-            byte[] bytes = Encoding.UTF8.GetBytes(str2);
-            string str3 = string.Format(url);
-            HttpWebRequest request = WebRequest.Create(str3) as HttpWebRequest;
+            byte[] bytes = Encoding.UTF8.GetBytes(argument);
+            string requestUrl = string.Format(url);
+            HttpWebRequest request = WebRequest.Create(requestUrl) as HttpWebRequest;
             request.Method = method;
             request.KeepAlive = true;
             request.Headers.Add("ContentLength", bytes.Length.ToString());
@@ -38,37 +37,37 @@ namespace Assistant.ScanOrderHelper.Common
                 Stream requestStream = request.GetRequestStream();
                 using (StreamWriter writer = new StreamWriter(requestStream))
                 {
-                    writer.Write(str2);
+                    writer.Write(argument);
                 }
             }
 
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
             Stream responseStream = response.GetResponseStream();
-            string str3l = "";
+            string result = "";
             using (StreamReader reader = new StreamReader(responseStream, Encoding.UTF8))
             {
-                str3l = reader.ReadToEnd();
+                result = reader.ReadToEnd();
             }
             // JSON text held in string values is expanded in place, so a quoted, escaped reply
             // such as "{\"a\":1}" reaches the caller as {"a":1}. A reply that is not JSON loses
             // every backslash. A leading and trailing quote are then trimmed.
             try
             {
-                str3l = ExpandJsonStrings(ParseJson(str3l)).ToString(Newtonsoft.Json.Formatting.None);
+                result = ExpandJsonStrings(ParseJson(result)).ToString(Newtonsoft.Json.Formatting.None);
             }
             catch (Newtonsoft.Json.JsonException)
             {
-                str3l = str3l.Replace("\\", "");
+                result = result.Replace("\\", "");
             }
-            if (str3l.StartsWith("\""))
+            if (result.StartsWith("\""))
             {
-                str3l = str3l.Substring(1);
+                result = result.Substring(1);
             }
-            if (str3l.EndsWith("\""))
+            if (result.EndsWith("\""))
             {
-                str3l = str3l.Substring(0, str3l.Length - 1);
+                result = result.Substring(0, result.Length - 1);
             }
-            return str3l;
+            return result;
         }
 
         private static JToken ParseJson(string text)
