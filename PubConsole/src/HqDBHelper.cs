@@ -361,7 +361,7 @@ namespace PubConsole
         {
             string strsql = "select count(1) from sysobjects where id = object_id(N'[' + @tableName + N']') and OBJECTPROPERTY(id, N'IsUserTable') = 1";
 
-            Object obj = HqDBHelper.GetSingle(strsql, new SqlParameter("@tableName", (object)TableName ?? string.Empty));
+            Object obj = HqDBHelper.GetSingle(strsql, new SqlParameter("@tableName", TableName ?? string.Empty));
             int cmdresult;
 
             if (Object.Equals(obj, null) || Object.Equals(obj, System.DBNull.Value))

@@ -173,8 +173,8 @@ WHERE vch_parameter = 'sisspay_id'");
                 var dt = helper.ExecuteQueryAsDataTable("exec pr_wxsf_billanddish_qry_net @tableNo=@p_tableNo,@ch_branchno=@p_branchNo", CommandType.Text,
                     new DbParameter[]
                     {
-                        new SqlParameter("@p_tableNo", (object)tableNo ?? string.Empty),
-                        new SqlParameter("@p_branchNo", (object)branchNo ?? string.Empty)
+                        new SqlParameter("@p_tableNo", tableNo ?? string.Empty),
+                        new SqlParameter("@p_branchNo", branchNo ?? string.Empty)
                     });
                 LoggerXCX.Info("餐桌消费请求调用过程pr_wxsf_billanddish_qry_net：" + JsonUtility.SerializeJson(dt));
                 if (dt != null && dt.Rows.Count > 0)

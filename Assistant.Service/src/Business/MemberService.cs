@@ -65,7 +65,7 @@ namespace Assistant.Service.Business
                                           AND @memberNo <> ''
                                     ORDER BY int_exact;";
                 var datatable = _dbHelper.ExecuteQueryAsDataTable(sql, System.Data.CommandType.Text,
-                    new DbParameter[] { new SqlParameter("@memberNo", (object)member.MemberNo ?? string.Empty) });
+                    new DbParameter[] { new SqlParameter("@memberNo", member.MemberNo ?? string.Empty) });
                 // A number that matches no member exactly but part of several members finds no one.
                 if (datatable == null || datatable.Rows.Count == 0
                     || datatable.Rows[0]["int_exact"].ToString() != "0" && datatable.DefaultView.ToTable(true, "vch_memberno").Rows.Count > 1)

@@ -37,7 +37,7 @@ namespace Assistant.Service.Business
             var t = _dbHelper.ExecuteQueryAsSingle(sql, CommandType.Text, new DbParameter[]
             {
                 new SqlParameter("@operId", model.OperId),
-                new SqlParameter("@password", (object)model.Password ?? string.Empty)
+                new SqlParameter("@password", model.Password ?? string.Empty)
             });
             if (t == null)
             {
@@ -46,15 +46,15 @@ namespace Assistant.Service.Business
             }
             var reSlut = t.ToString();
             var isExit = _dbHelper.ExecuteQueryAsSingle("Select count(1) from selrofen_sys_plane  where plane = @machineNo", CommandType.Text,
-                new DbParameter[] { new SqlParameter("@machineNo", (object)model.MachineNo ?? string.Empty) });
+                new DbParameter[] { new SqlParameter("@machineNo", model.MachineNo ?? string.Empty) });
             if (isExit != null && isExit.TryDecimal2(0)==0)
             {
                 _dbHelper.ExecuteNonQuery(@"insert selrofen_sys_plane(radin_no,plane,writer,update_time,group_no,vch_cdtflag)  values 
                  ('',@machineNo,@operId,getdate(),@factoryNo,'2')", CommandType.Text, new DbParameter[]
                 {
-                    new SqlParameter("@machineNo", (object)model.MachineNo ?? string.Empty),
+                    new SqlParameter("@machineNo", model.MachineNo ?? string.Empty),
                     new SqlParameter("@operId", model.OperId),
-                    new SqlParameter("@factoryNo", (object)model.FactoryNo ?? string.Empty)
+                    new SqlParameter("@factoryNo", model.FactoryNo ?? string.Empty)
                 });
             }
             else
@@ -63,8 +63,8 @@ namespace Assistant.Service.Business
 		where plane = @machineNo", CommandType.Text, new DbParameter[]
                 {
                     new SqlParameter("@operId", model.OperId),
-                    new SqlParameter("@factoryNo", (object)model.FactoryNo ?? string.Empty),
-                    new SqlParameter("@machineNo", (object)model.MachineNo ?? string.Empty)
+                    new SqlParameter("@factoryNo", model.FactoryNo ?? string.Empty),
+                    new SqlParameter("@machineNo", model.MachineNo ?? string.Empty)
                 });
             }
             resp.Code = 0;
@@ -108,7 +108,7 @@ namespace Assistant.Service.Business
             }
            
             var t = _dbHelper.ExecuteQueryAsSingle(sql, CommandType.Text,
-                new DbParameter[] { new SqlParameter("@operId", (object)vch_operid ?? string.Empty) });
+                new DbParameter[] { new SqlParameter("@operId", vch_operid ?? string.Empty) });
             var password =  t!= null ? t.ToString().Trim() : "";
             if (model.OldPassword != password)
             {
@@ -126,7 +126,7 @@ namespace Assistant.Service.Business
             var result = _dbHelper.ExecuteNonQuery(sql, CommandType.Text, new DbParameter[]
             {
                 new SqlParameter("@newPassword", model.NewPassword),
-                new SqlParameter("@operId", (object)vch_operid ?? string.Empty)
+                new SqlParameter("@operId", vch_operid ?? string.Empty)
             });
             if (result > 0)
             {
