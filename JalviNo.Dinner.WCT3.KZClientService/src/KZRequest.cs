@@ -66,12 +66,12 @@ namespace JalviNo.Dinner.WCT3.KZClientService
                 }
                 else
                 {
-                    var _mid = ConfigMgr.GetThirdConfig();
+                    var thirdConfig = ConfigMgr.GetThirdConfig();
 
-                    if (_mid != null)
+                    if (thirdConfig != null)
                     {
-                        shopUniqueId = _mid.KZNo;
-                        ClientContext.Current.KzShopCode = _mid.KZNo;
+                        shopUniqueId = thirdConfig.KZNo;
+                        ClientContext.Current.KzShopCode = thirdConfig.KZNo;
                     }
                 }
                 string secretKey = "YOUR_SECRET_KEY";

@@ -36,24 +36,24 @@ namespace JalviNo.ClientService.Common
             byte[] encryptedData1 = new byte[sLen];
             Array.Clear(encryptedData1, 0, encryptedData1.Length);
             int count = 0;
-            int count2 = 0;
-            byte[] fuckarray;
+            int blockLength = 0;
+            byte[] block;
             count = 0;
             for (; count < (sLen / 128); count++)
             {
-                fuckarray = new byte[117];
-                Array.Clear(fuckarray, 0, fuckarray.Length);
+                block = new byte[117];
+                Array.Clear(block, 0, block.Length);
                 if (117 * (1 + count) > dataSLen)
                 {
-                    count2 = dataSLen - 117 * count;
+                    blockLength = dataSLen - 117 * count;
                 }
                 else
                 {
-                    count2 = 117;
+                    blockLength = 117;
                 }
-                Array.Copy(dataSToEncrypt, 117 * count, fuckarray, 0, count2);
+                Array.Copy(dataSToEncrypt, 117 * count, block, 0, blockLength);
                 byte[] encry =
-rsa.Encrypt(fuckarray, false);
+rsa.Encrypt(block, false);
                 Array.Copy(encry, 0,encryptedData1, 128 * count, encry.Length);
             }
             return Convert.ToBase64String(encryptedData1);

@@ -23,10 +23,10 @@ namespace JalviNo.ClientService.Foundation
         static GlobalFoundation()
         {
             ApiUrl = "https://api.example";
-            string high = System.Configuration.ConfigurationManager.AppSettings["ApiUrl"];
-            if (!string.IsNullOrEmpty(high))
+            string configuredUrl = System.Configuration.ConfigurationManager.AppSettings["ApiUrl"];
+            if (!string.IsNullOrEmpty(configuredUrl))
             {
-                ApiUrl = high;
+                ApiUrl = configuredUrl;
             }
         }
 

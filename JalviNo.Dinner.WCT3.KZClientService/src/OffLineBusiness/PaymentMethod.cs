@@ -164,9 +164,9 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
             _list = new List<ReturnOrderDetailInfo>();
             // Records are separated by '|' and fields by '^'. Split never returns an empty array,
             // so the length check below never stops the method.
-            var wer = strDish.Split('|');
-            if (wer.Length == 0) { return; }
-            foreach (var item in wer)
+            var records = strDish.Split('|');
+            if (records.Length == 0) { return; }
+            foreach (var item in records)
             {
                 var dish = item.Split('^');
                 // A short record stops parsing of all later records, not just this one. Index 19,
@@ -218,9 +218,9 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
             ClientLogger.Info(string.Format(" AddDishMemo  :{0} ", strMemo));
             // Like AddDish, each call replaces the previous memo list.
             _memos = new List<ReturnOrderMemo>();
-            var wer = strMemo.Split('|');
-            if (wer.Length == 0) { return; }
-            foreach (var item in wer)
+            var records = strMemo.Split('|');
+            if (records.Length == 0) { return; }
+            foreach (var item in records)
             {
                 var dish = item.Split('^');
                 // Short records are skipped rather than stopping the loop. Index 6 is read below,

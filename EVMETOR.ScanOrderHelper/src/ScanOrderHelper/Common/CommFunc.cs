@@ -408,9 +408,8 @@ namespace Assistant.ScanOrderHelper.Common
                 LoggerSM.WriteScanOrderLog("调用地址：" + url);
                 d = InovkeQuery("", url, "get");
                 LoggerSM.WriteScanOrderLog("返回结果：" + d);
-                string b1 = d;
-                b1 = JsonDateChanged(b1);
-                BarCodeResponseModel<List<ScanCodeOrderMasterModel>> masterlist = Newtonsoft.Json.JsonConvert.DeserializeObject<BarCodeResponseModel<List<ScanCodeOrderMasterModel>>>(b1);
+                string masterJson = JsonDateChanged(d);
+                BarCodeResponseModel<List<ScanCodeOrderMasterModel>> masterlist = Newtonsoft.Json.JsonConvert.DeserializeObject<BarCodeResponseModel<List<ScanCodeOrderMasterModel>>>(masterJson);
 
                 if (masterlist.Data.Count == 0)
                 {
@@ -421,9 +420,8 @@ namespace Assistant.ScanOrderHelper.Common
                 LoggerSM.WriteScanOrderLog("调用地址：" + url);
                 d = InovkeQuery("", url, "get");
                 LoggerSM.WriteScanOrderLog("返回结果：" + d);
-                string b2= d;
-                b2 = JsonDateChanged(b2);
-                BarCodeResponseModel<List<ScanCodeOrderDetailModel>> detaillist = Newtonsoft.Json.JsonConvert.DeserializeObject<BarCodeResponseModel<List<ScanCodeOrderDetailModel>>>(b2);
+                string detailJson = JsonDateChanged(d);
+                BarCodeResponseModel<List<ScanCodeOrderDetailModel>> detaillist = Newtonsoft.Json.JsonConvert.DeserializeObject<BarCodeResponseModel<List<ScanCodeOrderDetailModel>>>(detailJson);
                 if (detaillist.Data.Count == 0)
                 {
                     return 0;
