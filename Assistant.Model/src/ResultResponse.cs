@@ -25,8 +25,7 @@ namespace Assistant.Model
         /// <param name="state">状态</param>
         public ResultResponse(Boolean state)
         {
-            // Casts a raw number into ResultCodes: true gives 200 and false gives 503.
-            Code = (ResultCodes)(state ? 200 : 503);
+            Code = state ? ResultCodes.Successd : ResultCodes.Failed;
         }
         /// <summary>
         /// 返回编码，一般请求成功返回顶一般都是200
