@@ -11,8 +11,7 @@ namespace JalviNo.ProxyMiddleWare.Model {
         /// </summary>
         public int Id { get; set; }
         /// <summary>
-        /// Has no doc comment, unlike the fields around it. It shares its name with the master's
-        /// billno.
+        /// The bill number, under the same name as the master's billno.
         /// </summary>
         public string billno { get; set; }
         /// <summary>
@@ -24,7 +23,7 @@ namespace JalviNo.ProxyMiddleWare.Model {
         /// </summary>
         public string branch_no { get; set; }
         /// <summary>
-        /// Also has no doc comment. Kept as a string like the other flag fields.
+        /// The suit flag, kept as a string like the other flag fields.
         /// </summary>
         public string suitflag { get; set; }
         /// <summary>

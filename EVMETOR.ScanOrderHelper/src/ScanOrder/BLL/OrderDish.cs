@@ -168,7 +168,7 @@ namespace Assistant.ScanOrder.BLL
                                 ConStr cs_card = BLL.GetConStr(req.ShopID, true, req.AuthCode, mas.card_id, null);
                                 //压台代客点菜全部使用总部会员处理
                                 var member = Member.GetBalanceByConStr(cs_card,evmetor_prod_type, mas.card_id, false);
-                                //剩余余额=卡剩余（部分来自总部，部分来自酒楼）+本单消费金额（根据000需求增加）
+                                //剩余余额=卡剩余（部分来自总部，部分来自酒楼）+本单消费金额
                                 mas.card_remain = member == null ? 0 : (member.dec_balance + mas.num_payrealamount);
 
                                 // The card-branch, point and paid-amount parameters are bound only
@@ -189,7 +189,7 @@ namespace Assistant.ScanOrder.BLL
                                     db.AddInParameter(cmdMid, "@num_payrealamount", DbType.Decimal, mas.num_payrealamount);
                                     #endregion
 
-                                    //剩余余额=卡剩余（部分来自总部，部分来自酒楼）+本单消费金额（根据000需求增加）
+                                    //剩余余额=卡剩余（部分来自总部，部分来自酒楼）+本单消费金额
                                     mas.num_real_amount = member == null ? 0 : (member.dec_balance_receipt + mas.num_payrealamount);
                                     db.AddInParameter(cmdMid, "@num_real_amount", DbType.Decimal, mas.num_real_amount);
                                 }
