@@ -80,9 +80,6 @@ namespace Assistant.Garlario
                 try
                 {
                     ConfigFrom.InitParamter();
-                    // This only reads IsRegist and changes nothing; the value is set by
-                    // CheckHqRegist or StartBus.
-                    var reg = IsRegist;
                 }
                 catch (Exception ex)
                 {

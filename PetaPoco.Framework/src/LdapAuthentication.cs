@@ -17,8 +17,7 @@ using System; using System.Collections.Generic;using System.Linq;using System.Te
             string path = "LDAP://" + domainPath;
           
             List<DoMain> list = new List<DoMain>();
-            string username =ADUsername;
-                using (DirectoryEntry entry = new DirectoryEntry(path,username, ADPassword))
+                using (DirectoryEntry entry = new DirectoryEntry(path,ADUsername, ADPassword))
                 using (DirectorySearcher search = new DirectorySearcher(entry))
                 {
                 search.Filter = "(SAMAccountName=" + EscapeLdapFilter(ADUsername) + ")";

@@ -73,7 +73,7 @@ namespace PetaPoco.Infrastructure.Core
         /// <param name="member"></param>
         public void SaveOrUpdate(Member member)
         {
-            ((PetaPoco.Framework.Data.PetaPoco.PetaPocoRepository<Member>)_MemberRepository).SaveOrUpdate(member);
+            _MemberRepository.SaveOrUpdate(member);
         }
 
         /// <summary>

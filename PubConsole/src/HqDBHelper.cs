@@ -915,7 +915,7 @@ namespace PubConsole
                 foreach (var myParm in SQLStringList)
                 {
                     string strsql = myParm.CommandText;
-                    SqlParameter[] cmdParms = (SqlParameter[])myParm.Parameters;
+                    SqlParameter[] cmdParms = myParm.Parameters;
                     PrepareCommand(cmd, _conn, trans, strsql, cmdParms);
                     var count = cmd.ExecuteNonQuery();
                     ReCount += count;

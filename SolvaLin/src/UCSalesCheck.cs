@@ -125,9 +125,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 // An empty paymodeList prints the header and totals with no detail rows. A null
                 // list would throw here, and that would end the tick before t1.Stop is reached.
-                foreach (var add in checkRet.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList)
                 {
-                    var info = add;
                     // The payment type is padded to width 20 and the count to width 11 before the
                     // amount, so the three values fall under the header columns. The same pattern
                     // repeats in every section below.
@@ -149,9 +148,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 sbDes.Append("支付方式            笔数       金额     ");
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList)
                 {
-                    var info = info1;
                     sbDes.Append(info.payType + CommonMethod.GetSpace(info.payType, 20) + info.payCount + CommonMethod.GetSpace(info.payCount, 11) + info.payMoney);
                     sbDes.Append(Environment.NewLine + Environment.NewLine);
                 }
@@ -168,9 +166,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 sbDes.Append("支付方式            笔数       金额     ");
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList)
                 {
-                    var info = info1;
                     sbDes.Append(info.payType + CommonMethod.GetSpace(info.payType, 20) + info.payCount + CommonMethod.GetSpace(info.payCount, 11) + info.payMoney);
                     sbDes.Append(Environment.NewLine + Environment.NewLine);
                 }
@@ -187,9 +184,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 sbDes.Append("支付方式            笔数       金额     ");
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList)
                 {
-                    var info = info1;
                     sbDes.Append(info.payType + CommonMethod.GetSpace(info.payType, 20) + info.payCount + CommonMethod.GetSpace(info.payCount, 11) + info.payMoney);
                     sbDes.Append(Environment.NewLine + Environment.NewLine);
                 }
@@ -206,9 +202,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 sbDes.Append("支付方式            笔数       金额     ");
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList)
                 {
-                    var info = info1;
                     sbDes.Append(info.payType + CommonMethod.GetSpace(info.payType, 20) + info.payCount + CommonMethod.GetSpace(info.payCount, 11) + info.payMoney);
                     sbDes.Append(Environment.NewLine + Environment.NewLine);
                 }
@@ -225,9 +220,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 sbDes.Append("支付方式            笔数       金额     ");
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList)
                 {
-                    var info = info1;
                     sbDes.Append(info.payType + CommonMethod.GetSpace(info.payType, 20) + info.payCount + CommonMethod.GetSpace(info.payCount, 11) + info.payMoney);
                     sbDes.Append(Environment.NewLine + Environment.NewLine);
                 }
@@ -247,9 +241,8 @@ namespace SolvaLin
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
                 sbDes.Append("统计来源            笔数       金额     ");
                 sbDes.Append(Environment.NewLine + Environment.NewLine);
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.costResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.costResult.paymodeList)
                 {
-                    var info = info1;
                     sbDes.Append(info.payType + CommonMethod.GetSpace(info.payType, 20) + info.payCount + CommonMethod.GetSpace(info.payCount, 11) + info.payMoney);
                     sbDes.Append(Environment.NewLine + Environment.NewLine);
                 }
@@ -355,9 +348,8 @@ namespace SolvaLin
                     s.Append("支付方式          笔数            金额\n");
                 else
                     s.Append("支付方式      笔数      金额\n");
-                foreach (var add in checkRet.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.rechargeMoneyResult.paymodeList)
                 {
-                    var info = add;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 // The trailing "| " gives a title row the same label|value shape as the data rows,
@@ -373,9 +365,8 @@ namespace SolvaLin
                     s.Append("支付方式          笔数            金额\n");
                 else
                     s.Append("支付方式      笔数      金额\n");
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.consumeGoodsResult.paymodeList)
                 {
-                    var info = info1;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 s.Append("合计| \n");
@@ -389,9 +380,8 @@ namespace SolvaLin
                     s.Append("支付方式          笔数            金额\n");
                 else
                     s.Append("支付方式      笔数      金额\n");
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.consumeGiftResult.paymodeList)
                 {
-                    var info = info1;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 s.Append("销售合计| \n");
@@ -405,9 +395,8 @@ namespace SolvaLin
                     s.Append("支付方式          笔数            金额\n");
                 else
                     s.Append("支付方式      笔数      金额\n");
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.consumeSuperCardResult.paymodeList)
                 {
-                    var info = info1;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 s.Append("销售合计| \n");
@@ -421,9 +410,8 @@ namespace SolvaLin
                     s.Append("支付方式          笔数            金额\n");
                 else
                     s.Append("支付方式      笔数      金额\n");
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.itemRechargeResult.paymodeList)
                 {
-                    var info = info1;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 s.Append("充值合计| \n");
@@ -437,9 +425,8 @@ namespace SolvaLin
                     s.Append("支付方式          笔数            金额\n");
                 else
                     s.Append("支付方式      笔数      金额\n");
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.itemConsumeResult.paymodeList)
                 {
-                    var info = info1;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 s.Append("合计| \n");
@@ -453,9 +440,8 @@ namespace SolvaLin
                     s.Append("统计来源          笔数            金额\n");
                 else
                     s.Append("统计来源      笔数      金额\n");
-                foreach (var info1 in checkRet.basePlatformResponseData.baseMapResponse.costResult.paymodeList)
+                foreach (var info in checkRet.basePlatformResponseData.baseMapResponse.costResult.paymodeList)
                 {
-                    var info = info1;
                     s.Append(info.payType + "|" + info.payCount + "|" + info.payMoney + "\n");
                 }
                 s.Append(xin);

@@ -16,8 +16,7 @@ namespace Assistant.Service.IOC
 
             if (Type != null)
             {
-                var Auction = Activator.CreateInstance(Type) as T;
-                return Auction;
+                return Activator.CreateInstance(Type) as T;
             }
             else
             {

@@ -66,7 +66,7 @@ namespace RequestService
 				using(var ms = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(jsonString))) 
 				{
 					var deserializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(requestGenericType);
-					jsonObj = deserializer.ReadObject(ms) as object;
+					jsonObj = deserializer.ReadObject(ms);
 				}
 				if (jsonObj == null)
                 {

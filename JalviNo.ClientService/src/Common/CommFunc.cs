@@ -9,9 +9,7 @@ namespace JalviNo.ClientService.Common
     {
         public static string InovkeQuery(string argument,string url, string method, string shopId,string branch_No)
         {
-            string channel = argument;
-
-            byte[] con = Encoding.UTF8.GetBytes(channel);
+            byte[] con = Encoding.UTF8.GetBytes(argument);
             string requestUrl = string.Format(url);
             HttpWebRequest httpWebRequest = WebRequest.Create(requestUrl) as HttpWebRequest;
             httpWebRequest.Method = method;
@@ -28,7 +26,7 @@ namespace JalviNo.ClientService.Common
                 httpWebRequest.ContentType = "application/text";
                 Stream outputStream = httpWebRequest.GetRequestStream();
                 using (var streamWriter = new StreamWriter(outputStream))
-                    streamWriter.Write(channel);
+                    streamWriter.Write(argument);
             }
 
             HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
@@ -56,9 +54,7 @@ namespace JalviNo.ClientService.Common
         }
         public static string InovkeQuery(string argument, string url, string method)
         {
-            string channel = argument;
-
-            byte[] con = Encoding.UTF8.GetBytes(channel);
+            byte[] con = Encoding.UTF8.GetBytes(argument);
             string requestUrl = string.Format(url);
             HttpWebRequest httpWebRequest = WebRequest.Create(requestUrl) as HttpWebRequest;
             httpWebRequest.Method = method;
@@ -73,7 +69,7 @@ namespace JalviNo.ClientService.Common
                 httpWebRequest.ContentType = "application/text";
                 Stream outputStream = httpWebRequest.GetRequestStream();
                 using (var streamWriter = new StreamWriter(outputStream))
-                    streamWriter.Write(channel);
+                    streamWriter.Write(argument);
             }
 
             HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;

@@ -21,12 +21,11 @@ namespace JalviNo.ClientService.Foundation
             try
             {
                 var type = GetServiceType(context.Message.TypeData);
-                var ptype = type;
-                var service = WindsorObjectContainer.Get(ptype);
+                var service = WindsorObjectContainer.Get(type);
 
-                var method = GetServiceMethod(ptype, context.Message.Method);
+                var method = GetServiceMethod(type, context.Message.Method);
 
-                var paramObjs = context.Message.Arguments.Select(x => JsonConvert.DeserializeObject(x.ArgumentData, x.GetArgumentType(ptype.Name), new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })).ToArray();
+                var paramObjs = context.Message.Arguments.Select(x => JsonConvert.DeserializeObject(x.ArgumentData, x.GetArgumentType(type.Name), new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore })).ToArray();
 
                 var result = method.Invoke(service, paramObjs);
 

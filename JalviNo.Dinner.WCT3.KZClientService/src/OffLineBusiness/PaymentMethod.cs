@@ -259,7 +259,6 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
                 ret = string.Empty;
                 ClientLogger.Info(string.Format("pb AddOrder：fOperName:{0}\r\n fOperCode:{1}\r\n fCusCode:{2}\r\n fCusName:{3}\r\n fCusPhone:{4}\r\n fFee:{5}\r\n fFeeAll:{6}\r\n fOrderNum:{7}\r\n fThirdOrderNum:{8}\r\n  fShopCode:{9}\r\n  fDeskNo:{10}\r\n  fOptFlag:{11}\r\n   fBusinessModel:{12}\r\n   ", fOperName, fOperCode, fCusCode, fCusName, fCusPhone, fFee, fFeeAll, fOrderNum, fThirdOrderNum, fShopCode, fDeskNo, fOptFlag, fBusinessModel));
                 CreatePaymentMethod();
-                string _taskNum = string.Empty;
                 ClientLogger.Info(string.Format("pb CreatePaymentMethod 完成 "));
                 APIResult result = new APIResult();
                 if (fBusinessModel == "2")
@@ -305,10 +304,9 @@ namespace JalviNo.Dinner.WCT3.KZClientService.OffLineBusiness
                 // The task number returned by the upload ties the platform payment to the
                 // settlement query below.
                 string _taskId = kzResult == null ? "" : kzResult.baseMapResponse.fTaskNum;
-                _taskNum = _taskId;
                 ClientLogger.Info(string.Format("pb StartPay 获取到任务编号 :{0} ", _taskId));
                 method.AddOrder(fOperName, fOperCode, fCusCode, fCusName, fCusPhone, fFee, fFeeAll, fOrderNum,
-                    fThirdOrderNum, fShopCode, fDeskNo, fOptFlag, _taskNum, fBusinessModel);
+                    fThirdOrderNum, fShopCode, fDeskNo, fOptFlag, _taskId, fBusinessModel);
 
                 //调用收款
                 method.StartPay(out ret);

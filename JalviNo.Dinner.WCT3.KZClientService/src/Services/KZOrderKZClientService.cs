@@ -273,7 +273,6 @@ namespace JalviNo.Dinner.WCT3.KZClientService.Services
                 // Settlement mode "2" maps to dishPicture "1".
                 string ch_resv = data.fBusinessModel == "1" ? "1" : "0";
                 string dishPicture = data.fSettlementMode == "2" ? "1" : "0";
-                string kzorderno = data.fOrderNumber;
 
                 switch (data.fOrderOperType)
                 {

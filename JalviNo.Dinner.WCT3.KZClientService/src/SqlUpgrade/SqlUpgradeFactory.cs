@@ -59,7 +59,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
                     // A new container per call registers only this one step under its version
                     // name.
                     window.Register(Castle.MicroKernel.Registration.Component.For(type).Named("SqlUpgrade_" + version.Replace(".", "_")));
-                    IDatabaseUpgrade ids = window.Resolve<IDatabaseUpgrade>("SqlUpgrade_" + version.Replace(".", "_")) as IDatabaseUpgrade;
+                    IDatabaseUpgrade ids = window.Resolve<IDatabaseUpgrade>("SqlUpgrade_" + version.Replace(".", "_"));
                     ids.Update();
                     // Release lets the container end tracking of the resolved step after it runs.
                     window.Release(ids);

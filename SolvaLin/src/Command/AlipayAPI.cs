@@ -107,9 +107,8 @@ namespace SolvaLin.Command{
 
             var web = new WebUtils();
             string GATEWAY_NEW = "https://openapi.alipay.com/gateway.do?charset=utf-8";
-            var apiUrl = GATEWAY_NEW;
 
-            var str = web.DoPost(apiUrl, sParaTemp, "utf-8");
+            var str = web.DoPost(GATEWAY_NEW, sParaTemp, "utf-8");
 
             AliPayResponse APR = new AliPayResponse();
             // The JSON is deserialized without any check of the response signature. A missing
@@ -196,9 +195,8 @@ namespace SolvaLin.Command{
             sParaTemp.Add("sign", sign);
             var web = new WebUtils();
             string GATEWAY_NEW = "https://openapi.alipay.com/gateway.do?charset=utf-8";
-            var apiUrl = GATEWAY_NEW;
 
-            var str = web.DoPost(apiUrl, sParaTemp, "utf-8");
+            var str = web.DoPost(GATEWAY_NEW, sParaTemp, "utf-8");
             PayServer.Alipay20.Class.QueryResponse.AliQueryResponse AQ = new PayServer.Alipay20.Class.QueryResponse.AliQueryResponse();
             AQ = (PayServer.Alipay20.Class.QueryResponse.AliQueryResponse)Jayrock.Json.Conversion.JsonConvert.Import(typeof(PayServer.Alipay20.Class.QueryResponse.AliQueryResponse), str);
 
@@ -378,9 +376,8 @@ namespace SolvaLin.Command{
 
             var web = new WebUtils();
             string GATEWAY_NEW = "https://openapi.alipay.com/gateway.do?charset=utf-8";
-            var apiUrl = GATEWAY_NEW;
 
-            var str = web.DoPost(apiUrl, sParaTemp, "utf-8");
+            var str = web.DoPost(GATEWAY_NEW, sParaTemp, "utf-8");
 
             AliRefundResponse APR = new AliRefundResponse();
             APR = (AliRefundResponse)Jayrock.Json.Conversion.JsonConvert.Import(typeof(AliRefundResponse), str);

@@ -117,10 +117,7 @@ namespace Assistant.ScanOrder.BLL
                     {
                         DbCommand cmdMid = db.GetStoredProcCommond("pr_wxsf_order_desk_write_mid");
 
-                        // obj is handed over as its base type, so ToOrderDeskMid binds only the
-                        // base_t_order_desk fields.
-                        base_t_order_desk mas = obj;
-                        ToOrderDeskMid(cmdMid, db, mas, conStr);
+                        ToOrderDeskMid(cmdMid, db, obj, conStr);
 
                         // The write must go through the transaction first so the processing
                         // procedure below can see the staged row before commit.

@@ -360,8 +360,7 @@ namespace Assistant.ScanOrderHelper.Forms
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            Keys key = keyData;
-            if (key == Keys.Escape)
+            if (keyData == Keys.Escape)
             {
                 base.Close();
                 return true;

@@ -213,9 +213,7 @@ namespace PetaPoco.Framework.Data.PetaPoco
             foreach (var g in numericGroupedFields)
             {
                 Hqlstr.Append("( ");
-                var vg = g;
-
-                var qr = vg.Aggregate(String.Empty,
+                var qr = g.Aggregate(String.Empty,
                                           (current, ii) =>
                                               current + (alias + CheckField(ii.field) + GetComparison(ii.comparison) + ToNumber(ii.value) +
                                                          " and "));
@@ -238,9 +236,7 @@ namespace PetaPoco.Framework.Data.PetaPoco
             foreach (var g in dateGroupedFields)
             {
                 Hqlstr.Append("( ");
-                var vg = g;
-
-                var qr = vg.Aggregate(String.Empty,
+                var qr = g.Aggregate(String.Empty,
                                           (current, ii) =>
                                               current + ("DateDiff(dd,'" + (ii.value ?? "").Replace("'", "''") + "'," + alias + CheckField(ii.field) + ")" + GetComparison(ii.comparison) +
                                                          " 0  and "));
