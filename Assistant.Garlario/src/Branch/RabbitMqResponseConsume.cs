@@ -93,22 +93,5 @@ namespace Assistant.Garlario.Branch
             }
             return t;
         }
-
-        /// <summary>
-        /// 仅允许反序列化类型信息
-        /// </summary>
-        private sealed class TypeOnlyBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                if (typeName == "System.UnitySerializationHolder"
-                    && assemblyName != null
-                    && assemblyName.StartsWith("mscorlib", StringComparison.OrdinalIgnoreCase))
-                {
-                    return typeof(object).Assembly.GetType(typeName);
-                }
-                throw new SerializationException("不允许反序列化的类型：" + typeName);
-            }
-        }
     }
 }

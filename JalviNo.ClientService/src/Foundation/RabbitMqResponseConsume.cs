@@ -102,17 +102,5 @@ namespace JalviNo.ClientService.Foundation
             }
             return returnObj;
         }
-
-        private sealed class TypeOnlyBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                if (typeName == "System.UnitySerializationHolder")
-                {
-                    return typeof(object).Assembly.GetType(typeName);
-                }
-                throw new SerializationException("Type not allowed: " + typeName);
-            }
-        }
     }
 }
