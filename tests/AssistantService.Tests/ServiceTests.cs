@@ -100,6 +100,14 @@ public class ServiceTests
     }
 
     [Fact]
+    public void DownLoad_of_the_special_prices_sends_the_offer_days()
+    {
+        var r = new DownLoadService().GetSpecialInfo();
+        Assert.Equal("2026010100", Encoding.Default.GetString(r.Datas[1].Data, 26, 10));
+        Assert.Equal("2099123123", Encoding.Default.GetString(r.Datas[1].Data, 36, 10));
+    }
+
+    [Fact]
     public void MemberQuery_finds_a_member_or_says_none()
     {
         Scalar("insert into t_m_member_type values ('07', '金卡', '2', 90, '', '1')");

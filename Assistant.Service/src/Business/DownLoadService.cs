@@ -549,11 +549,11 @@ namespace Assistant.Service.Business
                         // terminal reading this record must parse them as text.
                         buffs.AddRange(StringToByteArray(dr["fQty"].ToString(), 10));
                         buffs.AddRange(StringToByteArray(dr["bType"].ToString(), 1));
-                        // Both dates are packed as 10-character text in the "yyyyMMHHmm" pattern,
-                        // for example "2024051430". DateTime.Parse throws on a null or unparsable
+                        // Both dates are packed as 10-character text in the "yyyyMMddHH" pattern,
+                        // for example "2024051409". DateTime.Parse throws on a null or unparsable
                         // value, and the catch turns that into a failed reply for the whole list.
-                        buffs.AddRange(StringToByteArray(DateTime.Parse(dr["dtBegin"].ToString()).ToString("yyyyMMHHmm"), 10));
-                        buffs.AddRange(StringToByteArray(DateTime.Parse(dr["dtEnd"].ToString()).ToString("yyyyMMHHmm"), 10));
+                        buffs.AddRange(StringToByteArray(DateTime.Parse(dr["dtBegin"].ToString()).ToString("yyyyMMddHH"), 10));
+                        buffs.AddRange(StringToByteArray(DateTime.Parse(dr["dtEnd"].ToString()).ToString("yyyyMMddHH"), 10));
                         buffs.AddRange(StringToByteArray(dr["TimeBegin"].ToString(), 10));
                         buffs.AddRange(StringToByteArray(dr["TimeEnd"].ToString(), 10));
                         buffs.AddRange(StringToByteArray(dr["WeekFlag"].ToString(), 10));
