@@ -160,11 +160,11 @@ namespace JalviNo.Dinner.KZClient
             {
                 form = new Form1();
                 form.StartPosition = FormStartPosition.CenterScreen;
-                // Application.Run blocks until the form closes. The lines after it run only then,
-                // so the upload action is not bound while the form is open.
+                // Application.Run blocks until the form closes, so the upload action is bound
+                // before it.
+                XSKKeZhiUploadDataAction = form.XskUploadData;
                 Application.Run(form);
                 ClientLogger.Info("启动服务成功");
-                XSKKeZhiUploadDataAction = form.XskUploadData;
                 return true;
             }
 
