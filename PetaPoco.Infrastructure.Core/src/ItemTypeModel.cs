@@ -41,8 +41,6 @@ namespace PetaPoco.Infrastructure.Core
         /// <returns></returns>
         public List<ItemType> GetItemType(string shopId)
         {
-            // A category can repeat once per qualifying dish, because the query selects through
-            // the dish rows without grouping.
             return _ItemTypeRepository.GetItemType(shopId);
         }
     }

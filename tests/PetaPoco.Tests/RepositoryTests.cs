@@ -79,5 +79,14 @@ namespace PetaPoco.Tests
             Assert.Equal("示例餐厅", BranchModel.GetInstance.GetBranchLog("二店", 1, 10).Single().name);
             Assert.Equal("1", BranchModel.GetInstance.GetRecordCount("二店"));
         }
+
+        [Fact]
+        public void ItemTypesInStoreModeListEachCategoryOnce()
+        {
+            BranchType("0");
+            var types = ItemTypeModel.GetInstance.GetItemType("S1").Select(t => t.type_no).ToList();
+            Assert.Contains("01", types);
+            Assert.Equal(types.Distinct(), types);
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace PetaPoco.Infrastructure.Core.Repositories
                 // In single-store mode every category is marked 'Y', with intorder left null,
                 // instead of using a branch flag.
                 sWhere = Sql.Builder.Append(
-@"SELECT @0 as shopid,
+@"SELECT DISTINCT @0 as shopid,
                 (SELECT TOP 1 ch_branchno FROM dbo.selrofen_sys_company) AS branch_no,
                 c.ch_typeno as type_no,
                 c.vch_typename as type_name,

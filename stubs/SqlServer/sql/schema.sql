@@ -11,8 +11,8 @@ CREATE TABLE selrofen_bt_table (int_id integer PRIMARY KEY AUTOINCREMENT, ch_tab
   int_person int, ch_kind char(1), ch_temp char(1), state char(1));
 CREATE TABLE selrofen_bt_dish (ch_dishno char(7) PRIMARY KEY, vch_subno nvarchar(20), vch_dishname nvarchar(100), vch_spec nvarchar(50), ch_unitno char(2),
   vch_spell nvarchar(50), num_price1 decimal(18,2), num_price2 decimal(18,2), num_price3 decimal(18,2), num_m_price1 decimal(18,2), num_m_price2 decimal(18,2),
-  num_m_price3 decimal(18,2), ch_seriesno char(2), ch_typeno char(2), ch_editnumflag char(1), ch_suitflag char(1), ch_curflag char(1), ch_discount char(1),
-  ch_eatflag char(1), ch_spellflag char(1), ch_stopflag char(1) DEFAULT 'N');
+  num_m_price3 decimal(18,2), ch_seriesno char(2), ch_typeno char(2), ch_editnumflag char(1), ch_suitflag char(1), ch_curflag char(1) DEFAULT 'N', ch_discount char(1),
+  ch_eatflag char(1), ch_spellflag char(1), ch_stopflag char(1) DEFAULT 'N', ch_electscale char(1) DEFAULT 'N');
 -- Members (head-office tables t_hq_m_*; 015's member service), their coupons and dish vouchers (store tables t_m_*).
 CREATE TABLE t_hq_m_member_type (ch_typeno char(2) PRIMARY KEY, vch_typename nvarchar(50));
 CREATE TABLE t_hq_m_member (vch_memberno nvarchar(20) PRIMARY KEY, vch_member nvarchar(40), vch_handtel nvarchar(20), ch_typeno char(2),
