@@ -205,8 +205,8 @@ namespace SolvaLin
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // If anything here throws, Refresh and OK stay disabled from the refresh click, so
-            // Cancel is the only way out.
+            // If the fetch or anything here throws, the error is shown and Refresh is enabled
+            // again; OK stays disabled from the refresh click.
             try
             {
                 // 后台取得的时间戳和微信账户信息
@@ -296,8 +296,10 @@ namespace SolvaLin
                     MessageBox.Show(this.WeChatResult.resultMsg);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.btnRefresh.Enabled = true;
+                MessageBox.Show(ex.GetBaseException().Message);
             }
         }
 

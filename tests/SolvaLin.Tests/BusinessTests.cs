@@ -209,6 +209,28 @@ namespace SolvaLin.Tests
         }
 
         [Fact]
+        public void WeChatCheckWhosePictureFailsSaysSoAndCanRefresh()
+        {
+            Register();
+            using (var wc = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                wc.UploadString(Url + "wechatScan/S1/T1", "{\"fOpenId\":\"o1\",\"fNickname\":\"小明\",\"fHeadimgurl\":\"" + Url + "nopicture\"}");
+            using (var f = new WeChatInfoChcekForm())
+            {
+                var told = false;
+                var ok = new Timer { Interval = 200 };
+                ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != f).ToList()) { told = true; m.Close(); } };
+                ok.Start();
+                f.Show();
+                var refresh = f.Controls.Find("btnRefresh", true)[0];
+                for (int i = 0; i < 100 && !refresh.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                ok.Dispose();
+                Assert.True(refresh.Enabled);
+                Assert.True(told);
+                Assert.False(f.Controls.Find("btnOK", true)[0].Enabled);
+            }
+        }
+
+        [Fact]
         public void OrderInfoAndShiftCheckShowTheirData()
         {
             Register();
