@@ -1760,7 +1760,7 @@ namespace PubConsole
                         }
                         rowCount = cmd.ExecuteNonQuery();
 
-                        if (rowCount < 0)
+                        if (rowCount == 0)
                         {
                             throw new Exception("影响行数为0，执行失败!");
                         }
@@ -1904,7 +1904,7 @@ namespace PubConsole
 
                     if (_conn.State != ConnectionState.Open) _conn.Open();
                     rowCount = cmd.ExecuteNonQuery();
-                    if (rowCount < 0)
+                    if (rowCount == 0)
                     {
                         throw new Exception("影响行数为0，执行失败!");
                     }

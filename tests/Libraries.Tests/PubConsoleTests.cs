@@ -29,6 +29,13 @@ namespace Libraries.Tests
                 new SqlParameter("@strResult", SqlDbType.VarChar, 200) { Direction = ParameterDirection.Output } }, true, ref ret);
             Assert.Equal(3, tables.Rows.Count);
             Assert.Equal("OK", ret);
+
+            ret = null;
+            Assert.Equal(1, HqDBHelper.ExecuteSql(new List<SqlServerParam> { new SqlServerParam { CommandText = "MT_Get_Table_Inf", IsStore = true, SqlParam = new[] {
+                new SqlParameter("@iMTNo", ""),
+                new SqlParameter("@iResult", SqlDbType.Int) { Direction = ParameterDirection.Output },
+                new SqlParameter("@strResult", SqlDbType.VarChar, 200) { Direction = ParameterDirection.Output } } } }, ref ret));
+            Assert.Equal("OK", ret);
         }
 
         [Fact]
