@@ -1,7 +1,6 @@
 using Dapper;
 using System.Web;
 using System.Data.SqlClient;
-using JALVINO.BCF;
 using System.Web.Configuration;
 
 namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
@@ -9,7 +8,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
     /// <summary>
     /// Common base for the upgrade steps.
     /// </summary>
-    public class SqlUpgradeBase
+    public partial class SqlUpgradeBase
     {
     }
 }

@@ -10,7 +10,7 @@ namespace JalviNo.Dinner.WCT3.KZClientService.SqlUpgrade
     /// Base for one versioned upgrade. Subclasses supply Version and the scripts, and Update runs
     /// them in order.
     /// </summary>
-    public abstract class SqlUpgradeBase
+    public abstract partial class SqlUpgradeBase
     {
         public abstract string Version { get; }
         public abstract void LoadScripts(List<string> sqlStrings);
