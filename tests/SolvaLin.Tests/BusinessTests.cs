@@ -44,6 +44,19 @@ namespace SolvaLin.Tests
 
         static string Last(string call) => CloudServer.Received.Last(r => r.Contains("/solvalin/" + call + " "));
 
+        /// <summary>Runs job while a timer closes every form but keep (the message boxes that it raises); true if one was closed.</summary>
+        static bool ClosingOthers(Form keep, Action job)
+        {
+            var closed = false;
+            using (var ok = new Timer { Interval = 200 })
+            {
+                ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != keep).ToList()) { closed = true; m.Close(); } };
+                ok.Start();
+                job();
+            }
+            return closed;
+        }
+
         [Fact]
         public void LoginSetsOperatorRightsAndShopSettings()
         {
@@ -179,11 +192,7 @@ namespace SolvaLin.Tests
             ((TextBox)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("tbPosMer", flags).GetValue(f)).Text = "898";
             ((TextBox)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("tbPosTermi", flags).GetValue(f)).Text = "T01";
             f.Show();
-            var ok = new Timer { Interval = 200 };
-            ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != f).ToList()) m.Close(); };
-            ok.Start();
-            ((Button)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("btnOK", flags).GetValue(f)).PerformClick();
-            ok.Dispose();
+            ClosingOthers(f, ((Button)typeof(SolvaLin.KzPay.PosTongPeizhi).GetField("btnOK", flags).GetValue(f)).PerformClick);
             Assert.Equal("00", f.resultSucc.errCode);
             Assert.Equal("898", GlobalResource.NewUserConfig["MERCHANTCODE"]);
         }
@@ -198,11 +207,7 @@ namespace SolvaLin.Tests
                 var panel = shell.Controls.Find("plMain", true)[0];
                 var start = panel.Controls.OfType<UCPickupGoods>().Single();
                 start.Controls.OfType<TextBox>().Single().Text = "E123";
-                var ok = new Timer { Interval = 200 };
-                ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != shell).ToList()) m.Close(); };
-                ok.Start();
-                start.Controls.OfType<Button>().Single().PerformClick();
-                ok.Dispose();
+                ClosingOthers(shell, start.Controls.OfType<Button>().Single().PerformClick);
                 Assert.Contains("\"extractingCode\":\"E123\"", Last("QuerySelfDeliveryOrderInfoByExtractingCode"));
                 Assert.Same(start, panel.Controls[0]);
             }
@@ -216,14 +221,12 @@ namespace SolvaLin.Tests
                 wc.UploadString(Url + "wechatScan/S1/T1", "{\"fOpenId\":\"o1\",\"fNickname\":\"小明\",\"fHeadimgurl\":\"" + Url + "nopicture\"}");
             using (var f = new WeChatInfoChcekForm())
             {
-                var told = false;
-                var ok = new Timer { Interval = 200 };
-                ok.Tick += (s, e) => { foreach (var m in Application.OpenForms.Cast<Form>().Where(m => m != f).ToList()) { told = true; m.Close(); } };
-                ok.Start();
-                f.Show();
                 var refresh = f.Controls.Find("btnRefresh", true)[0];
-                for (int i = 0; i < 100 && !refresh.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                ok.Dispose();
+                var told = ClosingOthers(f, () =>
+                {
+                    f.Show();
+                    for (int i = 0; i < 100 && !refresh.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                });
                 Assert.True(refresh.Enabled);
                 Assert.True(told);
                 Assert.False(f.Controls.Find("btnOK", true)[0].Enabled);
